@@ -4,7 +4,6 @@ using Phoenix;
 using WebSocketSharp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PubSubBus;
 using System.Threading;
 
 namespace Obbetro

@@ -7,7 +7,6 @@ using DateTime = System.DateTime;
 using System.IO;
 using System.Collections.Generic;
 using Feeds;
-using MQTTnet.Packets;
 
 namespace GALNOTIA.mqtt
 {
@@ -225,6 +224,25 @@ namespace GALNOTIA.mqtt
                 // second segment; a topic without one throws here.
                 string[] splittedTopicMessage=e.ApplicationMessage.Topic.Split('/');
                 int streamId = Convert.ToInt32(splittedTopicMessage[1]);
+                var payload = new MemoryStream(e.ApplicationMessage.Payload ?? new byte[0]);
+                string text = System.Text.Encoding.UTF8.GetString(payload.ToArray());
+                switch ((Obbetro.DataStreams)streamId)
+                {
+                    case Obbetro.DataStreams.MarketDataDetailed: OnMarketDataReceiveEvent(ProtoBuf.Serializer.Deserialize<MarketDataDetailed>(payload)); break;
+                    case Obbetro.DataStreams.SnapQuote: OnSnapQuoteFeedReceiveEvent(ProtoBuf.Serializer.Deserialize<SnapquoteDataMessage>(payload)); break;
+                    case Obbetro.DataStreams.DprUpdate: OnDprUpdateReceiveEvent(ProtoBuf.Serializer.Deserialize<Dpr>(payload)); break;
+                    case Obbetro.DataStreams.indicesData: OnIndexUpdateReceiveEvent(ProtoBuf.Serializer.Deserialize<IndexDataMessage>(payload)); break;
+                    case Obbetro.DataStreams.OIUpdate: OnOIUpdateReceiveEvent(ProtoBuf.Serializer.Deserialize<OpenInterests>(payload)); break;
+                    case Obbetro.DataStreams.ExchangeMessagesUpdate: OnExngMessageEvent(ProtoBuf.Serializer.Deserialize<ExchangeMessage>(payload)); break;
+                    case Obbetro.DataStreams.OrderUpdateForClient:
+                    case Obbetro.DataStreams.OrderUpdateForProOrDealer: OnOrderUpdateReceive(Newtonsoft.Json.JsonConvert.DeserializeObject<Obbetro.OrderDetailLatest>(text)); break;
+                    case Obbetro.DataStreams.TradeUpdateForClient:
+                    case Obbetro.DataStreams.TradeUpdateForProOrDealer: OnTradeUpdateReceive(Newtonsoft.Json.JsonConvert.DeserializeObject<Obbetro.TradeDetail>(text)); break;
+                    case Obbetro.DataStreams.FundUpdateForClient:
+                    case Obbetro.DataStreams.FundUpdateForProOrDealer: OnFundUpdateReceive(Newtonsoft.Json.JsonConvert.DeserializeObject<Obbetro.StaticMargins>(text)); break;
+                    case Obbetro.DataStreams.MtmAlertForClient:
+                    case Obbetro.DataStreams.MtmAlertForDealer: OnMtmAlertUpdateReceive(text); break;
+                }
             };
         }
 
