@@ -2,17 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using System.Data.SQLite;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
-using System.Security.Cryptography;
 using System.Text;
 using System.Net;
 using System.Xml.Serialization;
-using System.Threading;
 using Obbetro.Forms;
 namespace Obbetro
 {

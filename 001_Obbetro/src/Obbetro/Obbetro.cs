@@ -12,6 +12,12 @@ namespace Obbetro
     namespace Annotations
     {
         /// <summary>
+        /// Marks a parameter, field or return value that must never be null.
+        /// </summary>
+        [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Delegate | AttributeTargets.Field)]
+        public sealed class NotNullAttribute : Attribute { }
+
+        /// <summary>
         /// Default (7) is Access | Assign | InstantiatedWithFixedConstructorSignature (1 | 2 | 4).
         /// InstantiatedNoFixedConstructorSignature (8) lies outside Default.
         /// </summary>
@@ -84,5 +90,10 @@ namespace Obbetro
         public delegate void CollapsingEventHandler(object sender, CollapsingEventArgs e);
         public delegate void ExpandedEventHandler(object sender, ExpandedEventArgs e);
         public delegate void ExpandingEventHandler(object sender, ExpandingEventArgs e);
+
+        public class CollapsedEventArgs : EventArgs { }
+        public class CollapsingEventArgs : EventArgs { }
+        public class ExpandedEventArgs : EventArgs { }
+        public class ExpandingEventArgs : EventArgs { }
     }
 }

@@ -49,10 +49,11 @@ namespace Obbetro
 
     /// <summary>
     /// MCXSX takes 5, which makes BSE 6 and BFO 7. PrimeApi.Exchange has no member at 5, and
-    /// DataStreamExchange uses 5 for BSE. No member is 0.
+    /// DataStreamExchange uses 5 for BSE. None is 0, the value of a tick that carries no exchange.
     /// </summary>
     public enum Exchange
     {
+        None = 0,
         NSE = 1,
         NFO,
         CDS,

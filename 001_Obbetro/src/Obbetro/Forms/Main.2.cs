@@ -1,169 +1,17 @@
-using ASTMenu.Forms;
 using Nevron.UI.WinForm.Controls;
-using Phoenix.Client.FixPayload;
-using Phoenix.FixGateway;
-using Phoenix.Shared.Contracts;
-using Phoenix.Shared.Helpers.Extensions;
-using Phoenix.Shared.Models;
-using Phoenix.Shared.Models.ConfigurationSettings;
-using Phoenix.Shared.Models.Mapping;
-using Obbetro.ClientData;
-using Obbetro.Forms.Wallet;
-using Obbetro.Helpers;
-using Obbetro.MarketIndexData;
-using Obbetro.Models;
-using Obbetro.PrimeApi;
-using Obbetro.PrimeApi.Surveilance;
-using Obbetro.PrimeData;
 using Obbetro.Properties;
-using Obbetro.TradingData;
 using Obbetro.UserControls;
-using System.Linq;
-using System.Net.NetworkInformation;
 using System.Xml.Serialization;
 using System.IO;
-using Obbetro.Forms.Tools;
 using System.Collections.Generic;
-using Phoenix.Shared.Contracts.FundModule;
-using Phoenix.Shared.Contracts.Order;
 using System.ComponentModel;
 using System;
-using System.Reflection;
 using System.Windows.Forms;
-using Obbetro.Helpers;
-using Obbetro.Models;
 
 namespace Obbetro.Forms
 {
     public partial class Main : Nevron.UI.WinForm.Controls.NForm
     {
-        public int Count;
-        private readonly BackendLogin _parent;
-        private LogsDisplay _logsDisplay;
-        public http.primeAPI _httpCalls;
-        internal UserDetails UserDetails;
-        public BackgroundWorker BackgroundWorker1;
-        /// <summary>
-        /// These constants must match the upper-cased user type strings received from the server.
-        /// </summary>
-        private const string _client = "CLIENT";
-        private const string _dealer = "DEALER";
-        public AppSettings UserApplicationSettings;
-        public Obbetro.PrimeApi.Octopus _octopusInstance;
-        #region Declarations
-
-        private Timer frmMainUpdateTimetimer;
-
-        private Timer frmHeaderUpdateTimer;
-
-        private NCommand FileToolStripMenuItem;
-
-        private NCommand postionsToolStripMenuItem;
-        public NCommand adminpositionMenuItem;
-        public NCommand stockholdingMenuItem;
-        public NCommand cashpostionMenuItem;
-        public NCommand instrumentSettingsMenuItem;
-
-        private NCommand adminSettingsStripMenuItem;
-
-        private NCommand helpToolStripMenuItem;
-        private NCommand viewsToolStripMenuItem;
-        private NCommand aboutUsToolStripMenuItem;
-        private NCommand updaterToolStripMenuItem;
-        private NCommand passwordPolicyMenuItem;
-        private NCommand mnuWebLinks;
-        private NCommand Orders;
-        public NCommand BuyOrderMenuItem;
-        public NCommand SellorderMenuItem;
-        public NCommand BulkorderMenuItem;
-        public NCommand GroupOrderMenuItem;
-        public NCommand OrderBookMenuItem;
-        public NCommand TradeBookMenuItem;
-        private NCommand entityManager;
-
-        private NCommand MarketWatchMenuItem;
-        public NCommand CreateMarketWatchMenuItem;
-        private NCommand PredefinedWorkSpaceMenuItem;
-        private NCommand LogoutMenuItem;
-        private NCommand BackOfficeMenuItem;
-
-        private NCommand ChangePassMenuItem;
-        private NCommand TransPassMenuItem;
-        private NCommand BlockUnBlockAUser;
-        private NCommand LockAppMenuItem;
-        private NCommand riskTemplateDealer;
-        private NCommand riskTemplateClient;
-        private NCommand riskTemplateCustom;
-        private NCommand resetPasswordClient;
-        private NCommand roleManager;
-        private NCommand mnuContents;
-        private NCommand ThemeMenuItem;
-        private NCommand SearchSymbolMenuItem;
-        internal NCommand MarketIndexMenuItem;
-        private NCommand UserSettingsMenuItem;
-        private NCommand ChainMenuItem;
-
-        #endregion
-
-        #region Surveillance Tab
-
-        private NCommand manageUserMainMenuItem;
-        private NCommand userSubMenuItem;
-        private NCommand assignSubMenuItem;
-        private NCommand userHierarchySubMenuItem;
-        private NCommand unAssignSubMenuItem;
-        private NCommand surveillanceMainMenuItem;
-        private NCommand depositSubMenuItem;
-        private NCommand watchSubMenuItem;
-        private NCommand rmsRejectedSubMenuItem;
-        private NCommand payInMenuItem;
-        private NCommand payOutMenuItem;
-        private NCommand mtmAlertNotiftnMenuItem;
-        private NCommand frmCTCLSettingsMenuItem;
-        private NCommand SurveillanceWatchMenuItem;
-        private NCommand MTMAlertSettings;
-        private NCommand MTMUserSettings;
-
-        #endregion
-
-        public NCommand WalletMenuItem;
-
-        #region PageLoad Events
-
-        public string UserId;
-        public string LoginPwd;
-
-        #endregion
-
-        #region Surveillance List
-
-        public List<string> clientMapped;
-        public List<string> usersMappedWithThisAccount;
-        public List<string> dealersMappedWithThisAccount;
-        public List<string> BranchMappedWithThisAccount;
-        public List<string> AdminMappedWithThisAccount;
-
-        #endregion
-
-        #region Navigation Enabling/Disabling, Fetching values, binding values
-
-        /// <summary>
-        /// Set only when the server reports an unauthorised request; it marks that the exit was
-        /// forced.
-        /// </summary>
-        private bool _unAuthorizedFlag;
-
-        #endregion
-
-        #region ShowWindows - Helper
-
-        public List<string> offlineClientList;
-        /// <summary>
-        /// This is static, so it is shared by every Main instance in the process.
-        /// </summary>
-        public static List<string> IndexList;
-
-        #endregion
 
         #region UI Access Controllers
 

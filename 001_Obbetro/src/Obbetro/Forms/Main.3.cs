@@ -1,32 +1,10 @@
-using FinTrader_Dealer.UserControl;
-using Google.Protobuf;
-using MQTTnet;
-using MQTTnet.Client;
-using MQTTnet.Protocol;
-using Nevron.System;
-using Nevron.UI;
-using Nevron.UI.WinForm.Chart;
 using Nevron.UI.WinForm.Controls;
-using Nevron.UI.WinForm.Docking;
-using Nevron.UI.WinForm.Layout;
-using Newtonsoft.Json;
-using Obbetro.Events;
-using Obbetro.Fields;
-using Obbetro.Packet_Capture;
-using Obbetro.Piblridge;
-using Obbetro.ProcessManager;
-using Obbetro.Protobuf;
-using Obbetro.Singleton;
-using Obbetro.UserControl;
-using Obbetro.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.NetworkInformation;
-using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -90,16 +68,10 @@ namespace Obbetro.Forms
                             stream.Close();
                         }
                     }
-                    // Unpacking goes through the Windows Shell COM object, late-bound with
-                    // dynamic, so no interop assembly is referenced. Its methods resolve only at
-                    // run time.
-                    dynamic shell = Activator.CreateInstance(Type.GetTypeFromProgID("Shell.Application"));
-                    dynamic source = shell.NameSpace(sourcePath);
-                    dynamic destination = shell.NameSpace(System.Windows.Forms.Application.StartupPath);
-                    // The Shell copy option 20 is 4 + 16: no progress dialog, and "Yes to All" to
-                    // any prompt. Files from the previous download in the startup folder are
-                    // therefore replaced without asking.
-                    destination.CopyHere(source.Items(), 20);
+                    // Unpacked with System.IO.Compression; existing files from the previous
+                    // download in the startup folder are replaced.
+                    using (var zip = System.IO.Compression.ZipFile.OpenRead(sourcePath))
+                        foreach (var entry in zip.Entries) System.IO.Compression.ZipFileExtensions.ExtractToFile(entry, Path.Combine(Application.StartupPath, entry.FullName), true);
                     // The zip is removed once extracted, and only the unpacked files stay in the
                     // startup folder.
                     var file = new FileInfo(sourcePath);

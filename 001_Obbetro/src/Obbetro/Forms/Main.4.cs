@@ -2,36 +2,14 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.Serialization.Formatters.Binary;
 using Nevron.UI.WinForm.Controls;
-using Nevron.UI.WinForm.Docking;
 using Obbetro.UserControls;
-using System.Reflection;
 using System.Collections.Generic;
-using ObbetroCommon;
 using System.Linq;
-using System.IO.Compression;
-using Nevron.UI.WinForm.Docking.WinUI;
-using Obbetro.Forms;
-using MQTTnet;
-using System.Data;
-using Phoenix.EasyAPI.Models;
 using Phoenix;
-using System.Xml.XPath;
-using Obbetro.XML_Serializer;
-using System.Xml.Serialization;
-using Obbetro.Model;
-using Phoenix.Common.Models;
-using Obbetro.CommonLib.Logging;
 using M4.OutputWindow;
-using Obbetro.Preload;
-using Newtonsoft.Json.Linq;
 using Obbetro.PrimeApi;
 using Obbetro.Properties;
-using Nevron;
-using Nevron.UI.WinForm.Editors;
-using System.Data.SqlClient;
-using Obbetro.Taskbar;
 
 namespace Obbetro.Forms
 {
@@ -184,7 +162,7 @@ namespace Obbetro.Forms
                 {
                     // FileMode.Create truncates any existing file. If serialization fails, an
                     // empty or partial file can be left behind, and the exception is swallowed.
-                    using (Stream stream = File.Open(pathName, FileMode.Create))
+                    using (System.IO.Stream stream = File.Open(pathName, FileMode.Create))
                     {
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                         try

@@ -5,34 +5,14 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Google.Protobuf;
 using Nevron.UI.WinForm.Controls;
-using Nevron.UI.WinForm.Layout;
 using Nevron.UI.WinForm.Docking;
-using Nevron.UI.WinForm.AssemblyInfo;
-using Nevron.Presentation;
-using Nevron.Presentation.UI.Serialization;
 using Nevron.Serialization;
-using Obbetro.MQTT;
-using Obbetro.Handlers;
-using Obbetro;
-using Obbetro.Controls;
-using Obbetro.Connection;
-using Obbetro.Classes;
 using Obbetro.UserControls;
-using Common.MYNET.utils;
-using System.Reflection;
-using Core.Common;
-using Nevron.UI.WinForm.Data;
 using Obbetro.Properties;
-using XP = Obbetro.Exchangeprotocol;
 using System.Globalization;
-using MQTTnet.Protocol;
-using System.Data.SQLite;
-using Obbetro.Helper;
 using System.Runtime.Serialization;
 
-using System.Security.Cryptography;
 namespace Obbetro.Forms
 
 {
@@ -449,7 +429,7 @@ namespace Obbetro.Forms
             if (!File.Exists(fullpath)) return;
 
             // Loading contract from file
-            using (Stream ContractData = File.Open(fullpath, FileMode.Open))
+            using (System.IO.Stream ContractData = File.Open(fullpath, FileMode.Open))
             {
                 // Reading file data size
                 if (ContractData.Length > 0L)
@@ -1069,7 +1049,9 @@ namespace Obbetro.Forms
             // fails and DwTime stays 0.
             Lastinputinfo LastInputInfo = new Lastinputinfo();
             LastInputInfo.CbSize = (uint)Marshal.SizeOf(LastInputInfo);
-            GetLastInputInfo(ref LastInputInfo);
+            // Without User32 (Mono on Linux) the idle time reads as 0.
+            try { GetLastInputInfo(ref LastInputInfo); }
+            catch (TypeLoadException) { LastInputInfo.DwTime = (uint)Environment.TickCount; }
             // Milliseconds since the last user input. The unsigned subtraction stays correct when
             // the tick counter wraps. For example, TickCount 5000 and DwTime 2000 give 3000 ms.
             return ((uint)Environment.TickCount - LastInputInfo.DwTime);

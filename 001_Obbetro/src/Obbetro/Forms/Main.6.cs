@@ -5,12 +5,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Net;
-using Google.Protobuf;
 using Nevron.UI.WinForm.Controls;
 using Obbetro.UserControls;
 
@@ -382,12 +380,12 @@ namespace Obbetro.Forms
         }
         private void assignUser_Click(object sender, CommandEventArgs e)
         {
-
+            assignSubMenuItem_Click(sender, e);
         }
 
         private void unAssignUser_Click(object sender, CommandEventArgs e)
         {
-
+            unAssignSubMenuItem_Click(sender, e);
         }
 
         public void InitMulticastSocket()
@@ -554,6 +552,8 @@ namespace Obbetro.Forms
 
         private void userHierarchySubMenuItem_Click(object sender, CommandEventArgs e)
         {
+            _entityHierarchy = userHierarchy.GetInstance(this, _httpCalls);
+            ShowDocument("User Hierarchy", _entityHierarchy);
         }
 
         private void depositSubMenuItem_Click(object sender, CommandEventArgs e)

@@ -1,17 +1,12 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using System.Net.Sockets;
 using System.Threading;
 using System.IO;
 using System.Linq;
 using Obbetro.PrimeApi;
-using Nevron.UI.WinForm.Docking;
 using Nevron.UI.WinForm.Controls;
-using Nevron.UI;
-using Google.Protobuf;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 using Obbetro.Forms;
 using Obbetro.UserControls;
 

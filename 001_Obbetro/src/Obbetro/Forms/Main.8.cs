@@ -1,17 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using Hydra;
-using UltimaDataModel;
 using Nevron.UI.WinForm.Controls;
-using Nevron.UI.WinForm.Docking;
-using Nevron.UI;
-using Nevron.UI.WinForm.Layout;
-using System.Threading;
-using ProtoBuf;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using Timer = System.Threading.Timer;
 
 namespace Obbetro.Forms
 {

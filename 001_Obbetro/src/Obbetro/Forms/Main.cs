@@ -1,18 +1,12 @@
-using Google.Protobuf;
-using MQTTnet;
-using Newtonsoft.Json;
 using Nevron.UI.WinForm.Controls;
 using Nevron.UI.WinForm.Docking;
 using Obbetro.PrimeApi;
-using Obbetro.Properties;
 using Obbetro.UserControls;
-using Phoenix;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -471,6 +465,16 @@ namespace Obbetro.Forms
             _octopusInstance.MarketDataSource.SubscribeFundUpdates(_httpCalls.loginId, "web");
             _octopusInstance.MarketDataSource.SubscribeMTMUpdates(_httpCalls.loginId, "web");
             _octopusInstance.MarketDataSource.SubscribePositionUpdates(_httpCalls.loginId, "web");
+            // Phoenix "/socket" (user assignment and contract events) and "/hydrasocket" (prices).
+            _phoenixInstance = new PhoenixChannels(this);
+            _phoenixInstance.UserCreateUpdateEvent += UserCreateUpdateCallBack;
+            _phoenixInstance.UserRemoveUpdateEvent += UserRemoveUpdateCallBack;
+            _phoenixInstance.ContractStartEvent += ContractStartHandler;
+            _phoenixInstance.ContractEndEvent += exchange => DownloadingContractExchangeWise(ConvertToEnumValue(exchange));
+            _phoenixInstance.CreateSocketRequest(_httpCalls.authToken);
+            _phoenixOneInstance = new PhoenixOne(this);
+            _phoenixOneInstance.CreateSocketRequest(_httpCalls.authToken);
+            _phoenixOneInstance.ConnectChannel();
             //wrapper
 
             DataFeed = DataFeedWrapper.GetInstance(this, _octopusInstance);

@@ -210,9 +210,9 @@ namespace Obbetro.Forms
             // left running. They are released from sheet to application.
             oWB.Close(true);
             oXL.Quit();
-            Marshal.ReleaseComObject(oSheet);
-            Marshal.ReleaseComObject(oWB);
-            Marshal.ReleaseComObject(oXL);
+            if (Marshal.IsComObject(oSheet)) Marshal.ReleaseComObject(oSheet);
+            if (Marshal.IsComObject(oWB)) Marshal.ReleaseComObject(oWB);
+            if (Marshal.IsComObject(oXL)) Marshal.ReleaseComObject(oXL);
             List<string> scrips = new List<string>();
             foreach (List<string> lStr in xlData)
             {

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
-using Obbetro.http.primeAPI;
+using static Obbetro.http.primeAPI;
 using Nevron.UI.WinForm.Controls;
 
 namespace Obbetro.Forms

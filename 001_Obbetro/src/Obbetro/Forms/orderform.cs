@@ -11,11 +11,9 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Obbetro.Helper;
 using Obbetro.http;
 using Obbetro.PrimeApi;
 using Obbetro.UserControls;
-using Obbetro.xml;
 
 #endregion
 
@@ -32,11 +30,10 @@ namespace Obbetro.Forms
     using System.Globalization;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
-    using Obbetro.Helper;
     using Obbetro.http;
     using Obbetro.PrimeApi;
     using Obbetro.UserControls;
-    using Obbetro.xml;
+    using Exchange = Obbetro.Exchange;
 
     #endregion
 

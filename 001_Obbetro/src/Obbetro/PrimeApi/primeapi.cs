@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Obbetro.Common;
 using Obbetro.PrimeApi;
 using System;
 using System.Collections.Generic;

@@ -4,11 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Obbetro;
-using Obbetro.CommonLibrary;
-using Obbetro.Connection;
-using Obbetro.DataLibrary;
 using Obbetro.Forms;
-using Obbetro.GlobalDataLibrary;
 using Newtonsoft.Json;
 using System.Windows;
 

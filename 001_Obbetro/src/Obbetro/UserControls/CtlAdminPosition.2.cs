@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Obbetro.CommonClasses;
+using Obbetro.PrimeApi;
 
 namespace Obbetro.UserControls
 {

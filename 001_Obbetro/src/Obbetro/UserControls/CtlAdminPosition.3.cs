@@ -1,3 +1,5 @@
+using Obbetro.PrimeApi;
+
 namespace Obbetro.UserControls
 {
     using System.Data;

@@ -309,6 +309,7 @@ namespace Obbetro.UserControls
                         continue;
                     }
                 }
+                HandlingDataStructurePopulation(position);
                 DisplayPosition(position);
             }
             dgvAdminPosition.DataSource = dataTable;

@@ -5,7 +5,6 @@ namespace Obbetro.UserControls
     using System.Linq;
     using System.Windows.Forms;
     using Obbetro.Forms;
-    using Obbetro.Data;
     using Nevron.UI.WinForm.Controls;
     using Nevron.UI.WinForm.Docking;
     public partial class CtlAdminPosition : UserControl

@@ -9,16 +9,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
-using Obbetro.CommonClasses;
 using Obbetro.Forms;
-using Obbetro.HTTPCalls;
 using Obbetro.PrimeApi;
 using MessageBox = System.Windows.Forms.MessageBox;
 using MenuItem = System.Windows.Forms.MenuItem;
 using System.Runtime.CompilerServices;
-using PrimeApi_CS;
-using Obbetro.Interfaces.Trading;
-using Obbetro.Phoenix;
 using System.Runtime.InteropServices;
 using Google.Protobuf.Reflection;
 using System.Drawing.Drawing2D;
@@ -166,6 +161,7 @@ namespace Obbetro.UserControls
         [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
         private static extern bool PeekMessage([In, Out] ref Msg msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
 
+        private static readonly object _lock = new object();
         private static readonly object _object = new object();
         private BackgroundWorker workerThread = null;
         private int _mRowIndex = -1;

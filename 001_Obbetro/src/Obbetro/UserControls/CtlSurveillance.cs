@@ -60,7 +60,6 @@ namespace Obbetro.UserControls
         /// </summary>
         private static readonly object _object = new object();
         private string _name;
-        private UserSettings _userSettings;
         private NDataGridView dgvSurveillance;
         private Panel panel1;
         private System.Windows.Forms.Timer tmrMtmUpdateClient;
@@ -87,6 +86,7 @@ namespace Obbetro.UserControls
             }
             LoadDataTable();
             exportToCsvToolStripMenuItem.Click += exportToCsvToolStripMenuItem_Click;
+            dgvSurveillance.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ctmSurveillance.Show(Cursor.Position); };
             btnRefresh.PerformClick();
         }
 

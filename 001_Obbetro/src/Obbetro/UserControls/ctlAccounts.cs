@@ -1,5 +1,5 @@
 using Obbetro.Forms;
-using Obbetro.http.primeAPI;
+using static Obbetro.http.primeAPI;
 using Obbetro.PrimeApi;
 using System;
 using System.Collections.Concurrent;

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Nevron.UI.WinForm.Controls;
 using Obbetro.Forms;
 using Obbetro.http;
-using Obbetro.SupportClasses;
+using Obbetro.PrimeApi;
 
 namespace Obbetro.UserControls
 {
@@ -77,7 +77,6 @@ namespace Obbetro.UserControls
             InitializeComponent();
             DematHoldingDataGridView.DoubleBuffered(true);
             ctmWriteToCsv.Click += CtmWriteToCsvOnClick;
-            ctmSquareOff.Click += CtmSquareOffOnClick;
 
             _userDetail = _main.UserDetails;
             _httpCallsInstance = _main._httpCalls;

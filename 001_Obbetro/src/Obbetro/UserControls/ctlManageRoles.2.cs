@@ -1,16 +1,8 @@
 #region Using Directives
 
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
-using System.Data.SQLite;
-using System.Linq;
 using System.Windows.Forms;
-using Phoenix;
-using Obbetro.Components;
-using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
 
 #endregion
 
@@ -18,26 +10,97 @@ namespace Obbetro.UserControls
 {
     public partial class ctlManageRoles : UserControl
     {
-        private DataTable _dtRoles = null;
-        private DataTable _dtAdminRoles = null;
-        DataTable _dtdataset = new DataTable();
-        private Boolean _justIndexChanged = false;
+        #region Controls
 
-        /// <summary>
-        /// dtAdminRoles is kept in a field. The grid-click button is wired to the same handler that
-        /// a list selection uses.
-        /// </summary>
-        public ctlManageRoles(DataTable dtAdminRoles)
-        {
-            InitializeComponent();
-            _dtAdminRoles = dtAdminRoles;
-            // Shared style properties are copied before the header gradient is set, so the
-            // gradient is not overwritten by the copy.
-            ctlMain.gdoCls.copyControlProperties(this);
-            pnlHeader.FillInfo.GradientStart = ctlMain.gdoCls._clrPnlHeader;
-            this._btnGridClick.Name = "btnGridClick";
-            this._btnGridClick.Click += new EventHandler(this.On_GetRolePermissions);
-        }
+        private Nevron.UI.WinForm.Controls.NUIPanel pnlHeader;
+        private Panel pnlAssignUser;
+        private Nevron.UI.WinForm.Controls.NRadioButton rdoAssignDealer;
+        private Nevron.UI.WinForm.Controls.NRadioButton rdoAssignClient;
+        private Nevron.UI.WinForm.Controls.NRadioButton rdoUserClient;
+        private Nevron.UI.WinForm.Controls.NRadioButton rdoUserDealer;
+        private Nevron.UI.WinForm.Controls.NRadioButton rdoAssignToUser;
+        private Label lblSelectUserType;
+        private Label lblDpHoldings;
+        private SplitContainer splitContainer1;
+        private Panel pnlFooterRoles;
+        private Nevron.UI.WinForm.Controls.NTextBox txtSearchRole;
+        private Nevron.UI.WinForm.Controls.NButton btnSearchRole;
+        private ListBox lBoxRoles;
+        private Panel pnlHeaderRoles;
+        private Label lblRoles;
+        private Panel pnlRolePermissions;
+        private GroupBox gBoxAssignUser;
+        private ComboBox cboClientDealerRole;
+        private ComboBox cboClientDealerId;
+        private Label lblClientDealerId;
+        private Label lblClientDealerRole;
+        private Panel pnlPermissionSelectedRoles;
+        private Label lblHeaderRolePermissions;
+        private GroupBox gBoxBackoffice;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkUploadPositions;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkUploadTrades;
+        private GroupBox gBoxRoles;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkRemoveRole;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkEditRole;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewRole;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkAddRole;
+        private GroupBox gBoxAdminRights;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxAssignClient;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkRemoveClient;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkAddClient;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkEditClient;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewClient;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkRemoveDealer;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkEditDealer;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewDealer;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkAddDealer;
+        private GroupBox gBoxRms;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxResetSurveillance;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxFetchSurveillance;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxCreateSurveillance;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxAssignTemplate;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxCreateTemplate;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkRemoveClientLimit;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkEditClientLimit;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewClientLimit;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkSetClientLimit;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkReduceMargin;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkAddAdhocMargin;
+        private GroupBox gBoxPositionAndHoldings;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkDayWisePositions;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkNetWisePositions;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewHoldings;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewCashPosition;
+        private GroupBox gBoxOrderAndTrades;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkbxAllowProOrders;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkOrderViewTrades;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkCancelOrders;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkModifyOrders;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkPlaceOrders;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewCompleteOrders;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkViewPendingOrders;
+        private GroupBox gBoxAccountSettings;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkResetTxnPwd;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkResetTwoFa;
+        private Nevron.UI.WinForm.Controls.NCheckBox chkResetLoginPwd;
+        private GroupBox gBoxDetails;
+        private Label lblRoleNameValue;
+        private Label lblInsertedAtValue;
+        private Label lblUpdatedAtValue;
+        private Label lblRoleIdValue;
+        private Label lblRoleId;
+        private Label lblRoleName;
+        private Label lblUpdatedAt;
+        private Label lblInsertedAt;
+        private Nevron.UI.WinForm.Controls.NUIPanel pnlFooter;
+        private Nevron.UI.WinForm.Controls.NButton btnAssignRole;
+        private Nevron.UI.WinForm.Controls.NButton btnPreviousResetPermissions;
+        private Nevron.UI.WinForm.Controls.NButton btnDefaultResetPermissions;
+        private Nevron.UI.WinForm.Controls.NButton btnAddRole;
+        private Nevron.UI.WinForm.Controls.NButton btnUpdatePermissions;
+        private Nevron.UI.WinForm.Controls.NButton btnKskAdd;
+        private System.ComponentModel.IContainer components = null;
+        #endregion
 
         private void InitializeComponent()
         {
@@ -1240,36 +1303,6 @@ namespace Obbetro.UserControls
             palette.WindowText = Color.FromArgb(204, 204, 204);
         }
 
-        /// <summary>
-        /// This loads the non-Admin role ids. The list is only filled when at least one exists, and
-        /// the update and reset buttons stay hidden otherwise.
-        /// </summary>
-        private void ctlManageRoles_Load(object sender, EventArgs e)
-        {
-            this.Text = "RMS";
-            gdoRms gdo = new gdoRms();
-            // Only the roleId column is selected, yet later code reads roleName, insertAt and
-            // updateAt from _dtRoles. Those lookups rely on the table having those columns.
-            _dtRoles = gdo.GetDataTable("SELECT roleId FROM roles WHERE roleName <> 'Admin'");
-            if (_dtRoles.Rows.Count > 0)
-            {
-                OnRefreshRoles();
-            }
-            else
-            {
-                btnDefaultResetPermissions.Visible = false;
-                btnUpdatePermissions.Visible = false;
-            }
-            pnlAssignUser.Visible = false;
-            // Checking this radio raises its CheckedChanged handler, which sends a 144 request
-            // during load.
-            rdoUserClient.Checked = true;
-            pnlFooterRoles.Visible = true;
-            // This runs last so that every label, button and checkbox starts blank, whatever the
-            // branches above left visible.
-            OnResetControls();
-        }
-
         private void OnResetControls()
         {
             txtSearchRole.Text = string.Empty;
@@ -1286,677 +1319,6 @@ namespace Obbetro.UserControls
             btnAssignRole.Visible = false;
         }
 
-        /// <summary>
-        /// This loads the selected role's details and permissions from the server. It needs a
-        /// selected list box item that has a matching row in _dtRoles.
-        /// </summary>
-        private void On_GetRolePermissions(object sender, EventArgs e)
-        {
-            _justIndexChanged = false;
-            ResetPermissions(false);
-            btnDefaultResetPermissions.Visible = true;
-            btnDefaultResetPermissions.Text = "Reset Default";
-            btnUpdatePermissions.Visible = true;
-            btnAddRole.Visible = false;
-            btnPreviousResetPermissions.Visible = false;
-            btnAssignRole.Visible = false;
-            gBoxAssignUser.Visible = false;
-            // The role is looked up by the list box text, with quotes doubled for the DataTable
-            // filter syntax. If no row matches, arrFilteredField[0] throws.
-            DataRow[] arrFilteredField = _dtRoles.Select("roleName = '" + lBoxRoles.Text.Replace("'", "''") + "'");
-            string strRoleId = arrFilteredField[0]["roleId"].ToString();
-            _roleId = Int64.Parse(strRoleId);
-            _roleName = lBoxRoles.Items[lBoxRoles.SelectedIndex].ToString();
-            lblRoleIdValue.Text = _roleId.ToString();
-            lblRoleNameValue.Text = _roleName;
-            lblUpdatedAtValue.Text = "";
-            lblInsertedAtValue.Text = "";
-            // Admin uses request 412, and every other role uses request 406. The two branches
-            // differ only in the request type and in whether the update button is shown.
-            if (!_roleName.Equals("Admin", StringComparison.OrdinalIgnoreCase))
-            {
-                btnUpdatePermissions.Visible = true;
-                gdoRms gdoRmss = new gdoRms();
-                gdoRmss.aintRequestTypeID = (int)gloRmsEventDefinition.gloRmsReqTypes.Requirement_406_GetRolePermission;
-                gdoRmss.astrMessageType = gloRmsMessageDefinition.Requirement_406_GetRolePermission;
-                gdoRmss.aintRoleID = _roleId;
-                string strRequestXML = gdoRmss.FillXMLString(true);
-                ctlMain.gdoCls.AddTextToRequestStringBuilder(strRequestXML);
-                string strOnScreenReqom = "<tr><td>" + ctlMain.gdoCls.FormatXML(strRequestXML).Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r\n", "<br />") + "</td></tr>";
-                ctlMain.gdoCls.AddTextToRequestOMStringBuilder(strOnScreenReqom);
-                // The response is cast directly to DataTable. The Admin path and FillPermissions
-                // both depend on this shape.
-                _dtdataset = (DataTable)ctlMain.gdoCls.Send(strRequestXML);
-                ctlMain.gdoCls.ValidateDataResponse(_dtdataset);
-                // roleId is compared as a quoted string. DataTable.Select converts the literal to
-                // the column's type, so "5" matches the numeric id 5.
-                DataRow[] drFiltered = _dtRoles.Select("roleId = '" + strRoleId + "'");
-                lblRoleNameValue.Text = drFiltered[0]["roleName"].ToString();
-                lblInsertedAtValue.Text = drFiltered[0]["insertAt"].ToString();
-                lblUpdatedAtValue.Text = drFiltered[0]["updateAt"].ToString();
-            }
-            else if (_roleName.Equals("Admin", StringComparison.OrdinalIgnoreCase))
-            {
-                btnUpdatePermissions.Visible = false;
-                gdoRms gdoRmss = new gdoRms();
-                gdoRmss.aintRequestTypeID = (int)gloRmsEventDefinition.gloRmsReqTypes.Requirement_412_GetAdminRolePermission;
-                gdoRmss.astrMessageType = gloRmsMessageDefinition.Requirement_412_GetAdminRolePermission;
-                gdoRmss.aintRoleID = _roleId;
-                string strRequestXML = gdoRmss.FillXMLString(true);
-                ctlMain.gdoCls.AddTextToRequestStringBuilder(strRequestXML);
-                string strOnScreenReqom = "<tr><td>" + ctlMain.gdoCls.FormatXML(strRequestXML).Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r\n", "<br />") + "</td></tr>";
-                ctlMain.gdoCls.AddTextToRequestOMStringBuilder(strOnScreenReqom);
-                _dtdataset = (DataTable)ctlMain.gdoCls.Send(strRequestXML);
-                ctlMain.gdoCls.ValidateDataResponse(_dtdataset);
-                DataRow[] drFiltered = _dtRoles.Select("roleId = '" + strRoleId + "'");
-                lblRoleNameValue.Text = drFiltered[0]["roleName"].ToString();
-                lblInsertedAtValue.Text = drFiltered[0]["insertAt"].ToString();
-                lblUpdatedAtValue.Text = drFiltered[0]["updateAt"].ToString();
-            }
-            FillPermissions();
-        }
-
-        /// <summary>
-        /// This copies permission flags from _dtdataset into the checkboxes. _roleName and
-        /// _dtdataset must already be set by On_GetRolePermissions. Convert.ToBoolean throws on
-        /// DBNull and on strings other than "True"/"False".
-        /// </summary>
-        private void FillPermissions()
-        {
-            if (_roleName.Equals("Admin", StringComparison.OrdinalIgnoreCase))
-            {
-                foreach (DataRow dr in _dtdataset.Rows)
-                {
-                    // DataRow indexer returns object, so Equals compares the boxed value with the
-                    // string "Admin". This is case-sensitive, unlike the OrdinalIgnoreCase check
-                    // above.
-                    if (dr["roleName"].Equals("Admin"))
-                    {
-                        chkAddDealer.Checked = Convert.ToBoolean(dr["roleDealerAdd"]);
-                        chkViewDealer.Checked = Convert.ToBoolean(dr["roleDealerView"]);
-                        chkEditDealer.Checked = Convert.ToBoolean(dr["roleDealerEdit"]);
-                        chkRemoveDealer.Checked = Convert.ToBoolean(dr["roleDealerRemove"]);
-                        chkAddClient.Checked = Convert.ToBoolean(dr["roleClientAdd"]);
-                        chkViewClient.Checked = Convert.ToBoolean(dr["roleClientView"]);
-                        chkEditClient.Checked = Convert.ToBoolean(dr["roleClientEdit"]);
-                        chkRemoveClient.Checked = Convert.ToBoolean(dr["roleClientRemove"]);
-                        chkbxAssignClient.Checked = Convert.ToBoolean(dr["roleAssignClient"]);
-
-                        chkAddRole.Checked = Convert.ToBoolean(dr["roleAdd"]);
-                        chkViewRole.Checked = Convert.ToBoolean(dr["roleView"]);
-                        chkEditRole.Checked = Convert.ToBoolean(dr["roleEdit"]);
-                        chkRemoveRole.Checked = Convert.ToBoolean(dr["roleRemove"]);
-
-                        chkSetClientLimit.Checked = Convert.ToBoolean(dr["roleSetClientLimit"]);
-                        chkViewClientLimit.Checked = Convert.ToBoolean(dr["roleViewClientLimit"]);
-                        chkEditClientLimit.Checked = Convert.ToBoolean(dr["roleEditClientLimit"]);
-                        chkRemoveClientLimit.Checked = Convert.ToBoolean(dr["roleRemoveClientLimit"]);
-                        chkAddAdhocMargin.Checked = Convert.ToBoolean(dr["roleAddAdhocMargin"]);
-                        chkReduceMargin.Checked = Convert.ToBoolean(dr["roleReduceMargin"]);
-
-                        chkbxCreateTemplate.Checked = Convert.ToBoolean(dr["roleCreateTemplate"]);
-                        chkbxAssignTemplate.Checked = Convert.ToBoolean(dr["roleAssignTemplate"]);
-                        chkbxCreateSurveillance.Checked = Convert.ToBoolean(dr["roleCreateSurveillance"]);
-                        chkbxFetchSurveillance.Checked = Convert.ToBoolean(dr["roleFetchSurveillance"]);
-                        chkbxResetSurveillance.Checked = Convert.ToBoolean(dr["roleResetSurveillance"]);
-
-                        // These boxes are disabled after being filled and are never re-enabled in
-                        // this class. Once the Admin role has been viewed, they stay locked for
-                        // roles selected later.
-                        chkEditDealer.Enabled = false;
-                        chkRemoveDealer.Enabled = false;
-
-                        chkEditRole.Enabled = false;
-                        chkRemoveRole.Enabled = false;
-
-                        chkSetClientLimit.Enabled = false;
-                        chkViewClientLimit.Enabled = false;
-                        chkEditClientLimit.Enabled = false;
-                        chkRemoveClientLimit.Enabled = false;
-                        chkAddAdhocMargin.Enabled = false;
-                        chkReduceMargin.Enabled = false;
-
-                        chkViewCompleteOrders.Checked = Convert.ToBoolean(dr["roleViewCompleteOrders"]);
-                        chkViewPendingOrders.Checked = Convert.ToBoolean(dr["roleViewPendingOrders"]);
-                        chkPlaceOrders.Checked = Convert.ToBoolean(dr["rolePlaceOrder"]);
-                        chkModifyOrders.Checked = Convert.ToBoolean(dr["roleModifyOrders"]);
-                        chkCancelOrders.Checked = Convert.ToBoolean(dr["roleCancelOrders"]);
-                        chkOrderViewTrades.Checked = Convert.ToBoolean(dr["roleViewTrades"]);
-                        chkbxAllowProOrders.Checked = Convert.ToBoolean(dr["roleAllowProOrders"]);
-                        chkViewHoldings.Checked = Convert.ToBoolean(dr["roleViewClientHoldings"]);
-                        chkViewCashPosition.Checked = Convert.ToBoolean(dr["roleViewCashPosition"]);
-                        chkNetWisePositions.Checked = Convert.ToBoolean(dr["roleViewClientNetPositions"]);
-                        chkDayWisePositions.Checked = Convert.ToBoolean(dr["roleViewClientDayPositions"]);
-
-                        chkResetLoginPwd.Checked = Convert.ToBoolean(dr["roleResetPassword"]);
-                        chkResetTwoFa.Checked = Convert.ToBoolean(dr["roleResetTwoFA"]);
-                        chkResetTxnPwd.Checked = Convert.ToBoolean(dr["roleResetPIN"]);
-
-                        chkUploadTrades.Checked = Convert.ToBoolean(dr["roleUploadTrades"]);
-                        chkUploadPositions.Checked = Convert.ToBoolean(dr["roleUploadPositions"]);
-                    }
-                }
-            }
-            else
-            {
-                // The response may contain rows for several roles, so only rows whose roleName
-                // matches exactly are applied. If more than one matches, the last row wins.
-                DataRow[] result = _dtdataset.Select("roleName = '" + _roleName.Replace("'", "''") + "'");
-                foreach (DataRow dr in result)
-                {
-                    chkAddDealer.Checked = Convert.ToBoolean(dr["roleDealerAdd"]);
-                    chkViewDealer.Checked = Convert.ToBoolean(dr["roleDealerView"]);
-                    chkEditDealer.Checked = Convert.ToBoolean(dr["roleDealerEdit"]);
-                    chkRemoveDealer.Checked = Convert.ToBoolean(dr["roleDealerRemove"]);
-                    chkAddClient.Checked = Convert.ToBoolean(dr["roleClientAdd"]);
-                    chkViewClient.Checked = Convert.ToBoolean(dr["roleClientView"]);
-                    chkEditClient.Checked = Convert.ToBoolean(dr["roleClientEdit"]);
-                    chkRemoveClient.Checked = Convert.ToBoolean(dr["roleClientRemove"]);
-                    chkbxAssignClient.Checked = Convert.ToBoolean(dr["roleAssignClient"]);
-
-                    chkAddRole.Checked = Convert.ToBoolean(dr["roleAdd"]);
-                    chkViewRole.Checked = Convert.ToBoolean(dr["roleView"]);
-                    chkEditRole.Checked = Convert.ToBoolean(dr["roleEdit"]);
-                    chkRemoveRole.Checked = Convert.ToBoolean(dr["roleRemove"]);
-
-                    chkSetClientLimit.Checked = Convert.ToBoolean(dr["roleSetClientLimit"]);
-                    chkViewClientLimit.Checked = Convert.ToBoolean(dr["roleViewClientLimit"]);
-                    chkEditClientLimit.Checked = Convert.ToBoolean(dr["roleEditClientLimit"]);
-                    chkRemoveClientLimit.Checked = Convert.ToBoolean(dr["roleRemoveClientLimit"]);
-                    chkAddAdhocMargin.Checked = Convert.ToBoolean(dr["roleAddAdhocMargin"]);
-                    chkReduceMargin.Checked = Convert.ToBoolean(dr["roleReduceMargin"]);
-
-                    chkbxCreateTemplate.Checked = Convert.ToBoolean(dr["roleCreateTemplate"]);
-                    chkbxAssignTemplate.Checked = Convert.ToBoolean(dr["roleAssignTemplate"]);
-                    chkbxCreateSurveillance.Checked = Convert.ToBoolean(dr["roleCreateSurveillance"]);
-                    chkbxFetchSurveillance.Checked = Convert.ToBoolean(dr["roleFetchSurveillance"]);
-                    chkbxResetSurveillance.Checked = Convert.ToBoolean(dr["roleResetSurveillance"]);
-
-                    chkViewCompleteOrders.Checked = Convert.ToBoolean(dr["roleViewCompleteOrders"]);
-                    chkViewPendingOrders.Checked = Convert.ToBoolean(dr["roleViewPendingOrders"]);
-                    chkPlaceOrders.Checked = Convert.ToBoolean(dr["rolePlaceOrder"]);
-                    chkModifyOrders.Checked = Convert.ToBoolean(dr["roleModifyOrders"]);
-                    chkCancelOrders.Checked = Convert.ToBoolean(dr["roleCancelOrders"]);
-                    chkOrderViewTrades.Checked = Convert.ToBoolean(dr["roleViewTrades"]);
-                    chkbxAllowProOrders.Checked = Convert.ToBoolean(dr["roleAllowProOrders"]);
-                    chkViewHoldings.Checked = Convert.ToBoolean(dr["roleViewClientHoldings"]);
-                    chkViewCashPosition.Checked = Convert.ToBoolean(dr["roleViewCashPosition"]);
-                    chkNetWisePositions.Checked = Convert.ToBoolean(dr["roleViewClientNetPositions"]);
-                    chkDayWisePositions.Checked = Convert.ToBoolean(dr["roleViewClientDayPositions"]);
-
-                    chkResetLoginPwd.Checked = Convert.ToBoolean(dr["roleResetPassword"]);
-                    chkResetTwoFa.Checked = Convert.ToBoolean(dr["roleResetTwoFA"]);
-                    chkResetTxnPwd.Checked = Convert.ToBoolean(dr["roleResetPIN"]);
-
-                    chkUploadTrades.Checked = Convert.ToBoolean(dr["roleUploadTrades"]);
-                    chkUploadPositions.Checked = Convert.ToBoolean(dr["roleUploadPositions"]);
-
-                    // For non-Admin roles the dealer and client admin boxes are always read-only.
-                    // The Dealer role additionally locks the role and limit groups.
-                    chkAddDealer.Enabled = false;
-                    chkViewDealer.Enabled = false;
-                    chkEditDealer.Enabled = false;
-                    chkRemoveDealer.Enabled = false;
-                    chkAddClient.Enabled = false;
-                    chkViewClient.Enabled = false;
-                    chkEditClient.Enabled = false;
-                    chkRemoveClient.Enabled = false;
-                    chkbxAssignClient.Enabled = false;
-
-                    // Only the Dealer role gets the assign-user panel and account settings. Every
-                    // other non-Admin role hides them.
-                    if (_roleName.Equals("Dealer", StringComparison.OrdinalIgnoreCase))
-                    {
-                        gBoxAssignUser.Visible = true;
-                        btnAssignRole.Visible = true;
-                        gBoxAccountSettings.Visible = true;
-                        chkAddRole.Enabled = false;
-                        chkViewRole.Enabled = false;
-                        chkEditRole.Enabled = false;
-                        chkRemoveRole.Enabled = false;
-
-                        chkSetClientLimit.Enabled = false;
-                        chkViewClientLimit.Enabled = false;
-                        chkEditClientLimit.Enabled = false;
-                        chkRemoveClientLimit.Enabled = false;
-                        chkAddAdhocMargin.Enabled = false;
-                        chkReduceMargin.Enabled = false;
-                    }
-                    else
-                    {
-                        gBoxAssignUser.Visible = false;
-                        btnAssignRole.Visible = false;
-                        gBoxAccountSettings.Visible = false;
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// This refills the role list from a server packet, then reloads the selected role's
-        /// details and permissions.
-        /// </summary>
-        private void FillDetailsFromResponse(gdoRms packet)
-        {
-            try
-            {
-                // When UniqueField is not a DataTable, the cast throws and the catch leaves the
-                // list box hidden and empty. The finally block still refetches and shows it.
-                DataTable dt = (DataTable)packet.UniqueField;
-                if (dt != null)
-                {
-                    lBoxRoles.Hide();
-                    lBoxRoles.Items.Clear();
-                    lBoxRoles.BringToFront();
-                    foreach (DataRow dr in dt.Rows)
-                    {
-                        lBoxRoles.Items.Add((string)dr["roleName"]);
-                    }
-                    lBoxRoles.Show();
-                }
-            }
-            catch
-            {
-                lBoxRoles.Hide();
-                lBoxRoles.Items.Clear();
-            }
-            finally
-            {
-                // This runs even after a failure above, so a server round-trip happens on every
-                // call. FilltabPages swallows its own errors, but FillPermissions does not.
-                gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_406_GetRolePermission,
-                                                                         gloRmsMessageDefinition.Requirement_406_GetRolePermission);
-                DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-                FilltabPages(dtPrimary);
-                FillPermissions();
-                lBoxRoles.Show();
-            }
-        }
-
-        /// <summary>
-        /// This shows the details of the role matching _roleId and puts the buttons into edit mode.
-        /// Any lookup failure is swallowed.
-        /// </summary>
-        private void FilltabPages(DataTable result)
-        {
-            try
-            {
-                // The row is looked up by _roleId and then selected again by the same id. The
-                // second Select repeats the first. An empty result throws at [0], and the empty
-                // catch hides that.
-                DataRow[] arrFilteredField = result.Select("roleId = '" + _roleId + "'");
-                string strRoleId = arrFilteredField[0]["roleId"].ToString();
-                DataRow[] drFiltered = result.Select("roleId = '" + strRoleId + "'");
-                if (drFiltered != null && drFiltered.Length > 0)
-                {
-                    lblRoleIdValue.Text = strRoleId;
-                    lblRoleNameValue.Text = drFiltered[0]["roleName"].ToString();
-                    lblInsertedAtValue.Text = drFiltered[0]["insertAt"].ToString();
-                    lblUpdatedAtValue.Text = drFiltered[0]["updateAt"].ToString();
-                }
-                btnAddRole.Visible = false;
-                btnUpdatePermissions.Visible = true;
-                btnDefaultResetPermissions.Visible = true;
-                btnDefaultResetPermissions.Text = "Reset Default";
-                btnPreviousResetPermissions.Visible = false;
-            }
-            catch { }
-        }
-
-        /// <summary>
-        /// This fills every box from the cached row for _roleName and locks the same subset that
-        /// FillPermissions locks for Admin.
-        /// </summary>
-        private void AssignAdminRolePermissions(gdoRms packet)
-        {
-            CacheModule _cache = new CacheModule("Permissions");
-            // The cache is keyed by role name. A null result leaves every checkbox as it was, and
-            // an empty table throws at Rows[0].
-            DataTable _dtpermissions = _cache.Fetch(_roleName);
-            if (_dtpermissions != null)
-            {
-                chkAddDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerAdd"]);
-                chkViewDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerView"]);
-                chkEditDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerEdit"]);
-                chkRemoveDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerRemove"]);
-                chkAddClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientAdd"]);
-                chkViewClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientView"]);
-                chkEditClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientEdit"]);
-                chkRemoveClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientRemove"]);
-                chkbxAssignClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAssignClient"]);
-
-                chkAddRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAdd"]);
-                chkViewRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleView"]);
-                chkEditRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleEdit"]);
-                chkRemoveRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleRemove"]);
-
-                chkSetClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleSetClientLimit"]);
-                chkViewClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientLimit"]);
-                chkEditClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleEditClientLimit"]);
-                chkRemoveClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleRemoveClientLimit"]);
-                chkAddAdhocMargin.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAddAdhocMargin"]);
-                chkReduceMargin.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleReduceMargin"]);
-
-                chkbxCreateTemplate.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleCreateTemplate"]);
-                chkbxAssignTemplate.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAssignTemplate"]);
-                chkbxCreateSurveillance.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleCreateSurveillance"]);
-                chkbxFetchSurveillance.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleFetchSurveillance"]);
-                chkbxResetSurveillance.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetSurveillance"]);
-
-                chkEditDealer.Enabled = false;
-                chkRemoveDealer.Enabled = false;
-
-                chkEditRole.Enabled = false;
-                chkRemoveRole.Enabled = false;
-
-                chkSetClientLimit.Enabled = false;
-                chkViewClientLimit.Enabled = false;
-                chkEditClientLimit.Enabled = false;
-                chkRemoveClientLimit.Enabled = false;
-                chkAddAdhocMargin.Enabled = false;
-                chkReduceMargin.Enabled = false;
-
-                chkViewCompleteOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewCompleteOrders"]);
-                chkViewPendingOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewPendingOrders"]);
-                chkPlaceOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["rolePlaceOrder"]);
-                chkModifyOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleModifyOrders"]);
-                chkCancelOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleCancelOrders"]);
-                chkOrderViewTrades.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewTrades"]);
-                chkbxAllowProOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAllowProOrders"]);
-                chkViewHoldings.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientHoldings"]);
-                chkViewCashPosition.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewCashPosition"]);
-                chkNetWisePositions.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientNetPositions"]);
-                chkDayWisePositions.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientDayPositions"]);
-
-                chkResetLoginPwd.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetPassword"]);
-                chkResetTwoFa.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetTwoFA"]);
-                chkResetTxnPwd.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetPIN"]);
-
-                chkUploadTrades.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleUploadTrades"]);
-                chkUploadPositions.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleUploadPositions"]);
-            }
-        }
-
-        /// <summary>
-        /// This fills the boxes from the local "Permissions" cache. Any exception, such as a
-        /// missing column or an empty table, is swallowed, leaving the form partly filled.
-        /// </summary>
-        private void AssignRolePermissions(gdoRms packet)
-        {
-            try
-            {
-                CacheModule _cache = new CacheModule("Permissions");
-                DataTable _dtpermissions = _cache.Fetch(_roleName);
-                if (_dtpermissions != null)
-                {
-                    chkAddDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerAdd"]);
-                    chkViewDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerView"]);
-                    chkEditDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerEdit"]);
-                    chkRemoveDealer.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleDealerRemove"]);
-                    chkAddClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientAdd"]);
-                    chkViewClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientView"]);
-                    chkEditClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientEdit"]);
-                    chkRemoveClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleClientRemove"]);
-                    chkbxAssignClient.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAssignClient"]);
-
-                    chkAddRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAdd"]);
-                    chkViewRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleView"]);
-                    chkEditRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleEdit"]);
-                    chkRemoveRole.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleRemove"]);
-
-                    chkSetClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleSetClientLimit"]);
-                    chkViewClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientLimit"]);
-                    chkEditClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleEditClientLimit"]);
-                    chkRemoveClientLimit.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleRemoveClientLimit"]);
-                    chkAddAdhocMargin.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAddAdhocMargin"]);
-                    chkReduceMargin.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleReduceMargin"]);
-
-                    chkbxCreateTemplate.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleCreateTemplate"]);
-                    chkbxAssignTemplate.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAssignTemplate"]);
-                    chkbxCreateSurveillance.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleCreateSurveillance"]);
-                    chkbxFetchSurveillance.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleFetchSurveillance"]);
-                    chkbxResetSurveillance.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetSurveillance"]);
-
-                    chkViewCompleteOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewCompleteOrders"]);
-                    chkViewPendingOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewPendingOrders"]);
-                    chkPlaceOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["rolePlaceOrder"]);
-                    chkModifyOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleModifyOrders"]);
-                    chkCancelOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleCancelOrders"]);
-                    chkOrderViewTrades.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewTrades"]);
-                    chkbxAllowProOrders.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleAllowProOrders"]);
-                    chkViewHoldings.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientHoldings"]);
-                    chkViewCashPosition.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewCashPosition"]);
-                    chkNetWisePositions.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientNetPositions"]);
-                    chkDayWisePositions.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleViewClientDayPositions"]);
-
-                    chkResetLoginPwd.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetPassword"]);
-                    chkResetTwoFa.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetTwoFA"]);
-                    chkResetTxnPwd.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleResetPIN"]);
-
-                    chkUploadTrades.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleUploadTrades"]);
-                    chkUploadPositions.Checked = Convert.ToBoolean(_dtpermissions.Rows[0]["roleUploadPositions"]);
-
-                    chkAddDealer.Enabled = false;
-                    chkViewDealer.Enabled = false;
-                    chkEditDealer.Enabled = false;
-                    chkRemoveDealer.Enabled = false;
-                    chkAddClient.Enabled = false;
-                    chkViewClient.Enabled = false;
-                    chkEditClient.Enabled = false;
-                    chkRemoveClient.Enabled = false;
-                    chkbxAssignClient.Enabled = false;
-
-                    if (_roleName.Equals("Dealer", StringComparison.OrdinalIgnoreCase))
-                    {
-                        gBoxAssignUser.Visible = true;
-                        btnAssignRole.Visible = true;
-                        gBoxAccountSettings.Visible = true;
-                        chkAddRole.Enabled = false;
-                        chkViewRole.Enabled = false;
-                        chkEditRole.Enabled = false;
-                        chkRemoveRole.Enabled = false;
-
-                        chkSetClientLimit.Enabled = false;
-                        chkViewClientLimit.Enabled = false;
-                        chkEditClientLimit.Enabled = false;
-                        chkRemoveClientLimit.Enabled = false;
-                        chkAddAdhocMargin.Enabled = false;
-                        chkReduceMargin.Enabled = false;
-                    }
-                    else
-                    {
-                        gBoxAssignUser.Visible = false;
-                        btnAssignRole.Visible = false;
-                        gBoxAccountSettings.Visible = false;
-                        // In both branches the role and limit groups end up disabled, so the
-                        // Dealer test here only changes visibility.
-                        chkAddRole.Enabled = false;
-                        chkViewRole.Enabled = false;
-                        chkEditRole.Enabled = false;
-                        chkRemoveRole.Enabled = false;
-                        chkSetClientLimit.Enabled = false;
-                        chkViewClientLimit.Enabled = false;
-                        chkEditClientLimit.Enabled = false;
-                        chkRemoveClientLimit.Enabled = false;
-                        chkAddAdhocMargin.Enabled = false;
-                        chkReduceMargin.Enabled = false;
-                    }
-                }
-            }
-            catch { }
-        }
-
-        /// <summary>
-        /// This rebuilds the login id list from a 144 response, then refreshes the matching role.
-        /// </summary>
-        private void FillClientDealerId(gdoRms packet)
-        {
-            try
-            {
-                DataTable result = (DataTable)packet.UniqueField;
-                if (result.Rows.Count > 0)
-                {
-                    cboClientDealerId.BeginUpdate();
-                    // BeginUpdate/EndUpdate only wraps the Clear. The adds that follow each
-                    // repaint the combo.
-                    cboClientDealerId.Items.Clear();
-                    cboClientDealerId.EndUpdate();
-                    foreach (DataRow dr in result.Rows)
-                    {
-                        string _strRoleName = (string)dr["roleName"];
-                        // Logins whose role name starts with "client" are listed bare. All others
-                        // get " [D]" appended, which btnAssignRole_Click later passes to
-                        // Convert.ToInt64.
-                        if (_strRoleName.StartsWith("client", StringComparison.OrdinalIgnoreCase))
-                            cboClientDealerId.Items.Add((string)dr["loginID"]);
-                        else
-                            cboClientDealerId.Items.Add((string)dr["loginID"] + " [D]");
-                    }
-                    // This is only reached when at least one row was added, so index 0 is valid.
-                    cboClientDealerId.SelectedIndex = 0;
-                }
-            }
-            catch
-            {
-                cboClientDealerId.SelectedIndex = -1;
-                cboClientDealerId.Text = string.Empty;
-            }
-            finally
-            {
-                // The finally block sends a second 144 request so the role combo reflects the
-                // currently selected login, even when filling the id list failed.
-                gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_144_GetClientDealerId,
-                                                                         gloRmsMessageDefinition.Requirement_144_GetClientDealerId);
-                DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-                AssignClientRole(dtPrimary);
-            }
-        }
-
-        /// <summary>
-        /// This sets the role combo from the login currently typed or selected. Any failure clears
-        /// the combo instead of throwing.
-        /// </summary>
-        private void AssignClientRole(DataTable result)
-        {
-            try
-            {
-                // This uses a LIKE '%…%' match, so the first row whose loginID contains the typed
-                // text supplies the role. The " [D]" suffix added above generally prevents a
-                // dealer from matching.
-                DataRow[] arrFilteredField = result.Select("loginID like '%" + cboClientDealerId.Text.Replace("'", "''") + "%'");
-                string strRoleName = arrFilteredField[0]["roleName"].ToString();
-                cboClientDealerRole.Text = strRoleName;
-            }
-            catch
-            {
-                cboClientDealerRole.SelectedIndex = -1;
-                cboClientDealerRole.Text = string.Empty;
-            }
-        }
-
-        private void btnAddRole_Click(object sender, EventArgs e)
-        {
-            // Add Role only ever targets the Dealer role. If no consolidated item has a LoginId
-            // equal to "Dealer", the server is asked to create it automatically (request 213).
-            string strSearchRole = "Dealer";
-            Boolean blnRoleSearch = false;
-
-            List<string> _lstUserType = new List<string>();
-            _lstUserType.Add(strSearchRole);
-            List<ComboboxItem> _lstBoxItems = gloRmsRequestPacketCls.RetriveConsolidatedData(_lstUserType);
-            string[] keyword = Array.ConvertAll(_lstBoxItems.ToArray(), item => item.LoginId);
-
-            foreach (var word in keyword)
-            {
-                // The comparison is against LoginId, not RoleName, unlike the other role searches
-                // in this class.
-                if (string.Equals(word, strSearchRole, StringComparison.OrdinalIgnoreCase))
-                    blnRoleSearch = true;
-            }
-
-            if (!blnRoleSearch)
-            {
-                gdoRms gdoRmss = new gdoRms();
-                gdoRmss.aintRequestTypeID = (int)gloRmsEventDefinition.gloRmsReqTypes.Requirement_213_AddAutoDealerRole;
-                gdoRmss.astrMessageType = gloRmsMessageDefinition.Requirement_213_AddAutoDealerRole;
-                string strRequestXML = gdoRmss.FillXMLString(true);
-                ctlMain.gdoCls.AddTextToRequestStringBuilder(strRequestXML);
-                string strOnScreenReqom = "<tr><td>" + ctlMain.gdoCls.FormatXML(strRequestXML).Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r\n", "<br />") + "</td></tr>";
-                ctlMain.gdoCls.AddTextToRequestOMStringBuilder(strOnScreenReqom);
-                gdoRmss = (gdoRms)ctlMain.gdoCls.Send(strRequestXML);
-                OnResetControls();
-                OnRefreshRoles();
-            }
-            else
-            {
-                _roleName = strSearchRole;
-                DataRow[] foundRows;
-                // This local _dtRoles shadows the field, so the field loaded at startup is not
-                // refreshed here.
-                DataTable _dtRoles = (DataTable)ctlMain.gdoCls.GetRolesAsDataTable();
-                foundRows = _dtRoles.Select("roleName = '" + _roleName + "'");
-                // The unboxing cast requires roleId to be stored as Int64. Any other column type
-                // throws InvalidCastException.
-                _roleId = (Int64)foundRows[0]["roleId"];
-                // This overwrites the "Dealer" name with the list box selection and throws if
-                // nothing is selected (SelectedIndex -1).
-                _roleName = lBoxRoles.Items[lBoxRoles.SelectedIndex].ToString();
-                lblRoleNameValue.Text = _roleName;
-                lblRoleIdValue.Text = _roleId.ToString();
-                pnlAssignUser.Visible = false;
-                rdoUserClient.Checked = true;
-                rdoAssignClient.Checked = false;
-                rdoAssignToUser.Checked = false;
-                rdoAssignDealer.Checked = false;
-                pnlFooterRoles.Visible = true;
-                lblInsertedAtValue.Text = "";
-                lblUpdatedAtValue.Text = "";
-                ResetPermissions(false);
-                chkEditDealer.Enabled = false;
-                chkRemoveDealer.Enabled = false;
-                chkEditClient.Enabled = false;
-                chkRemoveClient.Enabled = false;
-                chkEditClientLimit.Enabled = false;
-                chkRemoveClientLimit.Enabled = false;
-                chkAddAdhocMargin.Enabled = false;
-                chkReduceMargin.Enabled = false;
-                chkViewCompleteOrders.Checked = false;
-                chkViewPendingOrders.Checked = false;
-                chkPlaceOrders.Checked = false;
-                chkModifyOrders.Checked = false;
-                chkCancelOrders.Checked = false;
-                chkOrderViewTrades.Checked = false;
-                chkViewHoldings.Checked = false;
-                chkViewCashPosition.Checked = false;
-                chkNetWisePositions.Checked = false;
-                chkDayWisePositions.Checked = false;
-                chkResetLoginPwd.Checked = false;
-                chkResetTwoFa.Checked = false;
-                chkResetTxnPwd.Checked = false;
-                chkUploadTrades.Checked = false;
-                chkUploadPositions.Checked = false;
-                chkAddDealer.Checked = false;
-                chkViewDealer.Checked = false;
-                chkAddClient.Checked = false;
-                chkViewClient.Checked = false;
-                chkbxAssignClient.Checked = false;
-                chkSetClientLimit.Checked = false;
-                chkViewClientLimit.Checked = false;
-                chkRemoveRole.Checked = false;
-                chkEditRole.Checked = false;
-                chkAddRole.Checked = false;
-                chkRemoveClient.Checked = false;
-                chkEditClient.Checked = false;
-                chkRemoveDealer.Checked = false;
-                chkEditDealer.Checked = false;
-                btnDefaultResetPermissions.Visible = false;
-                btnPreviousResetPermissions.Visible = false;
-                btnUpdatePermissions.Visible = false;
-            }
-            // This runs after both branches, so the work done in the else branch is cleared at
-            // once.
-            OnResetControls();
-        }
 
         /// <summary>
         /// Both branches clear the same boxes, so the flag does not change the result. Enabled
@@ -2062,541 +1424,33 @@ namespace Obbetro.UserControls
             }
         }
 
+        /// <summary>
+        /// Shows the selected role's details and fills the checkboxes from the cached permission
+        /// map of the checked user type.
+        /// </summary>
         private void lBoxRoles_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This flag is set here and cleared by the action handlers, but nothing in this class
-            // reads it.
-            _justIndexChanged = true;
-            DataRow[] foundRows;
-            foundRows = _dtRoles.Select("roleName = '" + Convert.ToString(lBoxRoles.SelectedItem).Replace("'", "''") + "'");
-            // An unboxing cast to Int64, the same requirement as in btnAddRole_Click. It throws if
-            // _dtRoles lacks roleName or has no matching row.
-            _roleId = (Int64)foundRows[0]["roleId"];
-            _roleName = lBoxRoles.Items[lBoxRoles.SelectedIndex].ToString();
-            lblRoleNameValue.Text = _roleName;
-            lblRoleIdValue.Text = _roleId.ToString();
-            if (_roleName.Equals("Admin", StringComparison.OrdinalIgnoreCase))
+            if (lBoxRoles.SelectedItem == null)
+                return;
+
+            string roleName = lBoxRoles.SelectedItem.ToString();
+            if (((RadioButton)rdoUserClient).Checked && _clientPermissionsMap.ContainsKey(roleName))
             {
-                gBoxAssignUser.Visible = false;
-                btnAssignRole.Visible = false;
-                gBoxAccountSettings.Visible = false;
+                _roleClientPermissions = _clientPermissionsMap[roleName];
+                FillClientPermissionControls(_roleClientPermissions);
+            }
+            else if (((RadioButton)rdoUserDealer).Checked && _dealerPermissionsMap.ContainsKey(roleName))
+            {
+                _roleDealerPermissions = _dealerPermissionsMap[roleName];
+                FillDealerPermissionControls(_roleDealerPermissions);
             }
             else
-            {
-                gBoxAssignUser.Visible = true;
-                btnAssignRole.Visible = true;
-                gBoxAccountSettings.Visible = true;
-            }
-            btnAddRole.Visible = false;
-            btnDefaultResetPermissions.Visible = false;
-            btnDefaultResetPermissions.Visible = false;
+                return;
+
+            btnUpdatePermissions.Visible = true;
+            btnDefaultResetPermissions.Text = "Reset Default";
+            btnDefaultResetPermissions.Visible = true;
             btnPreviousResetPermissions.Visible = false;
-            btnUpdatePermissions.Visible = false;
-            // Index 0 is treated as a header or placeholder entry: it gets cleared boxes instead
-            // of a server fetch.
-            if (lBoxRoles.SelectedIndex > 0)
-            {
-                // The request goes through the same path as the grid button, so this reloads
-                // permissions and overrides the visibility set just above.
-                On_GetRolePermissions(sender, e);
-                btnUpdatePermissions.Visible = true;
-            }
-            else
-            {
-                ResetPermissions(true);
-                btnUpdatePermissions.Visible = false;
-            }
-            lBoxRoles.Refresh();
-        }
-
-        /// <summary>
-        /// This saves the ticked permissions locally, checks that the required ones are set, and
-        /// only then sends them to the server (407).
-        /// </summary>
-        private void btnUpdatePermissions_Click(object sender, EventArgs e)
-        {
-            _justIndexChanged = false;
-            if (lBoxRoles.SelectedIndex < 0)
-            {
-                nMessageBox messageBox = new nMessageBox();
-                messageBox.TitleText = "Warning";
-                messageBox.MessageText = "Please select a Role before updating the Permissions";
-                messageBox.MessageKey = AlertKey.Warning;
-                messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                messageBox.ButtonIcon = AlertNotificationIcon.SmallStop;
-                messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                messageBox.MessageButton = DialogResult.OK;
-                messageBox.NotificationType = AlertType.Warning;
-                messageBox.PopupAnimated = true;
-                messageBox.Show();
-            }
-            else
-            {
-                string _strSearchClient = "Client";
-                string _strCondition_1 = "roleName = '" + _roleName.Replace("'", "''") + "'";
-                string _strCondition_2;
-                Boolean blnRoleSearch = false;
-                pnlFooterRoles.Refresh();
-                List<string> _lstUserType = new List<string>();
-                _lstUserType.Add(_strSearchClient);
-                List<ComboboxItem> _lstBoxItems = gloRmsRequestPacketCls.RetriveConsolidatedData(_lstUserType);
-                string[] _strRoles = Array.ConvertAll(_lstBoxItems.ToArray(), _item => _item.RoleName);
-                foreach (string _strRole in _strRoles)
-                {
-                    if (_strRole.Equals(_roleName, StringComparison.OrdinalIgnoreCase))
-                        blnRoleSearch = true;
-                }
-                // A role that appears among the consolidated "Client" items only needs one of the
-                // four role flags set. Any other role passes if any permission column is set.
-                if (blnRoleSearch)
-                    _strCondition_2 = "roleAdd = 1" + " OR roleView = 1" + " OR roleEdit = 1" + " OR roleRemove = 1";
-                else
-                    _strCondition_2 = "roleDealerAdd = 1" + " OR roleDealerView = 1" + " OR roleDealerEdit = 1" + " OR roleDealerRemove = 1" +
-                                      " OR roleClientAdd = 1" + " OR roleClientView = 1" + " OR roleClientEdit = 1" + " OR roleClientRemove = 1" + " OR roleAssignClient = 1" +
-                                      " OR roleAdd = 1" + " OR roleView = 1" + " OR roleEdit = 1" + " OR roleRemove = 1" +
-                                      " OR roleCreateTemplate = 1" + " OR roleAssignTemplate = 1" +
-                                      " OR roleCreateSurveillance = 1" + " OR roleFetchSurveillance = 1" + " OR roleResetSurveillance = 1" +
-                                      " OR roleViewCompleteOrders = 1" + " OR roleViewPendingOrders = 1" + " OR rolePlaceOrder = 1" + " OR roleModifyOrders = 1" + " OR roleCancelOrders = 1" + " OR roleViewTrades = 1" +
-                                      " OR roleViewClientHoldings = 1" + " OR roleViewCashPosition = 1" + " OR roleViewClientNetPositions = 1 OR roleViewClientDayPositions = 1" +
-                                      " OR roleResetPermissions = 1" + " OR roleResetPassword = 1" + " OR roleResetTwoFA = 1" + " OR roleResetPIN = 1" + " OR roleUploadTrades = 1";
-                DataRow[] _drRoleData = _dtRoles.Select(_strCondition_1);
-                // The local Permissions row is written before validation, so the checkbox state is
-                // stored even when the count below is zero and nothing is sent to the server.
-                // insertAt is overwritten with the current time on every update.
-                ctlMain.gdoCls.ExecuteRMSQuery("UPDATE Permissions SET " +
-                      "roleDealerAdd = '" + (chkAddDealer.Checked == true ? "1" : "0") + "', " +
-                      "roleDealerView = '" + (chkViewDealer.Checked == true ? "1" : "0") + "', " +
-                      "roleDealerEdit = '" + (chkEditDealer.Checked == true ? "1" : "0") + "', " +
-                      "roleDealerRemove = '" + (chkRemoveDealer.Checked == true ? "1" : "0") + "', " +
-                      "roleClientAdd = '" + (chkAddClient.Checked == true ? "1" : "0") + "', " +
-                      "roleClientView = '" + (chkViewClient.Checked == true ? "1" : "0") + "', " +
-                      "roleClientEdit = '" + (chkEditClient.Checked == true ? "1" : "0") + "', " +
-                      "roleClientRemove = '" + (chkRemoveClient.Checked == true ? "1" : "0") + "', " +
-                      "roleAssignClient = '" + (chkbxAssignClient.Checked == true ? "1" : "0") + "', " +
-
-                      "roleAdd = '" + (chkAddRole.Checked == true ? "1" : "0") + "', " +
-                      "roleView = '" + (chkViewRole.Checked == true ? "1" : "0") + "', " +
-                      "roleEdit = '" + (chkEditRole.Checked == true ? "1" : "0") + "', " +
-                      "roleRemove = '" + (chkRemoveRole.Checked == true ? "1" : "0") + "', " +
-
-                      "roleSetClientLimit = '" + (chkSetClientLimit.Checked == true ? "1" : "0") + "', " +
-                      "roleViewClientLimit = '" + (chkViewClientLimit.Checked == true ? "1" : "0") + "', " +
-                      "roleEditClientLimit = '" + (chkEditClientLimit.Checked == true ? "1" : "0") + "', " +
-                      "roleRemoveClientLimit = '" + (chkRemoveClientLimit.Checked == true ? "1" : "0") + "', " +
-                      "roleAddAdhocMargin = '" + (chkAddAdhocMargin.Checked == true ? "1" : "0") + "', " +
-                      "roleReduceMargin = '" + (chkReduceMargin.Checked == true ? "1" : "0") + "', " +
-
-                      "roleCreateTemplate = '" + (chkbxCreateTemplate.Checked == true ? "1" : "0") + "', " +
-                      "roleAssignTemplate = '" + (chkbxAssignTemplate.Checked == true ? "1" : "0") + "', " +
-                      "roleCreateSurveillance = '" + (chkbxCreateSurveillance.Checked == true ? "1" : "0") + "', " +
-                      "roleFetchSurveillance = '" + (chkbxFetchSurveillance.Checked == true ? "1" : "0") + "', " +
-                      "roleResetSurveillance = '" + (chkbxResetSurveillance.Checked == true ? "1" : "0") + "', " +
-
-                      "roleViewCompleteOrders = '" + (chkViewCompleteOrders.Checked == true ? "1" : "0") + "', " +
-                      "roleViewPendingOrders = '" + (chkViewPendingOrders.Checked == true ? "1" : "0") + "', " +
-                      "rolePlaceOrder = '" + (chkPlaceOrders.Checked == true ? "1" : "0") + "', " +
-                      "roleModifyOrders = '" + (chkModifyOrders.Checked == true ? "1" : "0") + "', " +
-                      "roleCancelOrders = '" + (chkCancelOrders.Checked == true ? "1" : "0") + "', " +
-                      "roleViewTrades = '" + (chkOrderViewTrades.Checked == true ? "1" : "0") + "', " +
-                      "roleAllowProOrders = '" + (chkbxAllowProOrders.Checked == true ? "1" : "0") + "', " +
-                      "roleViewClientHoldings = '" + (chkViewHoldings.Checked == true ? "1" : "0") + "', " +
-                      "roleViewCashPosition = '" + (chkViewCashPosition.Checked == true ? "1" : "0") + "', " +
-                      "roleViewClientNetPositions = '" + (chkNetWisePositions.Checked == true ? "1" : "0") + "', " +
-                      "roleViewClientDayPositions = '" + (chkDayWisePositions.Checked == true ? "1" : "0") + "', " +
-
-                      "roleResetPermissions = '" + (chkResetLoginPwd.Checked || chkResetTwoFa.Checked || chkResetTxnPwd.Checked == true ? "1" : "0") + "', " +
-                      "roleResetPassword = '" + (chkResetLoginPwd.Checked == true ? "1" : "0") + "', " +
-                      "roleResetTwoFA = '" + (chkResetTwoFa.Checked == true ? "1" : "0") + "', " +
-                      "roleResetPIN = '" + (chkResetTxnPwd.Checked == true ? "1" : "0") + "', " +
-
-                      "roleUploadTrades = '" + (chkUploadTrades.Checked == true ? "1" : "0") + "', " +
-                      "roleUploadPositions = '" + (chkUploadPositions.Checked == true ? "1" : "0") + "', " +
-
-                      "insertAt = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', " +
-                      "updateAt = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'" +
-                      " WHERE roleId = '" + lblRoleIdValue.Text.Replace("'", "''") + "'", true);
-                // Both arms of the ternary are the same condition. A result of 0 means the saved
-                // row has none of the required flags, or the role is Admin, or no row has that
-                // name.
-                Int32 _intPermissionsSetCheck = ctlMain.gdoCls.ExecuteRMSScalar("SELECT COUNT(*) FROM Permissions" +
-                                                                                " WHERE (" + (blnRoleSearch ? _strCondition_2 : _strCondition_2) + ") AND (" + _strCondition_1 + ") AND roleName <> 'Admin'");
-                if (_intPermissionsSetCheck == 0)
-                {
-                    nMessageBox messageBox = new nMessageBox();
-                    messageBox.TitleText = "Warning";
-                    messageBox.MessageText = "Please select a Permission before updating the " + _roleName + " Role";
-                    messageBox.MessageKey = AlertKey.Warning;
-                    messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                    messageBox.ButtonIcon = AlertNotificationIcon.SmallStop;
-                    messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                    messageBox.MessageButton = DialogResult.OK;
-                    messageBox.NotificationType = AlertType.Warning;
-                    messageBox.PopupAnimated = true;
-                    messageBox.Show();
-                }
-                else
-                {
-                    gdoRms gdoRmss = new gdoRms();
-                    gdoRmss.aintRequestTypeID = (int)gloRmsEventDefinition.gloRmsReqTypes.Requirement_407_UpdatePermission;
-                    gdoRmss.astrMessageType = gloRmsMessageDefinition.Requirement_407_UpdatePermission;
-                    gdoRmss.aintRoleID = _roleId;
-                    gdoRmss.aintDealerAdd = chkAddDealer.Checked ? 1 : 0;
-                    gdoRmss.aintDealerView = chkViewDealer.Checked ? 1 : 0;
-                    gdoRmss.aintDealerEdit = chkEditDealer.Checked ? 1 : 0;
-                    gdoRmss.aintDealerRemove = chkRemoveDealer.Checked ? 1 : 0;
-                    gdoRmss.aintClientAdd = chkAddClient.Checked ? 1 : 0;
-                    gdoRmss.aintClientView = chkViewClient.Checked ? 1 : 0;
-                    gdoRmss.aintClientEdit = chkEditClient.Checked ? 1 : 0;
-                    gdoRmss.aintClientRemove = chkRemoveClient.Checked ? 1 : 0;
-                    gdoRmss.aintAssignClient = chkbxAssignClient.Checked ? 1 : 0;
-
-                    gdoRmss.aintAdd = chkAddRole.Checked ? 1 : 0;
-                    gdoRmss.aintView = chkViewRole.Checked ? 1 : 0;
-                    gdoRmss.aintEdit = chkEditRole.Checked ? 1 : 0;
-                    gdoRmss.aintRemove = chkRemoveRole.Checked ? 1 : 0;
-
-                    gdoRmss.aintSetClientLimit = chkSetClientLimit.Checked ? 1 : 0;
-                    gdoRmss.aintViewClientLimit = chkViewClientLimit.Checked ? 1 : 0;
-                    gdoRmss.aintEditClientLimit = chkEditClientLimit.Checked ? 1 : 0;
-                    gdoRmss.aintRemoveClientLimit = chkRemoveClientLimit.Checked ? 1 : 0;
-                    gdoRmss.aintAddAdhocMargin = chkAddAdhocMargin.Checked ? 1 : 0;
-                    gdoRmss.aintReduceMargin = chkReduceMargin.Checked ? 1 : 0;
-
-                    gdoRmss.aintCreateTemplate = chkbxCreateTemplate.Checked ? 1 : 0;
-                    gdoRmss.aintAssignTemplate = chkbxAssignTemplate.Checked ? 1 : 0;
-                    gdoRmss.aintCreateSurveillanceSettings = chkbxCreateSurveillance.Checked ? 1 : 0;
-                    gdoRmss.aintFetchSurveillanceSettings = chkbxFetchSurveillance.Checked ? 1 : 0;
-                    gdoRmss.aintResetSurveillanceSettings = chkbxResetSurveillance.Checked ? 1 : 0;
-
-                    gdoRmss.aintViewCompleteOrders = chkViewCompleteOrders.Checked ? 1 : 0;
-                    gdoRmss.aintViewPendingOrders = chkViewPendingOrders.Checked ? 1 : 0;
-                    gdoRmss.aintPlaceOrder = chkPlaceOrders.Checked ? 1 : 0;
-                    gdoRmss.aintModifyOrders = chkModifyOrders.Checked ? 1 : 0;
-                    gdoRmss.aintCancelOrders = chkCancelOrders.Checked ? 1 : 0;
-                    gdoRmss.aintViewTrades = chkOrderViewTrades.Checked ? 1 : 0;
-                    gdoRmss.aintAllowProOrders = chkbxAllowProOrders.Checked ? 1 : 0;
-                    gdoRmss.aintViewClientHoldings = chkViewHoldings.Checked ? 1 : 0;
-                    gdoRmss.aintViewCashPosition = chkViewCashPosition.Checked ? 1 : 0;
-                    gdoRmss.aintViewClientNetPositions = chkNetWisePositions.Checked ? 1 : 0;
-                    gdoRmss.aintViewClientDayPositions = chkDayWisePositions.Checked ? 1 : 0;
-
-                    // This mirrors the local roleResetPermissions column: it is set whenever any
-                    // of the three reset boxes is ticked.
-                    gdoRmss.aintResetPermissions = (chkResetLoginPwd.Checked || chkResetTwoFa.Checked || chkResetTxnPwd.Checked) ? 1 : 0;
-                    gdoRmss.aintResetLoginPassword = chkResetLoginPwd.Checked ? 1 : 0;
-                    gdoRmss.aintResetTwoFactor = chkResetTwoFa.Checked ? 1 : 0;
-                    gdoRmss.aintResetTxnPassword = chkResetTxnPwd.Checked ? 1 : 0;
-
-                    gdoRmss.aintUploadTrades = chkUploadTrades.Checked ? 1 : 0;
-                    gdoRmss.aintUploadPositions = chkUploadPositions.Checked ? 1 : 0;
-
-                    // The server copy takes a UTC timestamp, while the local row above uses local
-                    // time.
-                    gdoRmss.aintUpdateAt = ctlMain.gdoCls.GetCurrentYYYYMMDDHHNNSSFFFFFFFUTC();
-                    string strRequestXML = gdoRmss.FillXMLString(true);
-                    ctlMain.gdoCls.AddTextToRequestStringBuilder(strRequestXML);
-                    string strOnScreenReqom = "<tr><td>" + ctlMain.gdoCls.FormatXML(strRequestXML).Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r\n", "<br />") + "</td></tr>";
-                    ctlMain.gdoCls.AddTextToRequestOMStringBuilder(strOnScreenReqom);
-                    // The server's reply is assigned but not inspected. The form resets and
-                    // reloads regardless of the outcome.
-                    gdoRmss = (gdoRms)ctlMain.gdoCls.Send(strRequestXML);
-                    gBoxDetails.Visible = true;
-                    pnlRolePermissions.Visible = true;
-                    OnResetControls();
-                    OnRefreshRoles();
-                }
-            }
-        }
-
-        /// <summary>
-        /// The button toggles between two states. "Reset Default" clears all boxes locally and
-        /// relabels the button "Reset Current". "Reset Current" refetches the saved permissions
-        /// from the server (406) and restores the label.
-        /// </summary>
-        private void btnResetPermissions_Click(object sender, EventArgs e)
-        {
-            _justIndexChanged = false;
-            List<string> _lstUserType = new List<string>();
-            _lstUserType.Add("Dealer");
-            // These consolidated Dealer items and _drRoleData below are computed but not used in
-            // this handler.
-            List<ComboboxItem> _lstBoxItems = gloRmsRequestPacketCls.RetriveConsolidatedData(_lstUserType);
-            string[] _strRoles = Array.ConvertAll(_lstBoxItems.ToArray(), _item => _item.RoleName);
-            if (lBoxRoles.SelectedIndex < 0)
-            {
-                nMessageBox messageBox = new nMessageBox();
-                messageBox.TitleText = "Warning";
-                messageBox.MessageText = "Please select a Role before Resetting the Permissions";
-                messageBox.MessageKey = AlertKey.Warning;
-                messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                messageBox.ButtonIcon = AlertNotificationIcon.SmallStop;
-                messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                messageBox.MessageButton = DialogResult.OK;
-                messageBox.NotificationType = AlertType.Warning;
-                messageBox.PopupAnimated = true;
-                messageBox.Show();
-            }
-            else
-            {
-                DataRow[] _drRoleData;
-                _drRoleData = _dtRoles.Select("roleName = '" + _roleName.Replace("'", "''") + "'");
-                if (btnDefaultResetPermissions.Text.Equals("Reset Default", StringComparison.OrdinalIgnoreCase))
-                {
-                    ResetPermissions(true);
-                    btnDefaultResetPermissions.Text = "Reset Current";
-                    btnPreviousResetPermissions.Visible = true;
-                    btnDefaultResetPermissions.Visible = true;
-                }
-                else
-                {
-                    gdoRms gdoRmss = new gdoRms();
-                    gdoRmss.aintRequestTypeID = (int)gloRmsEventDefinition.gloRmsReqTypes.Requirement_406_GetRolePermission;
-                    gdoRmss.astrMessageType = gloRmsMessageDefinition.Requirement_406_GetRolePermission;
-                    gdoRmss.aintRoleID = _roleId;
-
-                    string strRequestXML = gdoRmss.FillXMLString(true);
-                    ctlMain.gdoCls.AddTextToRequestStringBuilder(strRequestXML);
-                    string strOnScreenReqom = "<tr><td>" + ctlMain.gdoCls.FormatXML(strRequestXML).Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r\n", "<br />") + "</td></tr>";
-                    ctlMain.gdoCls.AddTextToRequestOMStringBuilder(strOnScreenReqom);
-
-                    var packetresult = (gdoRms)ctlMain.gdoCls.Send(strRequestXML);
-                    DataTable result = (DataTable)packetresult.UniqueField;
-                    // Only the first returned row is applied, and an empty result throws at
-                    // Rows[0]. Unlike FillPermissions, there is no filter by role name.
-                    ctlMain.gdoCls.ValidateDataResponse(result);
-
-                    chkAddDealer.Checked = Convert.ToBoolean(result.Rows[0]["roleDealerAdd"]);
-                    chkViewDealer.Checked = Convert.ToBoolean(result.Rows[0]["roleDealerView"]);
-                    chkEditDealer.Checked = Convert.ToBoolean(result.Rows[0]["roleDealerEdit"]);
-                    chkRemoveDealer.Checked = Convert.ToBoolean(result.Rows[0]["roleDealerRemove"]);
-                    chkAddClient.Checked = Convert.ToBoolean(result.Rows[0]["roleClientAdd"]);
-                    chkViewClient.Checked = Convert.ToBoolean(result.Rows[0]["roleClientView"]);
-                    chkEditClient.Checked = Convert.ToBoolean(result.Rows[0]["roleClientEdit"]);
-                    chkRemoveClient.Checked = Convert.ToBoolean(result.Rows[0]["roleClientRemove"]);
-                    chkbxAssignClient.Checked = Convert.ToBoolean(result.Rows[0]["roleAssignClient"]);
-
-                    chkAddRole.Checked = Convert.ToBoolean(result.Rows[0]["roleAdd"]);
-                    chkViewRole.Checked = Convert.ToBoolean(result.Rows[0]["roleView"]);
-                    chkEditRole.Checked = Convert.ToBoolean(result.Rows[0]["roleEdit"]);
-                    chkRemoveRole.Checked = Convert.ToBoolean(result.Rows[0]["roleRemove"]);
-
-                    chkSetClientLimit.Checked = Convert.ToBoolean(result.Rows[0]["roleSetClientLimit"]);
-                    chkViewClientLimit.Checked = Convert.ToBoolean(result.Rows[0]["roleViewClientLimit"]);
-                    chkEditClientLimit.Checked = Convert.ToBoolean(result.Rows[0]["roleEditClientLimit"]);
-                    chkRemoveClientLimit.Checked = Convert.ToBoolean(result.Rows[0]["roleRemoveClientLimit"]);
-                    chkAddAdhocMargin.Checked = Convert.ToBoolean(result.Rows[0]["roleAddAdhocMargin"]);
-                    chkReduceMargin.Checked = Convert.ToBoolean(result.Rows[0]["roleReduceMargin"]);
-
-                    chkbxCreateTemplate.Checked = Convert.ToBoolean(result.Rows[0]["roleCreateTemplate"]);
-                    chkbxAssignTemplate.Checked = Convert.ToBoolean(result.Rows[0]["roleAssignTemplate"]);
-                    chkbxCreateSurveillance.Checked = Convert.ToBoolean(result.Rows[0]["roleCreateSurveillance"]);
-                    chkbxFetchSurveillance.Checked = Convert.ToBoolean(result.Rows[0]["roleFetchSurveillance"]);
-                    chkbxResetSurveillance.Checked = Convert.ToBoolean(result.Rows[0]["roleResetSurveillance"]);
-
-                    chkViewCompleteOrders.Checked = Convert.ToBoolean(result.Rows[0]["roleViewCompleteOrders"]);
-                    chkViewPendingOrders.Checked = Convert.ToBoolean(result.Rows[0]["roleViewPendingOrders"]);
-                    chkPlaceOrders.Checked = Convert.ToBoolean(result.Rows[0]["rolePlaceOrder"]);
-                    chkModifyOrders.Checked = Convert.ToBoolean(result.Rows[0]["roleModifyOrders"]);
-                    chkCancelOrders.Checked = Convert.ToBoolean(result.Rows[0]["roleCancelOrders"]);
-                    chkOrderViewTrades.Checked = Convert.ToBoolean(result.Rows[0]["roleViewTrades"]);
-                    chkbxAllowProOrders.Checked = Convert.ToBoolean(result.Rows[0]["roleAllowProOrders"]);
-                    chkViewHoldings.Checked = Convert.ToBoolean(result.Rows[0]["roleViewClientHoldings"]);
-                    chkViewCashPosition.Checked = Convert.ToBoolean(result.Rows[0]["roleViewCashPosition"]);
-                    chkNetWisePositions.Checked = Convert.ToBoolean(result.Rows[0]["roleViewClientNetPositions"]);
-                    chkDayWisePositions.Checked = Convert.ToBoolean(result.Rows[0]["roleViewClientDayPositions"]);
-
-                    chkResetLoginPwd.Checked = Convert.ToBoolean(result.Rows[0]["roleResetPassword"]);
-                    chkResetTwoFa.Checked = Convert.ToBoolean(result.Rows[0]["roleResetTwoFA"]);
-                    chkResetTxnPwd.Checked = Convert.ToBoolean(result.Rows[0]["roleResetPIN"]);
-
-                    chkUploadTrades.Checked = Convert.ToBoolean(result.Rows[0]["roleUploadTrades"]);
-                    chkUploadPositions.Checked = Convert.ToBoolean(result.Rows[0]["roleUploadPositions"]);
-
-                    chkAddDealer.Enabled = false;
-                    chkViewDealer.Enabled = false;
-                    chkEditDealer.Enabled = false;
-                    chkRemoveDealer.Enabled = false;
-                    chkAddClient.Enabled = false;
-                    chkViewClient.Enabled = false;
-                    chkEditClient.Enabled = false;
-                    chkRemoveClient.Enabled = false;
-                    chkbxAssignClient.Enabled = false;
-
-                    if (_roleName.Equals("Dealer", StringComparison.OrdinalIgnoreCase))
-                    {
-                        chkAddRole.Enabled = false;
-                        chkViewRole.Enabled = false;
-                        chkEditRole.Enabled = false;
-                        chkRemoveRole.Enabled = false;
-
-                        chkSetClientLimit.Enabled = false;
-                        chkViewClientLimit.Enabled = false;
-                        chkEditClientLimit.Enabled = false;
-                        chkRemoveClientLimit.Enabled = false;
-                        chkAddAdhocMargin.Enabled = false;
-                        chkReduceMargin.Enabled = false;
-
-                        gBoxAssignUser.Visible = true;
-                        btnAssignRole.Visible = true;
-                        gBoxAccountSettings.Visible = true;
-                    }
-                    else
-                    {
-                        gBoxAssignUser.Visible = false;
-                        btnAssignRole.Visible = false;
-                        gBoxAccountSettings.Visible = false;
-                    }
-                    btnDefaultResetPermissions.Text = "Reset Default";
-                    btnDefaultResetPermissions.Visible = true;
-                    btnUpdatePermissions.Visible = true;
-                    btnPreviousResetPermissions.Visible = false;
-                    // OnResetControls clears every box and hides the buttons just shown, so the
-                    // refetched values are not left on screen.
-                    OnResetControls();
-                    OnRefreshRoles();
-                    pnlRolePermissions.Refresh();
-                }
-            }
-        }
-
-        private void cboSearch_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            char ch = e.KeyChar;
-            // The Enter key (char 13) triggers the assign action. Handled stops the combo from
-            // processing the key further.
-            if (ch == (char)13)
-            {
-                btnAssignRole_Click(sender, e);
-                e.Handled = true;
-            }
-        }
-
-        /// <summary>
-        /// This assigns _roleName to the chosen login (216), but only for ids on the fixed accepted
-        /// lists below.
-        /// </summary>
-        private void btnAssignRole_Click(object sender, EventArgs e)
-        {
-            Boolean _blnSearchFlag = false;
-            gdoRms gdo = new gdoRms();
-            // The suffix is "[C]" only when the role combo reads "Client" in any case; every other
-            // selection, including "Dealer", gets "[D]". SelectedItem must be non-null here, so a
-            // role has to be picked before this runs.
-            string strClientDealerId = cboClientDealerId.Text + ((cboClientDealerRole.SelectedItem.ToString().Equals("Client", StringComparison.OrdinalIgnoreCase)) ? "[C]" : "[D]");
-            // strClientDealerId always carries a three-character suffix, so this test always
-            // passes and the outer else branch below is never reached.
-            if (!string.IsNullOrEmpty(strClientDealerId))
-            {
-                // This test is the negation of the one just above, so this branch and the warning
-                // it holds are never reached.
-                if (string.IsNullOrEmpty(strClientDealerId))
-                {
-                    if (string.IsNullOrEmpty(strClientDealerId))
-                    {
-                        nMessageBox messageBox = new nMessageBox();
-                        messageBox.TitleText = "Warning";
-                        messageBox.MessageText = "Please select a User Id before updating the " + _roleName + " Role";
-                        messageBox.MessageKey = AlertKey.Warning;
-                        messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                        messageBox.ButtonIcon = AlertNotificationIcon.SmallStop;
-                        messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                        messageBox.MessageButton = DialogResult.OK;
-                        messageBox.NotificationType = AlertType.Warning;
-                        messageBox.PopupAnimated = true;
-                        messageBox.Show();
-                    }
-                }
-                else
-                {
-                    // The accepted dealer ids are the strings "1" through "60".
-                    List<int?> _lstIntegers = Enumerable.Range(1, 60).Cast<int?>().ToList();
-                    List<string> _units = new List<string>();
-                    _units.Add("120");
-                    _units.Add("56");
-                    _units.Add("27");
-                    _units.Add("310");
-                    _units.Add("215");
-                    _units.Add("114");
-                    _units.Add("113");
-                    _units.Add("16");
-                    _units.Add("120");
-                    // The accepted client ids are the entries of _units, wrapped in a JArray so
-                    // they can be read back as strings. "120" appears twice, which has no effect
-                    // on the Any test below.
-                    var jsonUnitsArray = new JArray(_units);
-                    string[] keyword = Array.ConvertAll(_lstIntegers.ToArray(), item => item.ToString());
-                    // The dealer check strips both suffixes, but the client check strips only
-                    // "[C]". The test is substring containment, so a login like "1234" matches
-                    // "1", "12" and so on. Each side also requires the role combo to read "dealer"
-                    // or "client" in any case.
-                    _blnSearchFlag = (keyword.Any(strClientDealerId.Trim().Replace("[C]", "").Replace("[D]", "").Trim().Contains) && cboClientDealerRole.SelectedItem.ToString().Equals("dealer", StringComparison.OrdinalIgnoreCase)) ||
-                                     (jsonUnitsArray.Values<string>().Any(strClientDealerId.Trim().Replace("[C]", "").Trim().Contains) && cboClientDealerRole.SelectedItem.ToString().Equals("client", StringComparison.OrdinalIgnoreCase));
-                    if (_blnSearchFlag)
-                    {
-                        gdo.aintRequestTypeID = (int)gloRmsEventDefinition.gloRmsReqTypes.Requirement_216_AssignAutoRole;
-                        gdo.astrMessageType = gloRmsMessageDefinition.Requirement_216_AssignAutoRole;
-                        // The id is converted from the raw combo text, not from strClientDealerId.
-                        // A FillClientDealerId entry ending in " [D]" makes Convert.ToInt64 throw.
-                        if (_roleName.Equals("Dealer", StringComparison.OrdinalIgnoreCase))
-                            gdo.aintDealerID = Convert.ToInt64(cboClientDealerId.Text);
-                        else
-                            gdo.aintUnitID = Convert.ToInt64(cboClientDealerId.Text);
-
-                        string strRequestXML = gdo.FillXMLString(true);
-                        ctlMain.gdoCls.AddTextToRequestStringBuilder(strRequestXML);
-                        string strOnScreenReqom = "<tr><td>" + ctlMain.gdoCls.FormatXML(strRequestXML).Replace("<", "&lt;").Replace(">", "&gt;").Replace("\r\n", "<br />") + "</td></tr>";
-                        ctlMain.gdoCls.AddTextToRequestOMStringBuilder(strOnScreenReqom);
-                        gdo = (gdoRms)ctlMain.gdoCls.Send(strRequestXML);
-                        // The response's UniqueField is parsed as a count or id. Only a value
-                        // above zero shows the success message, but the controls are reset and the
-                        // roles refreshed either way.
-                        if (Int64.Parse(gdo.UniqueField.ToString()) > 0)
-                        {
-                            nMessageBox messageBox = new nMessageBox();
-                            messageBox.TitleText = "Information";
-                            messageBox.MessageText = cboClientDealerRole.SelectedItem.ToString() + " with ID: " + strClientDealerId + "\nAssigned to Role: " + _roleName;
-                            messageBox.MessageKey = AlertKey.Information;
-                            messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                            messageBox.ButtonIcon = AlertNotificationIcon.Check32;
-                            messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                            messageBox.MessageButton = DialogResult.OK;
-                            messageBox.NotificationType = AlertType.Information;
-                            messageBox.PopupAnimated = true;
-                            messageBox.Show();
-                        }
-                        OnResetControls();
-                        OnRefreshRoles();
-                    }
-                    else
-                    {
-                        nMessageBox messageBox = new nMessageBox();
-                        messageBox.TitleText = "Information";
-                        messageBox.MessageText = "Role Name: " + _roleName + " cannot be assigned to " + cboClientDealerRole.SelectedItem.ToString() + ": " + strClientDealerId.Replace("[C]", "").Replace("[D]", "") + "";
-                        messageBox.MessageKey = AlertKey.Information;
-                        messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                        messageBox.ButtonIcon = AlertNotificationIcon.Check32;
-                        messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                        messageBox.MessageButton = DialogResult.OK;
-                        messageBox.NotificationType = AlertType.Information;
-                        messageBox.PopupAnimated = true;
-                        messageBox.Show();
-                    }
-                }
-            }
-            else
-            {
-                nMessageBox messageBox = new nMessageBox();
-                messageBox.TitleText = "Information";
-                messageBox.MessageText = "Role Name: " + _roleName + " cannot be empty before assigning to user";
-                messageBox.MessageKey = AlertKey.Information;
-                messageBox.MessageIcon = AlertNotificationIcon.Alert32;
-                messageBox.ButtonIcon = AlertNotificationIcon.Check32;
-                messageBox.ButtonStyle = MessageBoxButtonStyle.OK;
-                messageBox.MessageButton = DialogResult.OK;
-                messageBox.NotificationType = AlertType.Information;
-                messageBox.PopupAnimated = true;
-                messageBox.Show();
-            }
         }
 
         private void txtSearchRole_KeyPress(object sender, KeyPressEventArgs e)
@@ -2610,142 +1464,62 @@ namespace Obbetro.UserControls
             }
         }
 
-        private void btnSearchRole_Click(object sender, EventArgs e)
-        {
-            _justIndexChanged = false;
-            gBoxDetails.Visible = false;
-            // An empty search reloads the full role list. It unticks both user-type radios, so the
-            // next non-empty search filters on "Admin" plus the typed text only.
-            if (string.IsNullOrEmpty(txtSearchRole.Text))
-            {
-                OnResetControls();
-                pnlFooterRoles.Visible = true;
-                rdoUserClient.Checked = false;
-                rdoUserDealer.Checked = false;
-                rdoAssignToUser.Checked = false;
-                pnlAssignUser.Visible = false;
-                OnRefreshRoles();
-            }
-            else
-            {
-                lBoxRoles.BeginUpdate();
-                List<string> strSearch = new List<string>();
-                // "Admin" is always part of the search terms, and the Client or Dealer term comes
-                // from whichever user-type radio is ticked.
-                strSearch.Add("Admin");
-                if (rdoUserClient.Checked)
-                    strSearch.Add("Client");
-                else if (rdoUserDealer.Checked)
-                    strSearch.Add("Dealer");
-                strSearch.Add(txtSearchRole.Text);
-                // New_RetriveDataTable builds a table from the terms, and its roleName values are
-                // passed on to the consolidated lookup. The list box then shows the RoleName of
-                // each returned item.
-                List<ComboboxItem> _lstBoxItems = gloRmsRequestPacketCls.RetriveConsolidatedData(New_RetriveDataTable(strSearch).AsEnumerable().Select(row => row["roleName"].ToString()).ToList());
-                string[] _connectors = Array.ConvertAll(_lstBoxItems.ToArray(), item => item.RoleName);
-                lBoxRoles.Hide();
-                lBoxRoles.Items.Clear();
-                lBoxRoles.BringToFront();
-                foreach (var _connector in _connectors)
-                    lBoxRoles.Items.Add(_connector);
-                lBoxRoles.Show();
-                lBoxRoles.EndUpdate();
-                // After a search only Add Role is offered, and the update and reset buttons stay
-                // hidden until a role is picked.
-                btnAddRole.Visible = true;
-                btnUpdatePermissions.Visible = false;
-                btnDefaultResetPermissions.Visible = false;
-                btnDefaultResetPermissions.Visible = false;
-                btnPreviousResetPermissions.Visible = false;
-            }
-        }
-
+        /// <summary>
+        /// Lists the client roles (fetched from the server) and leaves only the client permission
+        /// groups editable.
+        /// </summary>
         private void rdoUserClient_CheckedChanged(object sender, EventArgs e)
         {
-            // Every user-type radio handler sends the same 144 request, so toggling the radios
-            // refetches the whole login list. Checking one radio also raises CheckedChanged on the
-            // one being unchecked, so a single click can send the request twice.
-            gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_144_GetClientDealerId,
-                                                                     gloRmsMessageDefinition.Requirement_144_GetClientDealerId);
-            DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-            FillClientDealerId(packetDefaults);
+            if (!((RadioButton)rdoUserClient).Checked)
+                return;
+
+            OnResetControls();
+            var clientRoles = _main._httpCalls.GetClientRolesWithPermissions();
+            if (clientRoles == null)
+                return;
+            _clientPermissionsMap = clientRoles;
+            SetDealerOnlyPermissionsEnabled(false);
+            FillRolesList(_clientPermissionsMap.Keys);
         }
 
+        /// <summary>
+        /// Lists the dealer roles (fetched from the server) with every permission group editable.
+        /// </summary>
         private void rdoUserDealer_CheckedChanged(object sender, EventArgs e)
         {
-            gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_144_GetClientDealerId,
-                                                                     gloRmsMessageDefinition.Requirement_144_GetClientDealerId);
-            DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-            FillClientDealerId(packetDefaults);
-        }
+            if (!((RadioButton)rdoUserDealer).Checked)
+                return;
 
-        private void rdoAssignClient_CheckedChanged(object sender, EventArgs e)
-        {
-            gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_144_GetClientDealerId,
-                                                                     gloRmsMessageDefinition.Requirement_144_GetClientDealerId);
-            DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-            FillClientDealerId(packetDefaults);
-        }
-
-        private void rdoAssignDealer_CheckedChanged(object sender, EventArgs e)
-        {
-            gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_144_GetClientDealerId,
-                                                                     gloRmsMessageDefinition.Requirement_144_GetClientDealerId);
-            DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-            FillClientDealerId(packetDefaults);
+            OnResetControls();
+            var dealerRoles = _main._httpCalls.GetDealerRolesWithPermissions();
+            if (dealerRoles == null)
+                return;
+            _dealerPermissionsMap = dealerRoles;
+            SetDealerOnlyPermissionsEnabled(true);
+            FillRolesList(_dealerPermissionsMap.Keys);
         }
 
         private void rdoAssignToUser_CheckedChanged(object sender, EventArgs e)
         {
             if (rdoAssignToUser.Checked)
             {
-                rdoUserClient.Visible = false;
-                rdoUserDealer.Visible = false;
                 pnlAssignUser.Visible = true;
-                pnlAssignUser.Visible = true;
-                btnAssignRole.Visible = false;
-                btnAssignRole.Visible = false;
-                // Ticking Client here raises rdoAssignClient_CheckedChanged, which already sends a
-                // 144 request. The explicit call below repeats it.
-                rdoAssignClient.Checked = true;
+                gBoxAssignUser.Visible = true;
+                btnAssignRole.Visible = true;
+                btnAddRole.Visible = false;
+                btnUpdatePermissions.Visible = false;
+                btnDefaultResetPermissions.Visible = false;
+                btnPreviousResetPermissions.Visible = false;
+                // Ticking Client raises rdoAssignClient_CheckedChanged, which fills both combos.
                 rdoAssignDealer.Checked = false;
-
-                gdoRms packetDefaults = (gdoRms)ctlMain.gdoCls.Send(gloRmsEventDefinition.gloRmsReqTypes.Requirement_144_GetClientDealerId,
-                                                                        gloRmsMessageDefinition.Requirement_144_GetClientDealerId);
-                DataTable dtPrimary = (DataTable)packetDefaults.UniqueField;
-                FillClientDealerId(packetDefaults);
+                rdoAssignClient.Checked = true;
             }
             else
             {
-                rdoUserClient.Visible = true;
-                rdoUserDealer.Visible = true;
                 pnlAssignUser.Visible = false;
-                pnlAssignUser.Visible = false;
+                gBoxAssignUser.Visible = false;
                 btnAssignRole.Visible = false;
-                btnAssignRole.Visible = false;
-                // Setting rdoUserClient raises its CheckedChanged handler, which sends another 144
-                // request.
-                rdoUserClient.Checked = true;
-                rdoUserDealer.Checked = false;
-                rdoUserClient.Visible = true;
-                rdoUserDealer.Visible = true;
             }
-        }
-
-        /// <summary>
-        /// This reloads role names from the shared store and lets FillRolesToControl filter them
-        /// into the list box.
-        /// </summary>
-        private void OnRefreshRoles()
-        {
-            // The local table shadows the _dtRoles field, so the field that lookups use keeps the
-            // data loaded at startup.
-            DataTable _dtRoles = (DataTable)ctlMain.gdoCls.GetRolesAsDataTable();
-            string[] _strRolesArray = _dtRoles.AsEnumerable().Select(row => row["roleName"].ToString()).ToArray();
-            // The list box is passed by ref because FillRolesToControl is declared with a ref
-            // parameter.
-            ctlMain.gdoCls.FillRolesToControl(_strRolesArray, ctlMain.gdoCls.GetfilteredRoles(), ref lBoxRoles);
-            lBoxRoles.Refresh();
         }
     }
 }

@@ -1,23 +1,231 @@
 #region USING DIRECTIVES
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Obbetro.TickerTapeConstructors;
 using Nevron.UI.WinForm.Controls;
-using Obbetro.Model;
 using Newtonsoft.Json;
 using System.Linq;
 using System.Timers;
-using Obbetro.Constructors;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
-using Obbetro.Constructors.SignalR;
 #endregion
 
 namespace Obbetro.UserControls
 {
     public partial class ctlManageRoles : UserControl
     {
+        #region Fields and construction
+
+        private static readonly object _lock = new object();
+        private static ctlManageRoles _instance;
+        private Obbetro.Forms.Main _main;
+        private Dictionary<string, RoleWiseClientPermission> _clientPermissionsMap = new Dictionary<string, RoleWiseClientPermission>();
+        private Dictionary<string, RoleWiseDealerPermission> _dealerPermissionsMap = new Dictionary<string, RoleWiseDealerPermission>();
+        private RoleWiseClientPermission _roleClientPermissions;
+        private RoleWiseDealerPermission _roleDealerPermissions;
+        private int _prevSearchedIndex = -1;
+
+        /// <summary>
+        /// Written by frmInputRoleName; null when no name was given.
+        /// </summary>
+        public string RoleName;
+
+        public static ctlManageRoles GetInstance(Obbetro.Forms.Main main)
+        {
+            lock (_lock)
+            {
+                if (_instance == null || _instance.IsDisposed)
+                    _instance = new ctlManageRoles(main);
+                return _instance;
+            }
+        }
+
+        private ctlManageRoles(Obbetro.Forms.Main main)
+        {
+            _main = main;
+            InitializeComponent();
+            pnlAssignUser.Visible = false;
+            // Checking the radio loads the client roles into the list.
+            rdoUserClient.Checked = true;
+            UpdateThemeColor(_main.m_Style);
+        }
+
+        /// <summary>
+        /// Copies the checkboxes into the given client role object (the client role has only the
+        /// order, position, holding and account flags) and returns it.
+        /// </summary>
+        private RoleWiseClientPermission ClientPermissionsMappedForPuttingUpdateOrAddRequest(RoleWiseClientPermission roleClientPermissions)
+        {
+            roleClientPermissions.OrdersViewCompletedOrders = chkViewCompleteOrders.Checked;
+            roleClientPermissions.OrdersViewPendingOrders = chkViewPendingOrders.Checked;
+            roleClientPermissions.OrdersPlaceOrder = chkPlaceOrders.Checked;
+            roleClientPermissions.OrdersModifyOrder = chkModifyOrders.Checked;
+            roleClientPermissions.OrdersCancelOrder = chkCancelOrders.Checked;
+            roleClientPermissions.OrdersViewTrades = chkOrderViewTrades.Checked;
+            roleClientPermissions.HoldingsView = chkViewHoldings.Checked;
+            roleClientPermissions.CashPositionView = chkViewCashPosition.Checked;
+            roleClientPermissions.PositionsViewNetwise = chkNetWisePositions.Checked;
+            roleClientPermissions.PositionsViewDaywise = chkDayWisePositions.Checked;
+            roleClientPermissions.AccountResetLoginPassword = chkResetLoginPwd.Checked;
+            roleClientPermissions.AccountResetTwofa = chkResetTwoFa.Checked;
+            roleClientPermissions.AccountResetTransactionPassword = chkResetTxnPwd.Checked;
+            return roleClientPermissions;
+        }
+
+        /// <summary>
+        /// Copies all 40 checkboxes into the given dealer role object and returns it.
+        /// </summary>
+        private RoleWiseDealerPermission DealerPermissionsMappedForPuttingUpdateOrAddRequest(RoleWiseDealerPermission roleDealerPermissions)
+        {
+            roleDealerPermissions.AdminAddDealer = chkAddDealer.Checked;
+            roleDealerPermissions.AdminViewDealer = chkViewDealer.Checked;
+            roleDealerPermissions.AdminEditDealer = chkEditDealer.Checked;
+            roleDealerPermissions.AdminRemoveDealer = chkRemoveDealer.Checked;
+            roleDealerPermissions.AdminAddClient = chkAddClient.Checked;
+            roleDealerPermissions.AdminViewClient = chkViewClient.Checked;
+            roleDealerPermissions.AdminEditClient = chkEditClient.Checked;
+            roleDealerPermissions.AdminRemoveClient = chkRemoveClient.Checked;
+            roleDealerPermissions.AdminAssignClient = chkbxAssignClient.Checked;
+            roleDealerPermissions.RoleAddRole = chkAddRole.Checked;
+            roleDealerPermissions.RoleViewRole = chkViewRole.Checked;
+            roleDealerPermissions.RoleEditRole = chkEditRole.Checked;
+            roleDealerPermissions.RoleRemoveRole = chkRemoveRole.Checked;
+            roleDealerPermissions.RmsSetClientLimit = chkSetClientLimit.Checked;
+            roleDealerPermissions.RmsViewClientLimit = chkViewClientLimit.Checked;
+            roleDealerPermissions.RmsEditClientLimit = chkEditClientLimit.Checked;
+            roleDealerPermissions.RmsRemoveClientLimit = chkRemoveClientLimit.Checked;
+            roleDealerPermissions.RmsAddAdhocMargin = chkAddAdhocMargin.Checked;
+            roleDealerPermissions.RmsReduceMargin = chkReduceMargin.Checked;
+            roleDealerPermissions.RmsCreateTemplate = chkbxCreateTemplate.Checked;
+            roleDealerPermissions.RmsAssignTemplate = chkbxAssignTemplate.Checked;
+            roleDealerPermissions.RmsCreateSurveillance = chkbxCreateSurveillance.Checked;
+            roleDealerPermissions.RmsFetchSurveillance = chkbxFetchSurveillance.Checked;
+            roleDealerPermissions.RmsResetSurveillance = chkbxResetSurveillance.Checked;
+            roleDealerPermissions.OrdersViewCompletedOrders = chkViewCompleteOrders.Checked;
+            roleDealerPermissions.OrdersViewPendingOrders = chkViewPendingOrders.Checked;
+            roleDealerPermissions.OrdersPlaceOrder = chkPlaceOrders.Checked;
+            roleDealerPermissions.OrdersModifyOrder = chkModifyOrders.Checked;
+            roleDealerPermissions.OrdersCancelOrder = chkCancelOrders.Checked;
+            roleDealerPermissions.OrdersViewTrades = chkOrderViewTrades.Checked;
+            roleDealerPermissions.OrdersAllowProOrders = chkbxAllowProOrders.Checked;
+            roleDealerPermissions.HoldingsView = chkViewHoldings.Checked;
+            roleDealerPermissions.CashPositionView = chkViewCashPosition.Checked;
+            roleDealerPermissions.PositionsViewNetwise = chkNetWisePositions.Checked;
+            roleDealerPermissions.PositionsViewDaywise = chkDayWisePositions.Checked;
+            roleDealerPermissions.AccountResetLoginPassword = chkResetLoginPwd.Checked;
+            roleDealerPermissions.AccountResetTwofa = chkResetTwoFa.Checked;
+            roleDealerPermissions.AccountResetTransactionPassword = chkResetTxnPwd.Checked;
+            roleDealerPermissions.BackOfficeUploadTrades = chkUploadTrades.Checked;
+            roleDealerPermissions.BackofficeUploadPositions = chkUploadPositions.Checked;
+            return roleDealerPermissions;
+        }
+
+        /// <summary>
+        /// Shows a client role: its details in the labels and its flags in the checkboxes.
+        /// </summary>
+        private void FillClientPermissionControls(RoleWiseClientPermission role)
+        {
+            ResetPermissions(true);
+            FillRoleDetails(role.RoleId, role.RoleName, role.InsertedAt, role.UpdatedAt);
+            chkViewCompleteOrders.Checked = role.OrdersViewCompletedOrders;
+            chkViewPendingOrders.Checked = role.OrdersViewPendingOrders;
+            chkPlaceOrders.Checked = role.OrdersPlaceOrder;
+            chkModifyOrders.Checked = role.OrdersModifyOrder;
+            chkCancelOrders.Checked = role.OrdersCancelOrder;
+            chkOrderViewTrades.Checked = role.OrdersViewTrades;
+            chkViewHoldings.Checked = role.HoldingsView;
+            chkViewCashPosition.Checked = role.CashPositionView;
+            chkNetWisePositions.Checked = role.PositionsViewNetwise;
+            chkDayWisePositions.Checked = role.PositionsViewDaywise;
+            chkResetLoginPwd.Checked = role.AccountResetLoginPassword;
+            chkResetTwoFa.Checked = role.AccountResetTwofa;
+            chkResetTxnPwd.Checked = role.AccountResetTransactionPassword;
+        }
+
+        /// <summary>
+        /// Shows a dealer role: its details in the labels and its 40 flags in the checkboxes.
+        /// </summary>
+        private void FillDealerPermissionControls(RoleWiseDealerPermission role)
+        {
+            FillRoleDetails(role.RoleId, role.RoleName, role.InsertedAt, role.UpdatedAt);
+            chkAddDealer.Checked = role.AdminAddDealer;
+            chkViewDealer.Checked = role.AdminViewDealer;
+            chkEditDealer.Checked = role.AdminEditDealer;
+            chkRemoveDealer.Checked = role.AdminRemoveDealer;
+            chkAddClient.Checked = role.AdminAddClient;
+            chkViewClient.Checked = role.AdminViewClient;
+            chkEditClient.Checked = role.AdminEditClient;
+            chkRemoveClient.Checked = role.AdminRemoveClient;
+            chkbxAssignClient.Checked = role.AdminAssignClient;
+            chkAddRole.Checked = role.RoleAddRole;
+            chkViewRole.Checked = role.RoleViewRole;
+            chkEditRole.Checked = role.RoleEditRole;
+            chkRemoveRole.Checked = role.RoleRemoveRole;
+            chkSetClientLimit.Checked = role.RmsSetClientLimit;
+            chkViewClientLimit.Checked = role.RmsViewClientLimit;
+            chkEditClientLimit.Checked = role.RmsEditClientLimit;
+            chkRemoveClientLimit.Checked = role.RmsRemoveClientLimit;
+            chkAddAdhocMargin.Checked = role.RmsAddAdhocMargin;
+            chkReduceMargin.Checked = role.RmsReduceMargin;
+            chkbxCreateTemplate.Checked = role.RmsCreateTemplate;
+            chkbxAssignTemplate.Checked = role.RmsAssignTemplate;
+            chkbxCreateSurveillance.Checked = role.RmsCreateSurveillance;
+            chkbxFetchSurveillance.Checked = role.RmsFetchSurveillance;
+            chkbxResetSurveillance.Checked = role.RmsResetSurveillance;
+            chkViewCompleteOrders.Checked = role.OrdersViewCompletedOrders;
+            chkViewPendingOrders.Checked = role.OrdersViewPendingOrders;
+            chkPlaceOrders.Checked = role.OrdersPlaceOrder;
+            chkModifyOrders.Checked = role.OrdersModifyOrder;
+            chkCancelOrders.Checked = role.OrdersCancelOrder;
+            chkOrderViewTrades.Checked = role.OrdersViewTrades;
+            chkbxAllowProOrders.Checked = role.OrdersAllowProOrders;
+            chkViewHoldings.Checked = role.HoldingsView;
+            chkViewCashPosition.Checked = role.CashPositionView;
+            chkNetWisePositions.Checked = role.PositionsViewNetwise;
+            chkDayWisePositions.Checked = role.PositionsViewDaywise;
+            chkResetLoginPwd.Checked = role.AccountResetLoginPassword;
+            chkResetTwoFa.Checked = role.AccountResetTwofa;
+            chkResetTxnPwd.Checked = role.AccountResetTransactionPassword;
+            chkUploadTrades.Checked = role.BackOfficeUploadTrades;
+            chkUploadPositions.Checked = role.BackofficeUploadPositions;
+        }
+
+        private void FillRoleDetails(long roleId, string roleName, string insertedAt, string updatedAt)
+        {
+            lblRoleIdValue.Text = roleId.ToString();
+            lblRoleNameValue.Text = roleName;
+            lblInsertedAtValue.Text = insertedAt;
+            lblUpdatedAtValue.Text = updatedAt;
+        }
+
+        /// <summary>
+        /// Refills the role list box and offers Add Role for the checked user type.
+        /// </summary>
+        private void FillRolesList(IEnumerable<string> roleNames)
+        {
+            lBoxRoles.Items.Clear();
+            foreach (var roleName in roleNames)
+                lBoxRoles.Items.Add(roleName);
+            _prevSearchedIndex = -1;
+            btnAddRole.Visible = true;
+        }
+
+        /// <summary>
+        /// Client roles carry no admin, role, RMS, back-office or pro-order flags, so those boxes
+        /// are locked while client roles are shown.
+        /// </summary>
+        private void SetDealerOnlyPermissionsEnabled(bool enabled)
+        {
+            gBoxAdminRights.Enabled = enabled;
+            gBoxRoles.Enabled = enabled;
+            gBoxRms.Enabled = enabled;
+            gBoxBackoffice.Enabled = enabled;
+            chkbxAllowProOrders.Enabled = enabled;
+        }
+
+        #endregion
+
         #region User Defined Methods
 
         /// <summary>
@@ -50,7 +258,7 @@ namespace Obbetro.UserControls
                 RoleWiseClientPermission requestObject =
                             ClientPermissionsMappedForPuttingUpdateOrAddRequest(roleClientPermissions: oneRoleWithPermissions);
 
-                var rowsAffected = _main._httpCalls.UpdateClientTypeRolePermissions(clientRolePermissions: requestObject);
+                var rowsAffected = _main._httpCalls.UpdateClientTypeRolePermissions(permissionsToUpdate: requestObject);
                 // An empty message means there is nothing to report, so nothing is shown and the
                 // cache is left alone.
                 if (_main._httpCalls.message == "")
@@ -101,7 +309,7 @@ namespace Obbetro.UserControls
                 RoleWiseDealerPermission requestObject =
                             DealerPermissionsMappedForPuttingUpdateOrAddRequest(roleDealerPermissions: oneRoleWithPermissions);
 
-                var rowsAffected = _main._httpCalls.UpdateDealerTypeRolePermissions(dealerRolePermissions: requestObject);
+                var rowsAffected = _main._httpCalls.UpdateDealerTypeRolePermissions(permissionsToUpdate: requestObject);
                 // The dealer update uses -1 to mark failure; the message is then shown with a Stop
                 // icon and the map is not touched.
                 if (rowsAffected == -1)
@@ -177,8 +385,8 @@ namespace Obbetro.UserControls
                 RoleWiseClientPermission requestObject =
                     ClientPermissionsMappedForPuttingUpdateOrAddRequest(roleClientPermissions: oneRoleWithPermissions);
 
-                var responseObject = _main._httpCalls.CreateClientRoleWithPermissions(roleName: requestObject.RoleName,
-                                            requestObject: requestObject);
+                var responseObject = _main._httpCalls.CreateClientRoleWithPermissions(clientRoleName: requestObject.RoleName,
+                                            newlyCreatedRolePermissions: requestObject);
               
                 // A null response means the create call failed; its reason is in message.
                 if (responseObject == null)
@@ -257,8 +465,8 @@ namespace Obbetro.UserControls
 
                 // Same create flow as the client branch, against the dealer map and the dealer
                 // call.
-                var responseObject = _main._httpCalls.CreateDealerRoleWithPermissions(roleName: requestObject.RoleName,
-                                            requestObject: requestObject);
+                var responseObject = _main._httpCalls.CreateDealerRoleWithPermissions(dealerRoleName: requestObject.RoleName,
+                                            newlyCreatedRolePermissions: requestObject);
                 if (responseObject == null)
                 {
                     MessageBox.Show(_main._httpCalls.message, Global.AppName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -303,8 +511,36 @@ namespace Obbetro.UserControls
             }
         }
 
+        /// <summary>
+        /// "Reset Default" clears every box and relabels the button "Reset Current"; "Reset
+        /// Current" shows the selected role's saved permissions again from the cached map.
+        /// </summary>
         private void btnResetPermissions_Click(object sender, EventArgs e)
         {
+            if (lBoxRoles.SelectedIndex < 0)
+            {
+                MessageBox.Show("Please select a Role before Resetting the Permissions", Global.AppName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            if (btnDefaultResetPermissions.Text.Equals("Reset Default", StringComparison.OrdinalIgnoreCase))
+            {
+                ResetPermissions(true);
+                btnDefaultResetPermissions.Text = "Reset Current";
+                btnPreviousResetPermissions.Visible = true;
+                btnDefaultResetPermissions.Visible = true;
+            }
+            else
+            {
+                string selectedRole = lBoxRoles.SelectedItem.ToString();
+                if (((RadioButton)rdoUserClient).Checked && _clientPermissionsMap.ContainsKey(selectedRole))
+                    FillClientPermissionControls(_clientPermissionsMap[selectedRole]);
+                else if (((RadioButton)rdoUserDealer).Checked && _dealerPermissionsMap.ContainsKey(selectedRole))
+                    FillDealerPermissionControls(_dealerPermissionsMap[selectedRole]);
+                btnDefaultResetPermissions.Text = "Reset Default";
+                btnDefaultResetPermissions.Visible = true;
+                btnPreviousResetPermissions.Visible = false;
+            }
         }
 
         /// <summary>

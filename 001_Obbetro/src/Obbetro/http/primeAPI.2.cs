@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using Nevron.Collections.Specialized;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Obbetro.utility;
 using System.Windows.Forms;
 using Obbetro.PrimeApi;
 

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Obbetro.PrimeApi.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;

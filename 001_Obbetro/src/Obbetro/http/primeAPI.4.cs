@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using Newtonsoft.Json;
-using Phoenix;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using System.IO;
 using Obbetro.PrimeApi;
-using Phoenix.Http;
 using Google.Protobuf.Collections;
 
 namespace Obbetro.http
@@ -422,7 +420,7 @@ namespace Obbetro.http
         /// </summary>
         /// <returns>
         /// returns Create Request Message</returns>
-        public string CreateUserRole(CreateUserRole newUserRole)
+        public string CreateUserRole(Obbetro.CreateUserRole newUserRole)
         {
             string url = apiString + "/v1/management/user/role";
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);

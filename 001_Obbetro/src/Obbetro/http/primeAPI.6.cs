@@ -174,7 +174,7 @@ namespace Obbetro.http
 			return SendAssignment(url, parentId, userId);
 		}
 
-		public string CreateOrUpdateRmsTemplate(Obbetro.http.CreateUpdateRmsTemplate template, string createOrUpdate, string type, string user_id = "")
+		public string CreateOrUpdateRmsTemplate(Obbetro.CreateUpdateRmsTemplate template, string createOrUpdate, string type, string user_id = "")
 		{
 			string url;
 			// client_id is added only for CUSTOM templates with a non-empty user. Every other type
@@ -297,13 +297,13 @@ namespace Obbetro.http
 			return message;
 		}
 
-		public System.Collections.Generic.Dictionary<string, Obbetro.http.CreateUpdateRmsTemplate> FetchAllRmsTemplates(string type)
+		public System.Collections.Generic.Dictionary<string, Obbetro.CreateUpdateRmsTemplate> FetchAllRmsTemplates(string type)
 		{
 			System.Net.HttpWebRequest request = CreateJsonRequest(apiString + "/v1/rms/templates?template_type=" + type, "GET");
 			// The shared Alltemplates field is replaced before the instance check. When there is
 			// no portal instance, the caller gets null and the field is left as an empty
 			// dictionary.
-			Alltemplates = new System.Collections.Generic.Dictionary<string, Obbetro.http.CreateUpdateRmsTemplate>();
+			Alltemplates = new System.Collections.Generic.Dictionary<string, Obbetro.CreateUpdateRmsTemplate>();
 			if (_httpPortalInstance == null)
 			{
 				return null;
@@ -322,7 +322,7 @@ namespace Obbetro.http
 					}
 					// The template starts from default values, so any optional field skipped
 					// further down stays at zero, false or null.
-					Obbetro.http.CreateUpdateRmsTemplate template = default(Obbetro.http.CreateUpdateRmsTemplate);
+					Obbetro.CreateUpdateRmsTemplate template = default(Obbetro.CreateUpdateRmsTemplate);
 					template.TemplateId = item["template_id"].ToString();
 					template.TemplateName = item["template_name"].ToString().ToUpper();
 					template.TemplateType = item["template_type"].ToString();
