@@ -114,14 +114,6 @@ namespace MQTTnet.Client
 
     public class MqttClientDisconnectedEventArgs : EventArgs
     {
-        public MqttClientDisconnectedEventArgs(bool clientWasConnected, Exception exception)
-        {
-            ClientWasConnected = clientWasConnected;
-            Exception = exception;
-        }
-
-        public bool ClientWasConnected { get; }
-        public Exception Exception { get; }
     }
 
     public interface IMqttClient : IDisposable
@@ -175,10 +167,10 @@ namespace MQTTnet.Client
                 IsConnected = true;
                 keepAliveTimer = new Timer(_ => Ping(), null, TimeSpan.FromTicks(options.KeepAlivePeriod.Ticks / 2), TimeSpan.FromTicks(options.KeepAlivePeriod.Ticks / 2));
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 Close();
-                Disconnected?.Invoke(this, new MqttClientDisconnectedEventArgs(false, exception));
+                Disconnected?.Invoke(this, new MqttClientDisconnectedEventArgs());
                 throw;
             }
             var readStream = stream;
@@ -233,7 +225,6 @@ namespace MQTTnet.Client
 
         private void ReceiveLoop(NetworkStream readStream)
         {
-            Exception error = null;
             try
             {
                 Tuple<byte, byte[]> packet;
@@ -243,13 +234,7 @@ namespace MQTTnet.Client
                     var body = packet.Item2;
                     var topicLength = (body[0] << 8) | body[1];
                     var topic = Encoding.UTF8.GetString(body, 2, topicLength);
-                    var qos = (packet.Item1 >> 1) & 3;
                     var offset = 2 + topicLength;
-                    if (qos > 0)
-                    {
-                        Send((byte)(qos == 1 ? 0x40 : 0x50), new[] { body[offset], body[offset + 1] });
-                        offset += 2;
-                    }
                     var payload = new byte[body.Length - offset];
                     Array.Copy(body, offset, payload, 0, payload.Length);
                     try
@@ -262,13 +247,12 @@ namespace MQTTnet.Client
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                error = exception;
             }
             if (readStream != stream || disposed) return;
             Close();
-            Disconnected?.Invoke(this, new MqttClientDisconnectedEventArgs(true, error));
+            Disconnected?.Invoke(this, new MqttClientDisconnectedEventArgs());
         }
 
         private void Close()

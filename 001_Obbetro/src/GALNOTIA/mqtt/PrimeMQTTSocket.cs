@@ -224,8 +224,8 @@ namespace GALNOTIA.mqtt
                 // second segment; a topic without one throws here.
                 string[] splittedTopicMessage=e.ApplicationMessage.Topic.Split('/');
                 int streamId = Convert.ToInt32(splittedTopicMessage[1]);
-                var payload = new MemoryStream(e.ApplicationMessage.Payload ?? new byte[0]);
-                string text = System.Text.Encoding.UTF8.GetString(payload.ToArray());
+                var payload = new MemoryStream(e.ApplicationMessage.Payload);
+                string text = System.Text.Encoding.UTF8.GetString(e.ApplicationMessage.Payload);
                 switch ((Obbetro.DataStreams)streamId)
                 {
                     case Obbetro.DataStreams.MarketDataDetailed: OnMarketDataReceiveEvent(ProtoBuf.Serializer.Deserialize<MarketDataDetailed>(payload)); break;

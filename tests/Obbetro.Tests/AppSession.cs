@@ -1,0 +1,105 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Obbetro.Forms;
+
+namespace Obbetro.Tests
+{
+    /// <summary>
+    /// The running program for the tests: a UI thread with a real message loop, and one Main window
+    /// opened through BackendLogin's own login button as SUPER1, against the fixture's server.
+    /// </summary>
+    public static class AppSession
+    {
+        private static readonly object Gate = new object();
+        private static Form _host;
+        private static Main _main;
+
+        public static Main Start(ServerFixture server)
+        {
+            lock (Gate)
+            {
+                if (_main != null)
+                    return _main;
+                foreach (var setting in server.Settings)
+                    Global.SettingsDictionary[setting.Key] = setting.Value;
+                Global.SettingsDictionary["Host"] = "127.0.0.1:" + server.Port;
+                Global.SettingsDictionary["WebSocketScheme"] = "ws";
+                Global.SettingsDictionary["new_contract"] = "http://127.0.0.1:" + server.Port + "/contracts/";
+                Global.SettingsDictionary["update_server"] = "127.0.0.1:" + server.Port;
+                Global.SettingsDictionary["feed_port"] = "0";
+                Global.SettingsDictionary["bridge"] = "FALSE";
+                StartUiThread();
+                Ui(() =>
+                {
+                    var login = new BackendLogin();
+                    login.Show();
+                    login.Controls.Find("txtUserId", true)[0].Text = "SUPER1";
+                    login.Controls.Find("txtPassword", true)[0].Text = "super@123";
+                    ((Button)login.Controls.Find("btnLogin", true)[0]).PerformClick();
+                });
+                if (!WaitUntil(() => Application.OpenForms.OfType<Main>().Any(), 60000))
+                    throw new InvalidOperationException("The login did not open the main window.");
+                _main = Ui(() => Application.OpenForms.OfType<Main>().First());
+                return _main;
+            }
+        }
+
+        /// <summary>Closes the program as the user would after its lock screen's exit, so no question is left open.</summary>
+        public static void Stop()
+        {
+            lock (Gate)
+            {
+                if (_main == null)
+                    return;
+                Ui(() =>
+                {
+                    _main.AppLockExit = true;
+                    Application.Exit();
+                });
+                _main = null;
+            }
+        }
+
+        public static void Ui(Action action)
+        {
+            _host.Invoke(action);
+        }
+
+        public static T Ui<T>(Func<T> function)
+        {
+            return (T)_host.Invoke(function);
+        }
+
+        public static bool WaitUntil(Func<bool> condition, int milliseconds = 10000)
+        {
+            var clock = Stopwatch.StartNew();
+            while (clock.ElapsedMilliseconds < milliseconds)
+            {
+                if (Ui(condition))
+                    return true;
+                Thread.Sleep(100);
+            }
+            return Ui(condition);
+        }
+
+        private static void StartUiThread()
+        {
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                _host = new Form();
+                _host.CreateControl();
+                var handle = _host.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+    }
+}
