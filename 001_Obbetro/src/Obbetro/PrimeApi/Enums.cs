@@ -18,7 +18,7 @@ namespace Obbetro.PrimeApi
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct NewMarketData
+    public struct FullMarketTick
     {
         public byte Exchange;
         public int InstrumentToken;
@@ -40,8 +40,8 @@ namespace Obbetro.PrimeApi
         public int ClosePrice;
         public int YearlyHigh;
         public int YearlyLow;
-        public int LowDpr;
-        public int HighDpr;
+        public int LowCircuitLimit;
+        public int HighCircuitLimit;
         public int CurrentOpenInterest;
         public int InitialOpenInterest;
     }

@@ -22,8 +22,8 @@ namespace Obbetro.PrimeApi
         public int HighPrice;
         public int LowPrice;
         public int ClosePrice;
-        public int TotalBuyQty;
-        public int TotalSellQty;
+        public long TotalBuyQty;
+        public long TotalSellQty;
         public int YearlyHigh;
         public int YearlyLow;
         public int AvgTradePrice;
