@@ -82,6 +82,7 @@ class Hub(Store s)
         if (topic == "phoenix" && ev == "heartbeat") { c.Send("phoenix", "phx_reply", OkReply(), reference); return; }
         if (ev == "phx_join")
         {
+            Console.WriteLine($"/{c.Kind} join \"{topic}\" by {c.Login}: {(c.Authed ? "ok" : "unauthorized")}");
             if (!c.Authed) { c.Send(topic, "phx_reply", new JsonObject { ["status"] = "error", ["response"] = new JsonObject { ["reason"] = "unauthorized" } }, reference); return; }
             c.Joined.Add(topic); c.Send(topic, "phx_reply", OkReply(), reference);
             if (topic == "contracts") c.Send(topic, "after_join", new JsonObject());
@@ -197,8 +198,8 @@ class Hub(Store s)
         JsonArray A(IEnumerable<int> xs) => new(xs.Select(x => (JsonNode)x).ToArray());
         c.Send("ticker", "snapquote", new JsonObject
         {
-            ["StrExchange"] = k.Exchange, ["InstrumentCode"] = k.Token, ["StrExchTimeStamp"] = DateTime.Now.ToLongTimeString(), ["BestBuyPrice"] = A(d.bp), ["BestSellPrice"] = A(d.ap),
-            ["BestBuyQuan"] = A(d.bq), ["BestSellQuan"] = A(d.aq), ["BestBuySize"] = A(d.nb), ["BestSellSize"] = A(d.ns)
+            ["Exchange"] = inst.Item1, ["InstrumentToken"] = k.Token, ["ExchangeTimestamp"] = H.Now(), ["Buyers"] = A(d.nb), ["BidPrice"] = A(d.bp), ["BidQty"] = A(d.bq),
+            ["Sellers"] = A(d.ns), ["AskPrice"] = A(d.ap), ["AskQty"] = A(d.aq)
         });
     }
 

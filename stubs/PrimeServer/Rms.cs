@@ -15,7 +15,7 @@ partial class Api
         string text = c.Body is JsonValue v && v.GetValueKind() == System.Text.Json.JsonValueKind.String ? v.GetValue<string>()
             : s.Uploads.TryGetValue(H.S(c.Body, "s3_key") ?? "", out var b) ? Encoding.UTF8.GetString(b) : "";
         var rows = text.Split('\n').Select(l => l.Trim('\r', ' ')).Where(l => l != "").Select(l => l.Split(',').Select(x => x.Trim().Trim('"')).ToArray()).ToList();
-        if (rows.Count > 0 && new[] { "client", "user", "isin", "symbol", "token", "exchange" }.Any(w => rows[0][0].ToLower().Contains(w))) rows.RemoveAt(0);
+        if (rows.Count > 0 && new[] { "client", "user", "isin", "symbol", "token", "exchange" }.Any(w => rows[0][0].ToLower().Contains(w)) && !rows[0][0].Any(char.IsDigit)) rows.RemoveAt(0);
         return rows;
     }
     static string At(string[] r, int i) => i < r.Length ? r[i] : "";
@@ -165,13 +165,13 @@ partial class Api
         });
 
         // ---- settings lists ----
-        foreach (var (path, list) in new[] { ("instrumentSetting", s.InstrumentSettings), ("ctclSetting", s.CtclSettings) })
+        foreach (var (path, list, keys) in new[] { ("instrumentSetting", s.InstrumentSettings, new[] { "exchange", "instrument_token" }), ("ctclSetting", s.CtclSettings, new[] { "user_id", "exchange" }) })
         {
             A("GET", "/v1/" + path, c => Ok(Arr(list)));
             A("POST", "/v1/" + path, c =>
             {
                 var items = c.Body is JsonArray a ? a.Select(x => x.DeepClone()).ToList() : new List<JsonNode> { c.Body.DeepClone() };
-                foreach (var i in items) { list.RemoveAll(x => x.ToJsonString() == i.ToJsonString()); list.Add(i.AsObject()); }
+                foreach (var i in items) { list.RemoveAll(x => keys.All(k => H.S(x, k) == H.S(i, k))); list.Add(i.AsObject()); }
                 return Ok(null, items.Count + " " + path + " saved");
             });
             A("DELETE", "/v1/" + path, c =>
@@ -233,7 +233,7 @@ partial class Api
             }
             return Ok(new JsonObject { ["created"] = n }, "User Creation File Uploaded succesfully.");
         });
-        A("POST", "/v1/instrument/haircut/uploads3", c => { foreach (var r in Rows(c)) { s.InstrumentSettings.RemoveAll(x => H.S(x, "isin") == At(r, 0)); s.InstrumentSettings.Add(new JsonObject { ["isin"] = At(r, 0), ["haircut"] = Num(r, 1) }); } return Ok(null, "script margin file accepted, processing started"); });
+        A("POST", "/v1/instrument/haircut/uploads3", c => { foreach (var r in Rows(c)) { s.InstrumentSettings.RemoveAll(x => H.S(x, "isin") == At(r, 0)); s.InstrumentSettings.Add(new JsonObject { ["isin"] = At(r, 0), ["haircut"] = Num(r, 2) }); } return Ok(null, "script margin file accepted, processing started"); });
         A("POST", "/v1/contract_upload/categories/{exch}", c =>
         {
             int n = 0; foreach (var r in Rows(c)) { var k = s.Contract(c.P("exch"), (int)Num(r, 0)); if (k != null) { s.InstrumentSettings.Add(new JsonObject { ["exchange"] = k.Exchange, ["token"] = k.Token, ["category"] = At(r, 1) }); n++; } }

@@ -183,7 +183,7 @@ partial class Store
         p["exchange_nnf"] = new JsonObject(u.Exchanges.Select(e => KeyValuePair.Create(e.Key, (JsonNode)e.Value)));
         p["exchanges_subscribed"] = new JsonArray(u.Exchanges.Keys.Select(e => (JsonNode)e).ToArray());
         p["products_enabled"] = new JsonArray(u.Products.Select(e => (JsonNode)e).ToArray());
-        var role = RoleOf(u); p["role"] = new JsonObject { ["id"] = role == null ? 0 : H.I(role, "id"), ["name"] = role == null ? "" : H.S(role, "name") };
+        var role = RoleOf(u)?.DeepClone().AsObject() ?? new JsonObject { ["id"] = 0, ["name"] = "" }; role.Remove("kind"); role.Remove("user_type"); p["role"] = role; // id, name and the role's flags
         p["twofa_enabled"] = u.Answers != null ? "true" : "false";
         p["parent_id"] = u.Parent;
         return p;

@@ -65,9 +65,21 @@ namespace Obbetro.Forms
             var result = _main._httpCalls.BlockUnBlockRequest(userId, action);
         }
 
+        /// <summary>
+        /// Unblocks the user and resets their two-factor questions, which they set again at the
+        /// next login.
+        /// </summary>
         private void btnUnblockReset_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(txtUserId.Text))
+            {
+                MessageBox.Show("Please enter user id and proceed");
+                return;
+            }
 
+            var userId = txtUserId.Text.Trim().ToUpper();
+            if (_main._httpCalls.BlockUnBlockRequest(userId, rdoActive.Text.ToLower()))
+                _main._httpCalls.Reset2faPassword(userId);
         }
 
         private void rdoActive_CheckedChanged(object sender, EventArgs e)

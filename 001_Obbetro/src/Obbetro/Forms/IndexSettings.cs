@@ -36,7 +36,7 @@ namespace Obbetro.Forms
             CancelButton = btnCancel;
             Text = "Index Settings";
             Size = new Size(320, 420);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             btnOk.Click += btnOk_Click;
 
             // Index contracts of the loaded exchanges; chosen names whose contract is not loaded

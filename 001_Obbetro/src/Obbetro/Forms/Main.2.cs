@@ -576,6 +576,7 @@ namespace Obbetro.Forms
                 BackgroundWorker1.DoWork += BackgroundWorker1_DoWork;
             }
 
+            Application.AddMessageFilter(this);
             frmMainUpdateTimetimer.Start();
 
             // This list holds only client users mapped with the "OFFLINE" template. It is fetched

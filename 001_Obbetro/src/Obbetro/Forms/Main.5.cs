@@ -16,7 +16,7 @@ using System.Runtime.Serialization;
 namespace Obbetro.Forms
 
 {
-    public partial class Main : NForm
+    public partial class Main : NForm, IMessageFilter
     {
         /// <summary>
         /// Builds the lookup indexes used for browsing instruments from
@@ -822,6 +822,18 @@ namespace Obbetro.Forms
                                 _ctlWallet.Dock = DockStyle.Fill;
                                 d.Client = _ctlWallet;
                             }
+                            else if (d.Text == "Option Chain")
+                            {
+                                _CtlOptionChain = CtlOptionChain.GetInstance(this, _phoenixInstance);
+                                _CtlOptionChain.Dock = DockStyle.Fill;
+                                d.Client = _CtlOptionChain;
+                            }
+                            else if (d.Text == "Future Chain")
+                            {
+                                _CtlFutureChain = CtlFutureChain.GetInstance(this);
+                                _CtlFutureChain.Dock = DockStyle.Fill;
+                                d.Client = _CtlFutureChain;
+                            }
                          
                             else if (d.Text.EndsWith("MW"))
                             {
@@ -890,7 +902,8 @@ namespace Obbetro.Forms
                        d.Client.Name == "NiftyPSUBank" ||
                        d.Client.Name == "NiftyServSector"
                        ) m_DockManager.DocumentManager.RemoveDocument(d);
-                    if(d.Client.Name== "StockHolding MW")
+                    // A web tab carries a session token in its link, so it is not restored either.
+                    if(d.Client.Name== "StockHolding MW" || d.Client.Name == "ctlWeb")
                     {
                         m_DockManager.DocumentManager.RemoveDocument(d);
                     }
@@ -1049,12 +1062,22 @@ namespace Obbetro.Forms
             // fails and DwTime stays 0.
             Lastinputinfo LastInputInfo = new Lastinputinfo();
             LastInputInfo.CbSize = (uint)Marshal.SizeOf(LastInputInfo);
-            // Without User32 (Mono on Linux) the idle time reads as 0.
+            // Without User32 (Mono on Linux) the last input is the one seen by PreFilterMessage.
             try { GetLastInputInfo(ref LastInputInfo); }
-            catch (TypeLoadException) { LastInputInfo.DwTime = (uint)Environment.TickCount; }
+            catch (TypeLoadException) { LastInputInfo.DwTime = _lastInputTick; }
             // Milliseconds since the last user input. The unsigned subtraction stays correct when
             // the tick counter wraps. For example, TickCount 5000 and DwTime 2000 give 3000 ms.
             return ((uint)Environment.TickCount - LastInputInfo.DwTime);
+        }
+
+        // Tick of the last keyboard or mouse message of the program (added in main_Load).
+        private uint _lastInputTick = (uint)Environment.TickCount;
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if ((m.Msg >= 0x100 && m.Msg <= 0x109) || (m.Msg >= 0x200 && m.Msg <= 0x20E))
+                _lastInputTick = (uint)Environment.TickCount;
+            return false;
         }
 
     }

@@ -289,6 +289,7 @@ namespace Obbetro.Forms
                 mktIndices.Hide();
                 _marketIndexChecked = false;
             }
+            MarketIndexMenuItem.Checked = _marketIndexChecked;
             Focus();
         }
 
@@ -444,7 +445,7 @@ namespace Obbetro.Forms
 
             if (InvokeRequired)
             {
-                BeginInvoke(new MethodInvoker(() => FutureChainMenuItem_Click(sender, e)));
+                BeginInvoke(new MethodInvoker(() => OptionChainMenuItem_Click(sender, e)));
                 return;
             }
             else
@@ -649,8 +650,10 @@ namespace Obbetro.Forms
             // Without an ApiString setting the link starts with "payment/" and has no host.
             link = baseLink + "payment/payin/?clientId=" + _httpCalls.loginId + "&platform=web&token=" + _httpCalls.authToken;
 
-            // The login id and token travel in the query string to the default browser.
-            System.Diagnostics.Process.Start(link);
+            // The login id and token travel in the query string to the default browser. Mono 6
+            // starts no shell handler for a URL (mono/mono#19836): the link then opens in a tab.
+            try { System.Diagnostics.Process.Start(link); }
+            catch (System.ComponentModel.Win32Exception) { OpenURL(link, "PayIn"); }
         }
 
         private void payOutMenuItem_Click(object sender, CommandEventArgs e)
@@ -665,7 +668,8 @@ namespace Obbetro.Forms
             }
             link = baseLink + "payment/payout/?clientId=" + _httpCalls.loginId + "&platform=web&token=" + _httpCalls.authToken;
 
-            System.Diagnostics.Process.Start(link);
+            try { System.Diagnostics.Process.Start(link); }
+            catch (System.ComponentModel.Win32Exception) { OpenURL(link, "PayOut"); }
         }
 
         private void mtmAlertNotiftnMenuItem_Click(object sender, CommandEventArgs e)

@@ -431,10 +431,9 @@ namespace Obbetro.Forms
 
                 foreach (var mw in _MarketWatchDictionary)
                 {
-                    // _marketWatch is left pointing at the last board visited. Later code that
-                    // uses _marketWatch, such as the symbol search, will see that board.
-                    _marketWatch = mw.Value;
-                    _marketWatch.UpdateGrid(marketData, contract);
+                    // Each board by its own reference: _marketWatch stays the default board that
+                    // LoadWorkspace and the symbol search use (this runs on the feed's thread).
+                    mw.Value.UpdateGrid(marketData, contract);
                 }
             }
             catch (Exception ex)
@@ -604,8 +603,7 @@ namespace Obbetro.Forms
                 foreach (var mw in _MarketWatchDictionary)
                 {
                     // Restyles only boards whose key contains "MW". The call goes through
-                    // _marketWatch, the last board the price feed touched, so it must be set
-                    // before this point.
+                    // _marketWatch, the default board, so it must be set before this point.
                     if (mw.Key.Contains("MW"))
                     {
                         _marketWatch.ChangeFontSizeStyleSetting(mw.Value);

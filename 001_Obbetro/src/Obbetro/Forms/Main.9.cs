@@ -129,6 +129,10 @@ namespace Obbetro.Forms
                 MessageBox.Show("Select a contract in the market watch first.", Global.AppName);
                 return;
             }
+            // The order window keeps the mode it was built in, so a window of the other mode is closed first.
+            if (orderForm != null && !orderForm.IsDisposed && PlaceGrpOrdFlag != groupOrder)
+                orderForm.Close();
+            PlaceGrpOrdFlag = groupOrder;
             orderForm = OrderForm.GetInstance(this, _httpCalls, groupOrder);
             orderForm.FrmNewOrder(contract, buySell);
         }
@@ -143,8 +147,21 @@ namespace Obbetro.Forms
             OpenNewOrder("SELL", false);
         }
 
+        /// <summary>
+        /// The order goes to every client of a group chosen from the server's groups (GrpId).
+        /// </summary>
         private void GroupOrderMenuItem_Click(object sender, CommandEventArgs e)
         {
+            var groups = _httpCalls.GetAllGroups();
+            if (groups == null || groups.Count == 0)
+            {
+                MessageBox.Show("No client groups found. " + _httpCalls.message, Global.AppName);
+                return;
+            }
+            string groupId = BackendLogin.Prompt("Group Order", "Group id: " + string.Join(", ", groups.Select(g => g.Key + " (" + g.Value + ")")), false);
+            if (string.IsNullOrEmpty(groupId) || !groups.ContainsKey(groupId.Trim()))
+                return;
+            GrpId = groupId.Trim();
             OpenNewOrder("BUY", true);
         }
 
@@ -208,6 +225,12 @@ namespace Obbetro.Forms
         private void branchLimit_Click(object sender, CommandEventArgs e)
         {
             frmBranchLimit.GetInstance(this).Show();
+        }
+
+        private void RmsViewMenuItem_Click(object sender, CommandEventArgs e)
+        {
+            if (_rmsView == null || _rmsView.IsDisposed) _rmsView = new ctlRms(this);
+            ShowDocument("RMS Limits View", _rmsView);
         }
 
         private void updaterToolStripMenuItem_Click(object sender, CommandEventArgs e)

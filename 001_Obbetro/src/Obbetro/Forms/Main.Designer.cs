@@ -1211,6 +1211,7 @@ namespace Obbetro.Forms
             this.PredefinedWorkSpaceMenuItem.Properties.Name = "PredefinedWorkSpaceMenuItem"; this.PredefinedWorkSpaceMenuItem.Properties.Text = "Predefined Workspace";
             this.LogoutMenuItem.Properties.Name = "LogoutMenuItem"; this.LogoutMenuItem.Properties.Text = "Logout";
             this.BackOfficeMenuItem.Properties.Name = "BackOfficeMenuItem"; this.BackOfficeMenuItem.Properties.Text = "BackOffice";
+            this.BackOfficeMenuItem.Enabled = false;
             this.UploadTradeFileMenuItem.Properties.Name = "UploadTradeFileMenuItem"; this.UploadTradeFileMenuItem.Properties.Text = "Upload Trade File";
             this.UploadPositionFileMenuItem.Properties.Name = "UploadPositionFileMenuItem"; this.UploadPositionFileMenuItem.Properties.Text = "Upload Position File";
             this.ChangePassMenuItem.Properties.Name = "ChangePassMenuItem"; this.ChangePassMenuItem.Properties.Text = "Change Password";
@@ -1360,6 +1361,7 @@ namespace Obbetro.Forms
             this.updaterToolStripMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.updaterToolStripMenuItem_Click);
             this.AddCategoryMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.AddCategoryMenuItem_Click);
             this.branchLimit.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.branchLimit_Click);
+            this.RmsViewMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.RmsViewMenuItem_Click);
             this.UploadTradeFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);
             this.UploadPositionFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);
             this.UploadHoldingsFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);

@@ -127,7 +127,7 @@ namespace Obbetro.Forms
         private int _processingCount = 0;
         private string _stringExchange = null;
         private Dictionary<string, string> positionsFromTxtDict = new Dictionary<string, string>();
-        private bool _marketIndexChecked = true;
+        private bool _marketIndexChecked = false;
 
         public UdpClient WinSocket = null;
 

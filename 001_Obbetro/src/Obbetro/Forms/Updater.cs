@@ -34,7 +34,9 @@ namespace Obbetro.Forms
 
         void piupdaterYes_Click(object sender, EventArgs e)
         {
-            Process.Start(_updateLink);
+            // Mono 6 opens no browser for a URL (mono/mono#19836): the link is shown instead.
+            try { Process.Start(_updateLink); }
+            catch (System.ComponentModel.Win32Exception) { MessageBox.Show("Download the update from " + _updateLink, Global.AppName); }
             Environment.Exit(0);
         }
 

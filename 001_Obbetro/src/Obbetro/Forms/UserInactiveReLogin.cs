@@ -34,6 +34,8 @@ namespace Obbetro.Forms
             Text = "Locked";
             TopMost = true;
             FormClosed += UserInactiveReLogin_FormClosed;
+            // Mono drops the caption height from the client area of a form without a control box.
+            Load += (sender, e) => ClientSize = new Size(324, 136);
         }
 
         private void btnUnlock_Click(object sender, EventArgs e)

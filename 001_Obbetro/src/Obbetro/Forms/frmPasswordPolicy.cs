@@ -18,12 +18,12 @@ namespace Obbetro.Forms
             {
                 Dock = DockStyle.Fill,
                 Padding = new Padding(10),
+                // Only what the program itself knows: the server's user-validation errors
+                // (Global.UserValidationErrCode 10-15) and its password-expiry flag at login.
                 Text = "Password policy\n\n" +
-                       "- A password must be at least 8 characters long.\n" +
-                       "- It must contain an upper-case letter, a lower-case letter, a digit and a special character.\n" +
-                       "- It must not contain the login id.\n" +
-                       "- A new password must differ from the current one.\n" +
-                       "- When the password expires it must be changed at the next login."
+                       "- The login password can't be empty, must be alphanumeric and of the length the server accepts.\n" +
+                       "- The transaction password follows the same rules.\n" +
+                       "- When the server reports the password as expired, it must be changed at the next login."
             });
             Controls.Add(btnOk);
             AcceptButton = btnOk;

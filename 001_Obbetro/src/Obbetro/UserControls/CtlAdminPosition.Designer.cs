@@ -653,7 +653,6 @@ namespace Obbetro.UserControls
 			this.btnSqOffAll.TabIndex = 11;
 			this.btnSqOffAll.Text = "Square Off All";
 			this.btnSqOffAll.UseVisualStyleBackColor = false;
-			this.btnSqOffAll.Visible = false;
 			this.btnSqOffAll.Click += this.btnSqOffAll_Click;
 			//
 			// btnPositionConv

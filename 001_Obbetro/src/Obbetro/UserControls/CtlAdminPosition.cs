@@ -410,8 +410,8 @@ namespace Obbetro.UserControls
                 return;
 
             Msg exmsg = new Msg();
-            while (PeekMessage(ref exmsg, new HandleRef(this, this.Handle), msgMin, msgMax, 1))
-                ;
+            try { while (PeekMessage(ref exmsg, new HandleRef(this, this.Handle), msgMin, msgMax, 1)) ; }
+            catch (EntryPointNotFoundException) { } // Mono has no user32 PeekMessage: nothing is drained there
         }
 
         private void TrappedKeyDown(KeyEventArgs e)
@@ -663,6 +663,7 @@ namespace Obbetro.UserControls
                     // totals on its next tick. It is reset there after filterSum runs.
                     positionUpdateFlag = true;
 
+                    HandlingDataStructurePopulation(adminPosition);
                     UpdateAdminPosition(adminPosition);
 
                     dgvAdminPosition.HorizontalScrollingOffset = offset;

@@ -59,6 +59,7 @@ namespace Obbetro.UserControls
         {
             if (contractSearch1.Contract == null) { MessageBox.Show("Select an instrument first.", "Instrument Settings"); return; }
             var row = FieldGrid.AddJson(_settings, JObject.FromObject(_main._httpCalls.SecurityInfo(contractSearch1.Contract)));
+            dgvInstrumentSettings.DataSource = null; dgvInstrumentSettings.DataSource = _settings; // shows the columns the new row brought
             dgvInstrumentSettings.CurrentCell = dgvInstrumentSettings.Rows[_settings.Rows.IndexOf(row)].Cells[0];
         }
 

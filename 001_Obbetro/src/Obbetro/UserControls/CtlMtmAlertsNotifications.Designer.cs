@@ -34,7 +34,6 @@ namespace Obbetro.UserControls
             this.pnlTop.Controls.Add(this.grpFilterMtmAlerts);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.FillInfo.FillStyle = Nevron.UI.WinForm.Controls.FillStyle.Gradient;
-            this.pnlTop.ForeColor = System.Drawing.SystemColors.Control;
             this.pnlTop.Location = new System.Drawing.Point(0, 0);
             this.pnlTop.Margin = new System.Windows.Forms.Padding(3, 5, 3, 5);
             this.pnlTop.Name = "pnlTop";

@@ -34,6 +34,7 @@ namespace Obbetro.UserControls
                 pnlTop.Visible = true;
                 grpFilterMtmAlerts.Visible = true;
             }
+            dgvAlertsNotifctn.DataBindingComplete += (s, e) => { LoadDataGridProperties(); DataGridViewAlignment(); };
             LoadDataTable();
             // Runs after LoadDataTable, since only columns present in dataTable are styled.
             DataGridViewAlignment();

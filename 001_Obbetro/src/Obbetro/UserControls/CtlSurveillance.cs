@@ -87,6 +87,7 @@ namespace Obbetro.UserControls
             LoadDataTable();
             exportToCsvToolStripMenuItem.Click += exportToCsvToolStripMenuItem_Click;
             dgvSurveillance.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ctmSurveillance.Show(Cursor.Position); };
+            dgvSurveillance.DataBindingComplete += (s, e) => { SetHeaderText(); DataGridCellAlign(); };
             btnRefresh.PerformClick();
         }
 
@@ -1345,9 +1346,8 @@ namespace Obbetro.UserControls
 
             Msg msg = new Msg();
             IntPtr hWnd = Handle;
-            while (PeekMessage(ref msg, new HandleRef(this, hWnd), msgMin, msgMax, 1))
-            {
-            }
+            try { while (PeekMessage(ref msg, new HandleRef(this, hWnd), msgMin, msgMax, 1)) ; }
+            catch (EntryPointNotFoundException) { } // Mono has no user32 PeekMessage: nothing is drained there
         }
         private void TrappedKeyDown(KeyEventArgs e)
         {

@@ -57,11 +57,12 @@ namespace Obbetro.UserControls
         }
 
         /// <summary>
-        /// GETWallet appends its argument to the path: "" lists every client's transactions.
+        /// GETWallet appends its argument to the path: "" lists every client's transactions, a
+        /// query string one client's.
         /// </summary>
         private void Fetch()
         {
-            string client = cboClient.Text == "All" ? "" : cboClient.Text;
+            string client = cboClient.Text == "All" ? "" : "?client_id=" + cboClient.Text;
             btnFetch.Enabled = false;
             Task.Run(() =>
             {

@@ -52,11 +52,9 @@ namespace Obbetro.UserControls
             btnBuy = new Button { Text = "Buy (F1)", Width = 75, BackColor = Color.RoyalBlue, ForeColor = Color.White };
             btnSell = new Button { Text = "Sell (F2)", Width = 75, BackColor = Color.Tomato, ForeColor = Color.White };
             btnSnapQuote = new Button { Text = "Snap Quote (F6)", Width = 110 };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 360, WrapContents = false, Padding = new Padding(0, 8, 0, 0) };
-            buttons.Controls.AddRange(new Control[] { btnAdd, btnBuy, btnSell, btnSnapQuote });
-            var top = new Panel { Dock = DockStyle.Top, Height = contractSearch1.Height + 6 };
-            top.Controls.Add(contractSearch1);
-            top.Controls.Add(buttons);
+            // One wrapping row: the buttons move under the contract search when the board is narrow.
+            var top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            top.Controls.AddRange(new Control[] { contractSearch1, btnAdd, btnBuy, btnSell, btnSnapQuote });
 
             marketWatchDataGridView = new DataGridView
             {
@@ -122,12 +120,8 @@ namespace Obbetro.UserControls
 
         private void PlaceOrder(string side)
         {
-            var contract = GetSelectedContract();
-            if (contract == null) return;
-            OrderForm orderForm = OrderForm.GetInstance(_main, _main._httpCalls, false);
-            _main.orderForm = orderForm;
-            string product = (contract.Exchange == Exchange.NSE || contract.Exchange == Exchange.BSE) ? "CNC" : "NRML";
-            orderForm.FrmNewOrder(contract, side, contract.LotSize > 0 ? contract.LotSize : 1, product);
+            // Main's Buy/Sell commands open the order window for the selected row, as OrderForm's F1/F2 do.
+            if (GetSelectedContract() != null) (side == "BUY" ? _main.BuyOrderMenuItem : _main.SellorderMenuItem).PerformClick();
         }
 
         internal static string KeyOf(NewContract contract)

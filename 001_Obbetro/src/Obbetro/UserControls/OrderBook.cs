@@ -24,6 +24,8 @@ namespace Obbetro.UserControls
         private ComboBox cboClient;
         private TextBox txtFilter;
         private Button btnFetch, btnModify, btnCancel, btnHistory;
+        // The grid last entered; the toolbar buttons take the focus when clicked.
+        private DataGridView _activeGrid;
 
         public static OrderBook GetInstance(Main main, MarketWatch marketWatch, PhoenixChannels phoenixChannels)
         {
@@ -71,7 +73,9 @@ namespace Obbetro.UserControls
             btnModify.Click += (s, e) => ModifySelected();
             btnCancel.Click += (s, e) => CancelSelected();
             btnHistory.Click += (s, e) => ShowHistory();
-            btnExport.Click += (s, e) => (CompletedDataGridView.Focused ? CompletedDataGridView : PendingDataGridView).SaveToCSV();
+            btnExport.Click += (s, e) => (_activeGrid ?? PendingDataGridView).SaveToCSV();
+            PendingDataGridView.Enter += (s, e) => _activeGrid = PendingDataGridView;
+            CompletedDataGridView.Enter += (s, e) => _activeGrid = CompletedDataGridView;
             txtFilter.TextChanged += (s, e) => { ApplyFilter(PendingDataGridView, 3, txtFilter.Text); ApplyFilter(CompletedDataGridView, 3, txtFilter.Text); };
             PendingDataGridView.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) ModifySelected(); };
             PendingDataGridView.KeyDown += (s, e) =>
@@ -258,7 +262,7 @@ namespace Obbetro.UserControls
 
         private void ShowHistory()
         {
-            var grid = CompletedDataGridView.Focused ? CompletedDataGridView : PendingDataGridView;
+            var grid = _activeGrid ?? PendingDataGridView;
             var order = grid.CurrentRow?.Tag as OrderUpdate;
             if (order == null) return;
             var history = _main._httpCalls.FetchOrderHistoryRequest(order.OmsOrderId, order.ClientId);

@@ -903,8 +903,8 @@ namespace Obbetro.UserControls
             IntPtr hWnd = Handle;
             // PeekMessage with remove 1 takes one matching message off the queue per call. The
             // loop runs until none are left, and the message contents are discarded.
-            while (PeekMessage(ref msg, new HandleRef(this, hWnd), msgMin, msgMax, 1))
-                ;
+            try { while (PeekMessage(ref msg, new HandleRef(this, hWnd), msgMin, msgMax, 1)) ; }
+            catch (EntryPointNotFoundException) { } // Mono has no user32 PeekMessage: nothing is drained there
         }
 
         /// <summary>

@@ -45,6 +45,14 @@ namespace Obbetro.UserControls
         {
             _main = main;
             InitializeComponent();
+            // Mono leaves a right-anchored button that was hidden while its panel resized at a stale
+            // place (off the footer), so the footer buttons dock from the right; the stand-in
+            // buttons take their palette's colours.
+            foreach (NButton button in pnlFooter.Controls.OfType<NButton>().Concat(new[] { btnSearchRole }))
+            {
+                button.Dock = button == btnSearchRole ? DockStyle.None : DockStyle.Right;
+                NUIManager.ApplyPalette(button, button.Palette);
+            }
             pnlAssignUser.Visible = false;
             // Checking the radio loads the client roles into the list.
             rdoUserClient.Checked = true;

@@ -796,8 +796,8 @@ namespace Obbetro.http
             }
             // GetResponse throws WebException for error status codes, so a returned value is a
             // success status name such as "OK".
-            HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse();
-            message = httpResponse.StatusCode.ToString();
+            using (HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse())
+                message = httpResponse.StatusCode.ToString();
 
             return message;
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace Obbetro.http
@@ -594,6 +595,10 @@ namespace Obbetro.http
                 userData.role = new UserRole();
                 userData.role.Id = (int)roleDetails["id"];
                 userData.role.Name = roleDetails["name"].ToString();
+                // The role's flags (role_view_role, orders_place_order, ...) come with it: kept per user
+                // for the permission checks and in Role for the menus.
+                UserPermissionsDictionary[userId] = roleDetails.Where(flag => flag.Value.Type == JTokenType.Boolean).ToDictionary(flag => flag.Key, flag => (bool)flag.Value);
+                userData.Role = JObject.FromObject(roleDetails).ToObject<RoleWisePermission>(JsonSerializer.Create(new JsonSerializerSettings { ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { NamingStrategy = new Newtonsoft.Json.Serialization.SnakeCaseNamingStrategy() } }));
                 // sex, status and user_type are read without a null check, so a null value there
                 // throws here.
                 userData.Sex = responseDictionary["sex"].ToString();

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
+using Obbetro.Forms;
+using Obbetro.PrimeApi;
+using Obbetro.UserControls;
+using Xunit;
+
+namespace Obbetro.Tests
+{
+    /// <summary>
+    /// Market watch, order entry (OrderForm's own submit and modify paths), order book and trade
+    /// book, run in the logged-in program (SUPER1) against the stand-in server.
+    /// </summary>
+    [Collection("server")]
+    public class MarketTests
+    {
+        private const int Reliance = 2885, Infy = 1594;
+        private readonly ServerFixture _server;
+
+        public MarketTests(ServerFixture server) { _server = server; }
+
+        [Fact]
+        public void An_order_placed_through_OrderForm_shows_in_the_order_book_and_when_filled_in_the_trade_book()
+        {
+            var main = Start();
+            var before = ServerOrderIds();
+            OrderBook orderBook = null;
+            TradeBook tradeBook = null;
+            AppSession.Ui(() =>
+            {
+                main.OrderBookMenuItem.PerformClick();
+                main.TradeBookMenuItem.PerformClick();
+                orderBook = OrderBook.GetInstance(main, null, null);
+                tradeBook = TradeBook.GetInstance(main, null, null);
+            });
+
+            WithoutConfirmations(main, () =>
+            {
+                AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "MKT", "1", null));
+                AppSession.Ui(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick());
+            });
+
+            string placed = null;
+            Assert.True(AppSession.WaitUntil(() => (placed = ServerOrderIds().Except(before).FirstOrDefault()) != null, 10000), "the order did not reach the server");
+            Assert.True(AppSession.WaitUntil(() => Tags<OrderUpdate>(orderBook.CompletedDataGridView).Any(o => o.OmsOrderId == placed && o.OrderStatus == "COMPLETE"), 10000),
+                "the filled order is not in the completed order book");
+            Assert.True(AppSession.WaitUntil(() => Tags<TradeUpdate>(tradeBook.dgvTradeBook).Any(t => t.OmsOrderId == placed && t.ClientId == "CLIENT1"), 10000),
+                "the fill is not in the trade book");
+        }
+
+        [Fact]
+        public void Modify_from_the_order_book_and_cancel_change_the_stand_ins_order()
+        {
+            var main = Start();
+            var before = ServerOrderIds();
+            OrderBook orderBook = null;
+            AppSession.Ui(() => { main.OrderBookMenuItem.PerformClick(); orderBook = OrderBook.GetInstance(main, null, null); });
+
+            WithoutConfirmations(main, () =>
+            {
+                // A buy limit far below the market stays pending.
+                AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "LIM", "1", "2100"));
+                AppSession.Ui(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick());
+                string id = null;
+                Assert.True(AppSession.WaitUntil(() => (id = ServerOrderIds().Except(before).FirstOrDefault()) != null, 10000));
+                Assert.True(AppSession.WaitUntil(() => Row(orderBook.PendingDataGridView, id) != null, 10000), "the pending order is not in the order book");
+
+                AppSession.Ui(() =>
+                {
+                    orderBook.PendingDataGridView.CurrentCell = Row(orderBook.PendingDataGridView, id).Cells[0];
+                    FindButton(orderBook, "Modify").PerformClick();
+                    main.orderForm.txtPrice.Text = "2110";
+                    main.orderForm.txtQty.Text = "2";
+                    Find<Button>(main.orderForm, "btnModify").PerformClick();
+                });
+                Assert.True(AppSession.WaitUntil(() => PendingOnServer(id) is OrderUpdate o && o.Price == 2110 && o.Quantity == 2, 10000), "the modify did not change the order");
+
+                // The order book's cancel asks first; the test answers Yes.
+                AppSession.Ui(() => orderBook.PendingDataGridView.CurrentCell = Row(orderBook.PendingDataGridView, id).Cells[0]);
+                var cancel = Task.Run(() => AppSession.Ui(() => FindButton(orderBook, "Cancel Order").PerformClick()));
+                Form box = null;
+                Assert.True(AppSession.WaitUntil(() => (box = OpenMessageBox()) != null, 10000), "the order book did not ask before cancelling");
+                AppSession.Ui(() => FindButton(box, "Yes").PerformClick());
+                Assert.True(cancel.Wait(10000));
+                Assert.True(AppSession.WaitUntil(() => PendingOnServer(id) == null, 10000), "the order is still pending");
+                Assert.True(AppSession.WaitUntil(() => Row(orderBook.CompletedDataGridView, id) != null, 10000), "the cancelled order did not move to the completed book");
+            });
+        }
+
+        [Fact]
+        public void A_zero_quantity_is_refused_by_OrderForm_and_never_reaches_the_server()
+        {
+            var main = Start();
+            var before = ServerOrderIds();
+            WithoutConfirmations(main, () =>
+            {
+                AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "MKT", "0", null));
+                var submit = Task.Run(() => AppSession.Ui(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick()));
+                Form box = null;
+                Assert.True(AppSession.WaitUntil(() => (box = OpenMessageBox()) != null, 10000), "OrderForm showed no message");
+                AppSession.Ui(() => box.Close());
+                Assert.True(submit.Wait(10000));
+            });
+            System.Threading.Thread.Sleep(1000);
+            Assert.Empty(ServerOrderIds().Except(before));
+        }
+
+        [Fact]
+        public void MarketWatch_adds_the_contract_chosen_in_ContractSearch_and_updates_its_row_from_pushed_ticks()
+        {
+            var main = Start();
+            var board = MarketWatch.GetInstance(main);
+            DataGridViewRow row = null;
+            AppSession.Ui(() =>
+            {
+                board.contractSearch1.cboExng.SelectedItem = "NSE";
+                board.contractSearch1.cboSymbol.SelectedItem = "INFY";
+                FindButton(board, "Add").PerformClick();
+                row = board.marketWatchDataGridView.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as NewContract)?.Token1 == Infy);
+                row.Cells["LastUpdateTime"].Value = null;
+            });
+            Assert.Equal("INFY-EQ", AppSession.Ui(() => row.Cells["TradingSymbol"].Value));
+            Assert.True(AppSession.WaitUntil(() => row.Cells["LastUpdateTime"].Value != null, 10000), "no tick reached the row");
+            Assert.True(AppSession.Ui(() => double.Parse(row.Cells["LastTradePrice"].Value.ToString()) > 0));
+        }
+
+        [Fact]
+        public void The_snap_quote_of_a_contract_shows_five_levels_of_market_depth()
+        {
+            var main = Start();
+            var board = MarketWatch.GetInstance(main);
+            AppSession.Ui(() => board.ShowSnapquote(main.ContractDictionary[Exchange.NSE][Reliance]));
+            var depth = AppSession.Ui(() => board._snapQuote.Controls.OfType<DataGridView>().Single());
+            try
+            {
+                Assert.True(AppSession.WaitUntil(() => depth.Rows.Cast<DataGridViewRow>().All(r => r.Cells["BidPrice"].Value is string s && s.Length > 0 && r.Cells["AskQty"].Value != null), 10000),
+                    "the depth grid was not filled");
+            }
+            finally
+            {
+                AppSession.Ui(() => board._snapQuote.Close());
+            }
+        }
+
+        private Main Start()
+        {
+            var main = AppSession.Start(_server);
+            Assert.True(AppSession.WaitUntil(() => main.ContractDictionary.ContainsKey(Exchange.NSE) && main.ContractDictionary[Exchange.NSE].ContainsKey(Reliance)
+                                                   && MarketWatch.GetInstance(main).contractSearch1.cboExng.Items.Count > 0, 60000), "contracts did not load");
+            // The test host's start-up folder has no Res\userSettings.xml, so Main read no settings.
+            AppSession.Ui(() => { if (main.AppSettings == null) main.AppSettings = new AppSettings(); });
+            return main;
+        }
+
+        /// <summary>
+        /// Puts the contract on the default board, selects its row and presses Buy or Sell there,
+        /// then fills OrderForm for CLIENT1 as a dealer would.
+        /// </summary>
+        private static void FillOrder(Main main, int token, NCommand command, string orderType, string quantity, string price)
+        {
+            var board = MarketWatch.GetInstance(main);
+            board.AddContractToDatagrid(MarketDepth.MarketData, main.ContractDictionary[Exchange.NSE][token]);
+            var row = board.marketWatchDataGridView.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as NewContract)?.Token1 == token);
+            main.MDocMan.ActiveDocument = main.MDocMan.Documents.First(d => d.Client == board);
+            board.marketWatchDataGridView.CurrentCell = row.Cells["TradingSymbol"];
+            command.PerformClick();
+            var form = main.orderForm;
+            Find<ComboBox>(form, "cboOrderType").SelectedItem = orderType;
+            Find<ComboBox>(form, "cboProClient").SelectedItem = "CLI";
+            form.cboClientCode.Text = "CLIENT1";
+            form.txtQty.Text = quantity;
+            if (price != null) form.txtPrice.Text = price;
+        }
+
+        /// <summary>
+        /// Runs the action with OrderForm's confirm and voice settings off, then puts them back.
+        /// </summary>
+        private static void WithoutConfirmations(Main main, Action action)
+        {
+            var settings = main.AppSettings.OrderSettings;
+            bool pre = settings.PreConfirmOrderFlag, post = settings.PostConfirmOrderFlag, placeVoice = settings.VoiceOrderPlace, modifyVoice = settings.VoiceOrderModify;
+            settings.PreConfirmOrderFlag = settings.PostConfirmOrderFlag = settings.VoiceOrderPlace = settings.VoiceOrderModify = false;
+            try { action(); }
+            finally
+            {
+                settings.PreConfirmOrderFlag = pre;
+                settings.PostConfirmOrderFlag = post;
+                settings.VoiceOrderPlace = placeVoice;
+                settings.VoiceOrderModify = modifyVoice;
+                AppSession.Ui(() => { if (main.orderForm != null && !main.orderForm.IsDisposed) main.orderForm.Hide(); });
+            }
+        }
+
+        private HashSet<string> ServerOrderIds()
+        {
+            var ids = new HashSet<string>();
+            foreach (var book in new[] { "pending", "completed" })
+                foreach (var order in _server.Api.FetchOrderDetail("CLIENT1", book) ?? new List<OrderUpdate>())
+                    ids.Add(order.OmsOrderId);
+            return ids;
+        }
+
+        private OrderUpdate PendingOnServer(string id)
+        {
+            return (_server.Api.FetchOrderDetail("CLIENT1", "pending") ?? new List<OrderUpdate>()).FirstOrDefault(o => o.OmsOrderId == id);
+        }
+
+        private static IEnumerable<T> Tags<T>(DataGridView grid) where T : class
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Tag as T).Where(t => t != null);
+        }
+
+        private static DataGridViewRow Row(DataGridView grid, string omsOrderId)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (r.Tag as OrderUpdate)?.OmsOrderId == omsOrderId);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static Button FindButton(Control parent, string text)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is Button button && button.Text.Replace("&", "") == text) return button;
+                var found = FindButton(child, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        private static Form OpenMessageBox()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+        }
+    }
+}
