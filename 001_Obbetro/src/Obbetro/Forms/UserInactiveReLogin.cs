@@ -53,6 +53,8 @@ namespace Obbetro.Forms
         private void btnExit_Click(object sender, EventArgs e)
         {
             _main.AppLockExit = true;
+            // Mono ignores Close on a disabled form.
+            _main.Enabled = true;
             Close();
             _main.BeginInvoke(new MethodInvoker(_main.Close));
         }

@@ -31,6 +31,7 @@ namespace Obbetro.UserControls
             _detail.Columns.Add("Value");
             dgvUserDetail = FieldGrid.NewGrid("dgvUserDetail");
             dgvUserDetail.DataSource = _detail;
+            dgvUserDetail.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill; // Mono sizes displayed cells only once
             cboUserType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
             cboRole = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
             cboParentType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
