@@ -39,10 +39,11 @@ namespace Obbetro.Tests
                 Find<ComboBox>(wallet, c => c.Items.Contains("CLIENT2")).SelectedItem = "CLIENT2";
                 Find<Button>(wallet, b => b.Text == "Fetch").PerformClick();
             });
+            // Opening the wallet fetches every client's transactions; the client's fetch replaces them.
             DataGridViewRow request = null;
-            Assert.True(AppSession.WaitUntil(() => (request = Rows(wallet.dgvWallet).FirstOrDefault(r => Cell(r, "amount") == "1234")) != null, 10000), "the request is not listed");
+            Assert.True(AppSession.WaitUntil(() => Rows(wallet.dgvWallet).All(r => Cell(r, "client_id") == "CLIENT2")
+                && (request = Rows(wallet.dgvWallet).FirstOrDefault(r => Cell(r, "amount") == "1234")) != null, 10000), "the client's request is not listed alone");
             Assert.Equal("PENDING", AppSession.Ui(() => Cell(request, "status")));
-            Assert.All(AppSession.Ui(() => Rows(wallet.dgvWallet).Select(r => Cell(r, "client_id")).ToList()), client => Assert.Equal("CLIENT2", client));
 
             // Approve sends PUTWallet for the selected transaction; the next fetch shows it.
             string id = AppSession.Ui(() => Cell(request, "id"));
@@ -147,6 +148,8 @@ namespace Obbetro.Tests
                         defaultWatch.AddContractToDatagrid(MarketDepth.MarketData, main.ContractDictionary[Exchange.NSE][token]);
                     // A second watch with a ticking contract, as a named market watch is added.
                     other = new MarketWatch(main) { Name = "Ws Test MW" };
+                    other.CreateControl();
+                    var handle = other.Handle;
                     main._MarketWatchDictionary.Add("Ws Test MW", other);
                     other.AddContractToDatagrid(MarketDepth.MarketData, main.ContractDictionary[Exchange.NSE][3045]);
                     main.saveWorkspace();

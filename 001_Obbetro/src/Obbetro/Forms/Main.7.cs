@@ -433,7 +433,8 @@ namespace Obbetro.Forms
                 {
                     // Each board by its own reference: _marketWatch stays the default board that
                     // LoadWorkspace and the symbol search use (this runs on the feed's thread).
-                    mw.Value.UpdateGrid(marketData, contract);
+                    _marketWatch = mw.Value;
+                    _marketWatch.UpdateGrid(marketData, contract);
                 }
             }
             catch (Exception ex)
