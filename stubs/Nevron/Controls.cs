@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Nevron.UI;
 
 namespace Nevron.UI.WinForm.Controls
 {
@@ -24,7 +23,6 @@ namespace Nevron.UI.WinForm.Controls
     public class NFillInfoBag
     {
         public FillStyle FillStyle { get; set; }
-        public Color GradientStart { get; set; }
     }
 
     public class NTooltipInfoBag

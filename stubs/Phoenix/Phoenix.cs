@@ -20,7 +20,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Phoenix
 {
-    public enum LogLevel { Trace, Debug, Info, Warn, Error }
+    public enum LogLevel { Info, Error }
 
     public interface ILogger
     {
@@ -404,45 +404,14 @@ namespace Phoenix
     /// <summary>Payload of "u:o": one order object in the JSON shape of an element of GET /v1/orders data.</summary>
     public struct StOrderUpdate
     {
-        [JsonProperty("validity")] public string Validity;
         [JsonProperty("client_id")] public string ClientId;
-        [JsonProperty("trigger_price")] public double TriggerPrice;
-        [JsonProperty("trading_symbol")] public string TradingSymbol;
-        [JsonProperty("price")] public double Price;
-        [JsonProperty("remaining_quantity")] public int RemainingQuantity;
-        [JsonProperty("rejection_reason")] public string RejectionReason;
-        [JsonProperty("quantity")] public int Quantity;
-        [JsonProperty("product")] public string Product;
-        [JsonProperty("order_type")] public string OrderType;
-        [JsonProperty("order_status")] public string OrderStatus;
         [JsonProperty("order_side")] public string OrderSide;
         [JsonProperty("oms_order_id")] public string OmsOrderId;
-        [JsonProperty("login_id")] public string LoginId;
         [JsonProperty("instrument_token")] public int InstrumentToken;
-        [JsonProperty("filled_quantity")] public int FilledQuantity;
-        [JsonProperty("exchange_time")] public int ExchangeTime;
-        [JsonProperty("exchange_order_id")] public string ExchangeOrderId;
-        [JsonProperty("exchange")] public string Exchange;
-        [JsonProperty("disclosed_quantity")] public int DisclosedQuantity;
-        [JsonProperty("order_entry_time")] public int OrderEntryTime;
-        [JsonProperty("pro_cli")] public string Procli;
-        [JsonProperty("average_trade_price")] public double AverageTradePrice;
     }
 
     /// <summary>Payload of "contracts_process": one contract row (names as in Feeds.ContractDetails).</summary>
     public struct StContractDetails
     {
-        [JsonProperty("exchange")] public string Exchange;
-        [JsonProperty("token1")] public int Token1;
-        [JsonProperty("symbol")] public string Symbol;
-        [JsonProperty("series")] public string Series;
-        [JsonProperty("instName")] public string InstrumentName;
-        [JsonProperty("expiry1")] public int Expiry1;
-        [JsonProperty("strike")] public int Strike;
-        [JsonProperty("optionType")] public string OptionType;
-        [JsonProperty("lotSize")] public int LotSize;
-        [JsonProperty("tickSize")] public int TickSize;
-        [JsonProperty("tradingSymbol")] public string TradingSymbol;
-        [JsonProperty("isin")] public string Isin;
     }
 }

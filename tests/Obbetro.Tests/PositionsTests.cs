@@ -19,18 +19,12 @@ namespace Obbetro.Tests
             Main main = AppSession.Start(_server);
             string s = AppSession.Ui(() =>
             {
-                main.stockholdingMenuItem.PerformClick();
+                main.cashpostionMenuItem.PerformClick();
                 Application.DoEvents();
-                var c = ctlDematHoldings.GetInstance(main, null);
-                var host = c.Parent;
-                string r = "host " + host.ClientSize + " " + host.GetType() + " " + host.Parent.Bounds + " main " + main.ClientSize + " ctl " + c.Bounds + " auto " + c.AutoSize + "\n";
-                foreach (Control x in c.Controls[0].Controls) r += x.Name + " " + x.Bounds + " vis " + x.Visible + "\n";
-                r += "pnlMain " + c.Controls[0].Bounds + " disp " + c.DisplayRectangle + "\n";
-                c.AutoScroll = false; c.PerformLayout(); Application.DoEvents();
-                r += "noscroll pnlMain " + c.Controls[0].Bounds + " disp " + c.DisplayRectangle + "\n";
-                c.AutoScroll = true; c.AutoSize = false; c.PerformLayout(); Application.DoEvents();
-                r += "nosize pnlMain " + c.Controls[0].Bounds + " disp " + c.DisplayRectangle + "\n";
-                return r;
+                var c = ctlAccounts.GetInstance(main);
+                var b = (Button)c.Controls.Find("btnRefresh", true)[0];
+                var bmp = new System.Drawing.Bitmap(b.Width, b.Height); b.DrawToBitmap(bmp, new System.Drawing.Rectangle(0,0,b.Width,b.Height)); bmp.Save("/tmp/pos-scratch/btn.png");
+                return b.Bounds + " fore " + b.ForeColor + " back " + b.BackColor + " font " + b.Font + " parentFore " + b.Parent.ForeColor + " ctlFore " + c.ForeColor + " style " + main.m_Style;
             });
             System.IO.File.WriteAllText("/tmp/pos-scratch/probe.txt", s);
         }

@@ -7,7 +7,6 @@ using Obbetro.UserControls;
 using System.Collections.Generic;
 using System.Linq;
 using Phoenix;
-using M4.OutputWindow;
 using Obbetro.PrimeApi;
 using Obbetro.Properties;
 

@@ -1064,7 +1064,7 @@ namespace Obbetro.Forms
             LastInputInfo.CbSize = (uint)Marshal.SizeOf(LastInputInfo);
             // Without User32 (Mono on Linux) the last input is the one seen by PreFilterMessage.
             try { GetLastInputInfo(ref LastInputInfo); }
-            catch (TypeLoadException) { LastInputInfo.DwTime = (uint)Environment.TickCount; }
+            catch (TypeLoadException) { LastInputInfo.DwTime = _lastInputTick; }
             // Milliseconds since the last user input. The unsigned subtraction stays correct when
             // the tick counter wraps. For example, TickCount 5000 and DwTime 2000 give 3000 ms.
             return ((uint)Environment.TickCount - LastInputInfo.DwTime);

@@ -433,8 +433,7 @@ namespace Obbetro.Forms
                 {
                     // Each board by its own reference: _marketWatch stays the default board that
                     // LoadWorkspace and the symbol search use (this runs on the feed's thread).
-                    _marketWatch = mw.Value;
-                    _marketWatch.UpdateGrid(marketData, contract);
+                    mw.Value.UpdateGrid(marketData, contract);
                 }
             }
             catch (Exception ex)

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
-using static Obbetro.http.primeAPI;
 using Nevron.UI.WinForm.Controls;
 
 namespace Obbetro.Forms

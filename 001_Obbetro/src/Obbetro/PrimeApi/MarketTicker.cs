@@ -36,7 +36,6 @@ namespace Obbetro.PrimeApi
         public event FundUpdateDelegate FundUpdateEvent;
         public event PositionUpdateDelegate PositionUpdateEvent;
         public event MtmAlertDelegate MtmAlertEvent;
-        public event ExchangeMessageDelegate ExchangeMessageEvent;
 
         /// <summary>
         /// reconnectInterval is in seconds; reconnectTries bounds the attempts after a drop (the
@@ -72,7 +71,6 @@ namespace Obbetro.PrimeApi
             On("fund", p => FundUpdateEvent?.Invoke(ToFundUpdate(p)));
             On("position", p => PositionUpdateEvent?.Invoke(ToPositionUpdate(p)));
             On("mtm_alert", p => MtmAlertEvent?.Invoke(ToMtmAlert(p)));
-            On("exchange_message", p => ExchangeMessageEvent?.Invoke(p.ToObject<ExchangeMessage>()));
 
             _socket.Connect(_url, new Dictionary<string, string>());
             _channel.Join();

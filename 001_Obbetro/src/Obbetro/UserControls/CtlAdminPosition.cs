@@ -198,6 +198,8 @@ namespace Obbetro.UserControls
             this.chooseColumnsToolStripMenuItem.Click += new CommandEventHandler(this.chooseColumns_ItemClicked);
             this.ctmWriteToCsv.Click += CtmWriteToCsvOnClick;
             this.ctmSquareOff.Click += CtmSquareOffOnClick;
+            // Mono rebuilds the bound columns after each DataSource change: headers, alignment and the hidden columns are set again.
+            this.dgvAdminPosition.DataBindingComplete += (s, e) => { if (FlagVisible) { populateDataGridHeaderText(); DataGridViewAlignment(); dgvAdminPosition.Columns["PreviousClose"].Visible = dgvAdminPosition.Columns["primaryKey"].Visible = false; if (dgvAdminPosition.Columns.Contains("templateMapped")) dgvAdminPosition.Columns["templateMapped"].Visible = false; } };
             // Events are removed before they are added, so repeated setup never attaches the same
             // handlers twice.
             DeRegisterEvents();

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,9 +9,7 @@ namespace M4.OutputWindow
     public enum OutputIcon
     {
         Info,
-        Warning,
-        Error,
-        Success
+        Error
     }
 
     /// <summary>

@@ -1404,7 +1404,6 @@ namespace Obbetro.UserControls
             this.btnFetchAll.Text = "Fetch All";
             this.btnFetchAll.UseVisualStyleBackColor = false;
             this.btnFetchAll.Click += new System.EventHandler(this.btnFetchAll_Click);
-            this.btnFetchAll.Visible = false;
             // 
             // btnHideValues
             // 
@@ -1493,7 +1492,6 @@ namespace Obbetro.UserControls
             this.refreshSelectedBtn.TabIndex = 2;
             this.refreshSelectedBtn.Text = "Refresh Selected";
             this.refreshSelectedBtn.UseVisualStyleBackColor = false;
-            this.refreshSelectedBtn.Visible = false;
             this.refreshSelectedBtn.Click += new System.EventHandler(this.refreshSelectedBtn_Click);
             // 
             // btnRefresh

@@ -885,7 +885,7 @@ namespace Obbetro.UserControls
 
         private void ctmSquareOff_Click(object sender, EventArgs e)
         {
-            btnSquareoff.PerformClick();
+            btnSquareoff_Click(sender, e); // PerformClick does nothing: the button sits in the hidden panel1
         }
 
         #endregion

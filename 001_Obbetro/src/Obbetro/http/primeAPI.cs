@@ -589,8 +589,6 @@ namespace Obbetro.http
                 {
                     userData.ProductEnabled.Add(o.ToString());
                 }
-                // The role is read into userData.role (a UserRole), not into the Role object
-                // created above.
                 var roleDetails = JsonConvert.DeserializeObject<Dictionary<string, JValue>>(responseDictionary["role"].ToString());
                 userData.role = new UserRole();
                 userData.role.Id = (int)roleDetails["id"];
