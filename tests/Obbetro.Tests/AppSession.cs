@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using System.Threading;
 using System.Windows.Forms;
 using Obbetro.Forms;
@@ -71,6 +74,34 @@ namespace Obbetro.Tests
         public static T Ui<T>(Func<T> function)
         {
             return (T)_host.Invoke(function);
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread while answering what it opens: a message box is answered
+        /// with the button of that text (the first button when absent), a modal dialog is handed to
+        /// fill (which clicks its button). The message boxes' texts are returned.
+        /// </summary>
+        public static List<string> Answering(Action action, string answer = "OK", Action<Form> fill = null)
+        {
+            var texts = new List<string>();
+            var filled = new HashSet<Form>();
+            var run = Task.Run(() => Ui(action));
+            while (!run.Wait(100))
+                Ui(() =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        texts.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
+                        (box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? box.Controls.OfType<Button>().First()).PerformClick();
+                        return;
+                    }
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "MessageBoxForm" && !filled.Contains(f));
+                    if (dialog != null && fill != null && filled.Add(dialog))
+                        fill(dialog);
+                });
+            run.Wait();
+            return texts;
         }
 
         public static bool WaitUntil(Func<bool> condition, int milliseconds = 10000)

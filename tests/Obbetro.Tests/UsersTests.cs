@@ -37,27 +37,6 @@ namespace Obbetro.Tests
             return main;
         }
 
-        /// <summary>
-        /// Runs the action on the UI thread; every message box it opens is answered with the
-        /// button of that text (OK when absent) and its text is returned.
-        /// </summary>
-        private static List<string> Answering(Action action, string answer = "OK")
-        {
-            var texts = new List<string>();
-            var run = Task.Run(() => AppSession.Ui(action));
-            while (!run.Wait(100))
-                AppSession.Ui(() =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box == null) return;
-                    texts.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
-                    var button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? box.Controls.OfType<Button>().First();
-                    button.PerformClick();
-                });
-            run.Wait();
-            return texts;
-        }
-
         private static ctlManageRoles OpenRoleManager(Main main)
         {
             AppSession.Ui(() => typeof(Main).GetMethod("roleManager_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null }));
@@ -94,7 +73,7 @@ namespace Obbetro.Tests
             });
 
             // Add Role asks for the name in frmInputRoleName.
-            var add = Task.Run(() => Answering(() => Field<Button>(roles, "btnAddRole").PerformClick()));
+            var add = Task.Run(() => AppSession.Answering(() => Field<Button>(roles, "btnAddRole").PerformClick()));
             Form input = null;
             Assert.True(AppSession.WaitUntil(() => (input = Application.OpenForms.OfType<frmInputRoleName>().FirstOrDefault()) != null, 10000), "no role name was asked");
             AppSession.Ui(() =>
@@ -116,7 +95,7 @@ namespace Obbetro.Tests
             Assert.Equal("USERS_TEST_ROLE", AppSession.Ui(() => Field<Label>(roles, "lblRoleNameValue").Text));
 
             // A second role of the same name is refused before any request.
-            add = Task.Run(() => Answering(() => Field<Button>(roles, "btnAddRole").PerformClick()));
+            add = Task.Run(() => AppSession.Answering(() => Field<Button>(roles, "btnAddRole").PerformClick()));
             Assert.True(AppSession.WaitUntil(() => (input = Application.OpenForms.OfType<frmInputRoleName>().FirstOrDefault()) != null, 10000));
             AppSession.Ui(() =>
             {
@@ -139,7 +118,7 @@ namespace Obbetro.Tests
                 Select(roles, "DEALER_TRADE");
                 Field<CheckBox>(roles, "chkbxAllowProOrders").Checked = true;
             });
-            var shown = Answering(() => Field<Button>(roles, "btnUpdatePermissions").PerformClick());
+            var shown = AppSession.Answering(() => Field<Button>(roles, "btnUpdatePermissions").PerformClick());
             Assert.Contains(shown, t => t.Contains("updated"));
             var saved = _api.GetDealerRolesWithPermissions()["DEALER_TRADE"];
             Assert.True(saved.OrdersAllowProOrders);
@@ -154,7 +133,7 @@ namespace Obbetro.Tests
             Assert.True(AppSession.Ui(() => Ticked(roles, "chkbxAllowProOrders")));
 
             AppSession.Ui(() => Field<CheckBox>(roles, "chkbxAllowProOrders").Checked = false);
-            Answering(() => Field<Button>(roles, "btnUpdatePermissions").PerformClick());
+            AppSession.Answering(() => Field<Button>(roles, "btnUpdatePermissions").PerformClick());
             Assert.False(_api.GetDealerRolesWithPermissions()["DEALER_TRADE"].OrdersAllowProOrders);
         }
 
@@ -166,13 +145,13 @@ namespace Obbetro.Tests
             Assert.NotNull(_api.CreateClientRoleWithPermissions("USERS_ASSIGN_ROLE", new RoleWiseClientPermission { RoleName = "USERS_ASSIGN_ROLE" })["USERS_ASSIGN_ROLE"]);
             try
             {
-                Answering(() => Field<RadioButton>(roles, "rdoAssignToUser").Checked = true, "Yes");
+                AppSession.Answering(() => Field<RadioButton>(roles, "rdoAssignToUser").Checked = true, "Yes");
                 AppSession.Ui(() =>
                 {
                     Field<ComboBox>(roles, "cboClientDealerId").SelectedItem = "CLIENT2";
                     Field<ComboBox>(roles, "cboClientDealerRole").SelectedItem = "USERS_ASSIGN_ROLE";
                 });
-                var shown = Answering(() => Field<Button>(roles, "btnAssignRole").PerformClick());
+                var shown = AppSession.Answering(() => Field<Button>(roles, "btnAssignRole").PerformClick());
                 Assert.Contains(shown, t => t.Contains("assigned"));
                 Assert.Equal("USERS_ASSIGN_ROLE", _api.FetchUserDetails("CLIENT2").role.Name);
             }
@@ -199,16 +178,16 @@ namespace Obbetro.Tests
                     Field<ComboBox>(form, "cboParent").SelectedItem = "DEALER2";
                     Field<ComboBox>(form, "cboUser").SelectedItem = "CLIENT2";
                 });
-                Assert.Contains(Answering(() => form.btnAssign.PerformClick()), t => t.Contains("assigned"));
+                Assert.Contains(AppSession.Answering(() => form.btnAssign.PerformClick()), t => t.Contains("assigned"));
                 Assert.Contains("CLIENT2", _api.FetchUsersList("DEALER2"));
                 Assert.DoesNotContain("CLIENT2", _api.FetchUsersList("DEALER1"));
 
                 AppSession.Ui(() => form.btnAssign.Text = "Unassign");
-                Assert.Contains(Answering(() => form.btnAssign.PerformClick()), t => t.Contains("unassigned"));
+                Assert.Contains(AppSession.Answering(() => form.btnAssign.PerformClick()), t => t.Contains("unassigned"));
                 Assert.DoesNotContain("CLIENT2", _api.FetchUsersList("DEALER2"));
 
                 // Unassigning again is refused by the server and shown.
-                Assert.Contains(Answering(() => form.btnAssign.PerformClick()), t => t.Contains("not assigned"));
+                Assert.Contains(AppSession.Answering(() => form.btnAssign.PerformClick()), t => t.Contains("not assigned"));
             }
             finally
             {
@@ -250,7 +229,7 @@ namespace Obbetro.Tests
                     form.Controls.Find("txtUserId", true)[0].Text = "client3";
                     ((RadioButton)form.Controls.Find("rdoActive", true)[0]).Checked = true;
                 });
-                var shown = Answering(() => ((Button)form.Controls.Find("btnUnblockReset", true)[0]).PerformClick());
+                var shown = AppSession.Answering(() => ((Button)form.Controls.Find("btnUnblockReset", true)[0]).PerformClick());
                 Assert.Contains(shown, t => t.Contains("active"));
                 Assert.Contains(shown, t => t.Contains("Two-factor"));
                 Assert.True(_api.LoginRequest("CLIENT3", "client@123"));
@@ -258,7 +237,7 @@ namespace Obbetro.Tests
 
                 Assert.True(_api.LoginRequest("SUPER1", "super@123"));
                 AppSession.Ui(() => ((RadioButton)form.Controls.Find("rdoUnblock", true)[0]).Checked = true);
-                Assert.Contains(Answering(() => ((Button)form.Controls.Find("btnClick", true)[0]).PerformClick()), t => t.Contains("blocked"));
+                Assert.Contains(AppSession.Answering(() => ((Button)form.Controls.Find("btnClick", true)[0]).PerformClick()), t => t.Contains("blocked"));
                 Assert.False(_api.LoginRequest("CLIENT3", "client@123"));
                 Assert.Contains("blocked", _api.message);
             }
@@ -276,7 +255,7 @@ namespace Obbetro.Tests
             Assert.True(_api.LoginRequest("CLIENT2", "client@123"));
             try
             {
-                Func<string, string, List<string>> change = (oldPassword, newPassword) => Answering(() =>
+                Func<string, string, List<string>> change = (oldPassword, newPassword) => AppSession.Answering(() =>
                 {
                     var form = ChangePassword.GetInstance(main, _api);
                     form.Show();
