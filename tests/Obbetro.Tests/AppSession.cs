@@ -68,12 +68,24 @@ namespace Obbetro.Tests
 
         public static void Ui(Action action)
         {
-            _host.Invoke(action);
+            Ui<object>(() => { action(); return null; });
         }
 
+        /// <summary>
+        /// Runs the function on the UI thread. A call still blocked after a minute (a message box no
+        /// test answers) has its message boxes closed and fails, so one test can't hang the run.
+        /// </summary>
         public static T Ui<T>(Func<T> function)
         {
-            return (T)_host.Invoke(function);
+            var call = _host.BeginInvoke(function);
+            if (!call.AsyncWaitHandle.WaitOne(60000))
+            {
+                var texts = new List<string>();
+                while (!call.AsyncWaitHandle.WaitOne(200) && texts.Count < 20)
+                    _host.Invoke(new Action(() => Answer(texts, null)));
+                throw new TimeoutException("The program's UI did not return: " + string.Join(" | ", texts));
+            }
+            return (T)_host.EndInvoke(call);
         }
 
         /// <summary>
@@ -89,19 +101,25 @@ namespace Obbetro.Tests
             while (!run.Wait(100))
                 Ui(() =>
                 {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        texts.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
-                        (box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? box.Controls.OfType<Button>().First()).PerformClick();
+                    if (Answer(texts, answer))
                         return;
-                    }
                     var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "MessageBoxForm" && !filled.Contains(f));
                     if (dialog != null && fill != null && filled.Add(dialog))
                         fill(dialog);
                 });
             run.Wait();
             return texts;
+        }
+
+        /// <summary>Answers an open message box with the button of that text (the first when absent), keeping its text.</summary>
+        private static bool Answer(List<string> texts, string answer)
+        {
+            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box == null)
+                return false;
+            texts.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
+            (box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer) ?? box.Controls.OfType<Button>().First()).PerformClick();
+            return true;
         }
 
         public static bool WaitUntil(Func<bool> condition, int milliseconds = 10000)
