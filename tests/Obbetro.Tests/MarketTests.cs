@@ -41,7 +41,7 @@ namespace Obbetro.Tests
             WithoutConfirmations(main, () =>
             {
                 AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "MKT", "1", null));
-                AppSession.Ui(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick());
+                Assert.Null(Click(() => Find<Button>(main.orderForm, "btnSubmit")));
             });
 
             string placed = null;
@@ -64,28 +64,25 @@ namespace Obbetro.Tests
             {
                 // A buy limit far below the market stays pending.
                 AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "LIM", "1", "2100"));
-                AppSession.Ui(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick());
+                Assert.Null(Click(() => Find<Button>(main.orderForm, "btnSubmit")));
                 string id = null;
                 Assert.True(AppSession.WaitUntil(() => (id = ServerOrderIds().Except(before).FirstOrDefault()) != null, 10000));
                 Assert.True(AppSession.WaitUntil(() => Row(orderBook.PendingDataGridView, id) != null, 10000), "the pending order is not in the order book");
 
                 AppSession.Ui(() =>
                 {
+                    main.OrderBookMenuItem.PerformClick();
                     orderBook.PendingDataGridView.CurrentCell = Row(orderBook.PendingDataGridView, id).Cells[0];
                     FindButton(orderBook, "Modify").PerformClick();
                     main.orderForm.txtPrice.Text = "2110";
                     main.orderForm.txtQty.Text = "2";
-                    Find<Button>(main.orderForm, "btnModify").PerformClick();
                 });
+                Assert.Null(Click(() => Find<Button>(main.orderForm, "btnModify")));
                 Assert.True(AppSession.WaitUntil(() => PendingOnServer(id) is OrderUpdate o && o.Price == 2110 && o.Quantity == 2, 10000), "the modify did not change the order");
 
                 // The order book's cancel asks first; the test answers Yes.
-                AppSession.Ui(() => orderBook.PendingDataGridView.CurrentCell = Row(orderBook.PendingDataGridView, id).Cells[0]);
-                var cancel = Task.Run(() => AppSession.Ui(() => FindButton(orderBook, "Cancel Order").PerformClick()));
-                Form box = null;
-                Assert.True(AppSession.WaitUntil(() => (box = OpenMessageBox()) != null, 10000), "the order book did not ask before cancelling");
-                AppSession.Ui(() => FindButton(box, "Yes").PerformClick());
-                Assert.True(cancel.Wait(10000));
+                AppSession.Ui(() => { main.OrderBookMenuItem.PerformClick(); orderBook.PendingDataGridView.CurrentCell = Row(orderBook.PendingDataGridView, id).Cells[0]; });
+                Assert.StartsWith("Cancel order " + id, Click(() => FindButton(orderBook, "Cancel Order"), "Yes"));
                 Assert.True(AppSession.WaitUntil(() => PendingOnServer(id) == null, 10000), "the order is still pending");
                 Assert.True(AppSession.WaitUntil(() => Row(orderBook.CompletedDataGridView, id) != null, 10000), "the cancelled order did not move to the completed book");
             });
@@ -99,11 +96,7 @@ namespace Obbetro.Tests
             WithoutConfirmations(main, () =>
             {
                 AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "MKT", "0", null));
-                var submit = Task.Run(() => AppSession.Ui(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick()));
-                Form box = null;
-                Assert.True(AppSession.WaitUntil(() => (box = OpenMessageBox()) != null, 10000), "OrderForm showed no message");
-                AppSession.Ui(() => box.Close());
-                Assert.True(submit.Wait(10000));
+                Assert.Equal("Please Enter Valid Quantity.", Click(() => Find<Button>(main.orderForm, "btnSubmit")));
             });
             System.Threading.Thread.Sleep(1000);
             Assert.Empty(ServerOrderIds().Except(before));
@@ -171,6 +164,7 @@ namespace Obbetro.Tests
             var form = main.orderForm;
             Find<ComboBox>(form, "cboOrderType").SelectedItem = orderType;
             Find<ComboBox>(form, "cboProClient").SelectedItem = "CLI";
+            Find<ComboBox>(form, "cboProduct").SelectedItem = "CNC";
             form.cboClientCode.Text = "CLIENT1";
             form.txtQty.Text = quantity;
             if (price != null) form.txtPrice.Text = price;
@@ -235,9 +229,33 @@ namespace Obbetro.Tests
             return null;
         }
 
-        private static Form OpenMessageBox()
+        /// <summary>
+        /// Clicks the button on the UI thread without blocking on the message boxes the click
+        /// opens: the first is answered with the given button (or closed), later ones are closed.
+        /// Returns the text of the first box, or null when none opened.
+        /// </summary>
+        private static string Click(Func<Button> button, string answer = null)
         {
-            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            var click = Task.Run(() => AppSession.Ui(() => button().PerformClick()));
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            string first = null;
+            bool answered = false;
+            while (!click.Wait(100))
+            {
+                Assert.True(clock.ElapsedMilliseconds < 20000, "the click did not return; open message: " + first);
+                AppSession.Ui(() =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(box) as string ?? box.Text;
+                    if (first == null) first = text;
+                    if (answer != null && !answered) FindButton(box, answer).PerformClick();
+                    else box.Close();
+                    answered = true;
+                });
+            }
+            click.Wait();
+            return first;
         }
     }
 }
