@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 using Obbetro.Forms;
@@ -229,33 +228,10 @@ namespace Obbetro.Tests
             return null;
         }
 
-        /// <summary>
-        /// Clicks the button on the UI thread without blocking on the message boxes the click
-        /// opens: the first is answered with the given button (or closed), later ones are closed.
-        /// Returns the text of the first box, or null when none opened.
-        /// </summary>
+        /// <summary>Clicks the button, answering the message boxes it opens; returns the first box's text, or null.</summary>
         private static string Click(Func<Button> button, string answer = null)
         {
-            var click = Task.Run(() => AppSession.Ui(() => button().PerformClick()));
-            var clock = System.Diagnostics.Stopwatch.StartNew();
-            string first = null;
-            bool answered = false;
-            while (!click.Wait(100))
-            {
-                Assert.True(clock.ElapsedMilliseconds < 20000, "the click did not return; open message: " + first);
-                AppSession.Ui(() =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box == null) return;
-                    var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(box) as string ?? box.Text;
-                    if (first == null) first = text;
-                    if (answer != null && !answered) FindButton(box, answer).PerformClick();
-                    else box.Close();
-                    answered = true;
-                });
-            }
-            click.Wait();
-            return first;
+            return AppSession.Answering(() => button().PerformClick(), answer).FirstOrDefault();
         }
     }
 }
