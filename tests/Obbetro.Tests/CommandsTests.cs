@@ -32,10 +32,11 @@ namespace Obbetro.Tests
                 web.DownloadString("http://127.0.0.1:" + _server.Port + "/payment/payin/?clientId=CLIENT2&platform=web&token=" + main._httpCalls.authToken + "&amount=1234");
 
             CtlWallet wallet = null;
+            AppSession.Ui(() => { main.WalletMenuItem.PerformClick(); wallet = CtlWallet.GetInstance(main); });
+            // The opening fetch keeps Fetch disabled (a click on it does nothing) until its rows are in.
+            Assert.True(AppSession.WaitUntil(() => Find<Button>(wallet, b => b.Text == "Fetch").Enabled, 10000), "the opening fetch did not finish");
             AppSession.Ui(() =>
             {
-                main.WalletMenuItem.PerformClick();
-                wallet = CtlWallet.GetInstance(main);
                 Find<ComboBox>(wallet, c => c.Items.Contains("CLIENT2")).SelectedItem = "CLIENT2";
                 Find<Button>(wallet, b => b.Text == "Fetch").PerformClick();
             });

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Obbetro.http;
@@ -10,11 +11,14 @@ namespace Obbetro.Tests
     /// stand-in server's seeded users (stubs/PrimeServer/seed.json).
     /// </summary>
     [Collection("server")]
-    public class LoginTests
+    public class LoginTests : IDisposable
     {
         private readonly primeAPI _api;
 
         public LoginTests(ServerFixture server) { _api = server.Api; }
+
+        /// <summary>The tests log the shared primeAPI in as other users; the next test finds it as SUPER1 again.</summary>
+        public void Dispose() { Assert.True(_api.LoginRequest("SUPER1", "super@123")); }
 
         [Fact]
         public void The_right_password_logs_in_with_a_token_and_the_login_flags()

@@ -10,6 +10,7 @@ namespace Obbetro.UserControls
         private Nevron.UI.WinForm.Controls.NUIPanel footerPanel;
         private Nevron.UI.WinForm.Controls.NContextMenu t1HoldingContextMenuStrip;
         private Nevron.UI.WinForm.Controls.NCommand ctmSquareOff;
+        private Nevron.UI.WinForm.Controls.NCommand ctmSquareOffAll;
         private Nevron.UI.WinForm.Controls.NCommand ctmWriteToCsv;
         private Nevron.UI.WinForm.Controls.NCommand ctmPledge;
         private Nevron.UI.WinForm.Controls.NCommand ctmUnPledge;
@@ -122,6 +123,7 @@ namespace Obbetro.UserControls
             this.ctmPledge = new Nevron.UI.WinForm.Controls.NCommand();
             this.ctmUnPledge = new Nevron.UI.WinForm.Controls.NCommand();
             this.ctmSquareOff = new Nevron.UI.WinForm.Controls.NCommand();
+            this.ctmSquareOffAll = new Nevron.UI.WinForm.Controls.NCommand();
             this.ctmWriteToCsv = new Nevron.UI.WinForm.Controls.NCommand();
             this.DematHoldingDataGridView = new System.Windows.Forms.DataGridView();
             this.clientId = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -760,6 +762,7 @@ namespace Obbetro.UserControls
             this.ctmPledge,
             this.ctmUnPledge,
             this.ctmSquareOff,
+            this.ctmSquareOffAll,
             this.ctmWriteToCsv});
             this.t1HoldingContextMenuStrip.MenuOptions.ColumnOnLeft = false;
             this.t1HoldingContextMenuStrip.MenuOptions.ImageSpace = false;
@@ -803,6 +806,11 @@ namespace Obbetro.UserControls
             this.ctmSquareOff.Properties.TooltipImage = false;
             this.ctmSquareOff.Properties.TooltipShortcut = false;
             this.ctmSquareOff.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.ctmSquareOff_Click);
+            // 
+            // ctmSquareOffAll
+            // 
+            this.ctmSquareOffAll.Properties.Text = "Square Off All";
+            this.ctmSquareOffAll.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.btnSquareOffAll_Click);
             // 
             // ctmWriteToCsv
             // 

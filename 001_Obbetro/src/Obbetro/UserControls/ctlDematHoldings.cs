@@ -574,7 +574,7 @@ namespace Obbetro.UserControls
             MarketData lastMarketData = null;
             string clientId = null;
 
-            if (_userDetail.UserType == _dealer) clientId = cboUsersId.Text.Trim();
+            if (_userDetail.UserType != _client) clientId = cboUsersId.Text.Trim();
             else clientId = _main._httpCalls.loginId;
 
             // Nothing happens without a client or without loaded holdings for that client.
@@ -993,6 +993,10 @@ namespace Obbetro.UserControls
 
         private void btnSquareOffAll_Click(object sender, EventArgs e)
         {
+            DematHoldingDataGridView.MultiSelect = true;
+            DematHoldingDataGridView.SelectAll();
+            btnSquareoff_Click(sender, e);
+            DematHoldingDataGridView.MultiSelect = false;
         }
 
         private void cboUsersId_KeyPress(object sender, KeyPressEventArgs e)
