@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -34,6 +35,13 @@ namespace Obbetro.Tests
                 Global.SettingsDictionary["update_server"] = "127.0.0.1:" + server.Port;
                 Global.SettingsDictionary["feed_port"] = "0";
                 Global.SettingsDictionary["bridge"] = "FALSE";
+                // The program keeps its files beside its start-up path (here the test host's): give it
+                // the shipped user settings and no workspace or layout left by an earlier run.
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Res"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res", "userSettings.xml"), Path.Combine(Application.StartupPath, "Res", "userSettings.xml"), true);
+                foreach (var folder in new[] { Application.StartupPath, Environment.CurrentDirectory })
+                    foreach (var file in Directory.GetFiles(folder, "*.workspace*").Concat(Directory.GetFiles(folder, "Layout")))
+                        File.Delete(file);
                 StartUiThread();
                 Ui(() =>
                 {
