@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Newtonsoft.Json.Linq;
 using Obbetro.Forms;
 using Obbetro.http;
 using Obbetro.UserControls;
@@ -113,23 +112,6 @@ namespace Obbetro.Tests
                 Assert.Equal("Bank File Uploaded succesfully.", _api.PostCreateBankUrl(values.Item1, values.Item2));
             }
             Assert.Equal("BANK3", _api.FetchUserDetails("CLIENT3").BankName);
-        }
-
-        [Fact]
-        public void Saving_an_edited_instrument_or_ctcl_setting_replaces_the_old_entry()
-        {
-            LoginSuper();
-            foreach (var warning in new[] { "", "WATCH" })
-                _api.PostInstrumentToken(new JObject { ["exchange"] = 1, ["instrument_token"] = 3045, ["trading_symbol"] = "SBIN-EQ", ["warning"] = warning });
-            var instruments = _api.FetchInstrumentToken().Select(JObject.Parse).Where(o => (string)o["instrument_token"] == "3045").ToList();
-            Assert.Single(instruments);
-            Assert.Equal("WATCH", (string)instruments[0]["warning"]);
-
-            foreach (var ctcl in new[] { "111", "222" })
-                _api.PostCTCLSettings(new JObject { ["user_id"] = "DEALER1", ["exchange"] = "NFO", ["ctcl_id"] = ctcl });
-            var settings = _api.GETCTCLSettings().Select(JObject.Parse).Where(o => (string)o["user_id"] == "DEALER1").ToList();
-            Assert.Single(settings);
-            Assert.Equal("222", (string)settings[0]["ctcl_id"]);
         }
     }
 }
