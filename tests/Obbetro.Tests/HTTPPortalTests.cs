@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
@@ -20,21 +19,12 @@ namespace Obbetro.Tests
 
         public HTTPPortalTests()
         {
-            _url = "http://127.0.0.1:" + FreePort() + "/";
+            _url = "http://127.0.0.1:" + ServerFixture.FreePort() + "/";
             _listener.Prefixes.Add(_url);
             _listener.Start();
         }
 
         public void Dispose() { _listener.Close(); }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private ObbetroHttpResponse Reply(int statusCode, string body)
         {
@@ -100,7 +90,7 @@ namespace Obbetro.Tests
         [Fact]
         public void No_reply_at_all_gives_null()
         {
-            var closed = "http://127.0.0.1:" + FreePort() + "/api/v1/x";
+            var closed = "http://127.0.0.1:" + ServerFixture.FreePort() + "/api/v1/x";
 
             Assert.Null(HTTPPortal.GetInstance().PerformRequest(WebRequest.Create(closed)));
         }
