@@ -36,9 +36,10 @@ namespace Obbetro.Tests
                 Global.SettingsDictionary["feed_port"] = "0";
                 Global.SettingsDictionary["bridge"] = "FALSE";
                 // The program keeps its files beside its start-up path (here the test host's): give it
-                // the shipped user settings and no workspace or layout left by an earlier run.
-                Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Res"));
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res", "userSettings.xml"), Path.Combine(Application.StartupPath, "Res", "userSettings.xml"), true);
+                // the shipped user settings and index baskets and no workspace or layout left by an earlier run.
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Res", "Stocks"));
+                foreach (var file in new[] { "userSettings.xml" }.Concat(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res", "Stocks")).Select(f => Path.Combine("Stocks", Path.GetFileName(f)))))
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Res", file), Path.Combine(Application.StartupPath, "Res", file), true);
                 foreach (var folder in new[] { Application.StartupPath, Environment.CurrentDirectory })
                     foreach (var file in Directory.GetFiles(folder, "*.workspace*").Concat(Directory.GetFiles(folder, "Layout")))
                         File.Delete(file);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Nevron.UI.WinForm.Controls;
 using Obbetro.Forms;
@@ -136,6 +138,17 @@ namespace Obbetro.Tests
             {
                 AppSession.Ui(() => board._snapQuote.Close());
             }
+        }
+
+        [Fact]
+        public void A_predefined_index_watch_opens_a_board_with_the_symbols_of_its_basket_file()
+        {
+            var main = Start();
+            var basket = File.ReadAllLines(Path.Combine(Application.StartupPath, "Res", "Stocks", "NiftyBank.workspace")).Skip(1).ToList();
+            AppSession.Ui(() => ((NCommand)typeof(Main).GetField("mnuBankNifty", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).PerformClick());
+            var rows = AppSession.Ui(() => main._MarketWatchDictionary["BankNifty"].marketWatchDataGridView.Rows.Cast<DataGridViewRow>().ToList());
+            Assert.Equal(basket, AppSession.Ui(() => rows.Select(r => (string)r.Cells["Symbol"].Value).ToList()));
+            Assert.True(AppSession.WaitUntil(() => rows.All(r => r.Cells["LastTradePrice"].Value != null), 10000), "the board's rows got no prices");
         }
 
         private Main Start()
