@@ -62,7 +62,7 @@ partial class Api
             foreach (var h in c.Body["holdings"]?.AsArray() ?? new JsonArray())
             {
                 s.Holdings.RemoveAll(x => H.S(x, "client_id") == H.S(h, "client_id") && H.S(x, "isin") == H.S(h, "isin"));
-                var row = s.HoldingRow(h); row["quantity"] = row["t0_quantity"] = 0; row["free_quantity"] = H.I(h, "t1_quantity") + H.I(h, "t2_quantity"); s.Holdings.Add(row); n++;
+                var row = s.HoldingRow(h); row["quantity"] = 0; row["t0_quantity"] = 0; row["free_quantity"] = H.I(h, "t1_quantity") + H.I(h, "t2_quantity"); s.Holdings.Add(row); n++;
             }
             return Ok(null, n + " holdings inserted");
         });

@@ -102,6 +102,21 @@ namespace Obbetro.Tests
         }
 
         [Fact]
+        public void A_zero_limit_price_is_refused_by_OrderForm_and_the_order_stays_on_the_form()
+        {
+            var main = Start();
+            var before = ServerOrderIds();
+            WithoutConfirmations(main, () =>
+            {
+                AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "LIM", "1", "0"));
+                Assert.Equal(new[] { "Price cannot be zero." }, AppSession.Answering(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick()));
+                Assert.True(AppSession.Ui(() => main.orderForm.Visible && main.orderForm.txtPrice.Text == "0"));
+            });
+            System.Threading.Thread.Sleep(1000);
+            Assert.Empty(ServerOrderIds().Except(before));
+        }
+
+        [Fact]
         public void MarketWatch_adds_the_contract_chosen_in_ContractSearch_and_updates_its_row_from_pushed_ticks()
         {
             var main = Start();

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Nevron.UI.WinForm.Controls;
 using Obbetro.Forms;
 using Obbetro.http;
 using Obbetro.PrimeApi;
@@ -229,6 +230,47 @@ namespace Obbetro.Tests
             finally
             {
                 _api.PledgeUnpledge(new PledgeUnpledge { isin = "INE009A01021", transaction_type = "UNPLEDGE", quantity = 3, client_id = "CLIENT1", exchange = "NSE", segment = "Capital" });
+            }
+        }
+
+        [Fact]
+        public void Delete_holdings_file_asks_first_then_clears_the_holdings_under_the_login_and_stock_holding_shows_none()
+        {
+            Main main = Start();
+            List<StockHolding> before = _api.GetStockHoldings("SUPER1").Values.SelectMany(h => h).ToList();
+            Assert.NotEmpty(before);
+            var command = (NCommand)typeof(Main).GetField("DeleteHoldingsFileMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+            ctlDematHoldings holdings = AppSession.Ui(() =>
+            {
+                main.stockholdingMenuItem.PerformClick();
+                return ctlDematHoldings.GetInstance(main, null);
+            });
+            Func<int> fetchClient1 = () =>
+            {
+                Assert.True(AppSession.WaitUntil(() => Field<Button>(holdings, "btnPosition").Enabled, 10000));
+                AppSession.Ui(() =>
+                {
+                    Field<ComboBox>(holdings, "cboUsersId").SelectedItem = "CLIENT1";
+                    Field<Button>(holdings, "btnPosition").PerformClick();
+                });
+                Assert.True(AppSession.WaitUntil(() => Field<Button>(holdings, "btnPosition").Enabled, 10000), "the holdings were not fetched");
+                return AppSession.Ui(() => holdings.DematHoldingDataGridView.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            };
+            Assert.Equal(before.Count(h => h.ClientId == "CLIENT1"), fetchClient1());
+
+            try
+            {
+                // No leaves every holding in place.
+                Assert.Equal(new[] { "Delete the holdings of all your clients?" }, AppSession.Answering(() => command.PerformClick(), "No"));
+                Assert.Equal(before.Count, _api.GetStockHoldings("SUPER1").Values.Sum(h => h.Count));
+
+                Assert.Equal(new[] { "Delete the holdings of all your clients?", before.Count + " holdings cleared" }, AppSession.Answering(() => command.PerformClick(), "Yes"));
+                Assert.Empty(_api.GetStockHoldings("SUPER1").Values.SelectMany(h => h));
+                Assert.Equal(0, fetchClient1());
+            }
+            finally
+            {
+                _api.InsertHoldings(before);
             }
         }
 

@@ -189,9 +189,6 @@ namespace Obbetro.Forms
             this.BackOfficeMenuItem.Properties.Name = "BackOfficeMenuItem";
             this.BackOfficeMenuItem.Properties.ShowArrowStyle = Nevron.UI.WinForm.Controls.ShowArrowStyle.Always;
             this.BackOfficeMenuItem.Properties.Text = "BackOffice";
-            // This subscribes the BackOffice click each time the method runs. Calling it a second
-            // time on the same form would make one click run the handler twice.
-            BackOfficeMenuItem.Click += new CommandEventHandler(BackOfficeMenuItem_Click);
 
             helpToolStripMenuItem.Commands.AddRange(new[] { aboutUsToolStripMenuItem, updaterToolStripMenuItem, mnuWebLinks, mnuContents, passwordPolicyMenuItem });
             helpToolStripMenuItem.Properties.MenuOptions.ColumnOnLeft = false;

@@ -12,8 +12,9 @@ namespace Obbetro.Forms
         #region Role menus
 
         /// <summary>
-        /// Menus for the admin roles beyond EnableControlsForAdmin: entity and role managers, the
-        /// surveillance master and views, and the RMS limits.
+        /// Menus for the admin roles beyond EnableControlsForAdmin, which already has the user,
+        /// assign, deposit and watch commands: the role manager, the surveillance views, the margin
+        /// limit and the RMS limits.
         /// </summary>
         private void ifSuperadmin()
         {
@@ -23,8 +24,8 @@ namespace Obbetro.Forms
         private void ifAdmin()
         {
             Global.RoleName = UserDetails.role.Name;
-            manageUserMainMenuItem.Commands.AddRange(new[] { entityManager, roleManager, managerUsers, assignUser, unAssignUser });
-            surveillanceMainMenuItem.Commands.AddRange(new[] { surveillanceMaster, SurveillanceMenuItem, SurveillanceWatch, watchSubMenuItem, marginLimitSubMenuItem });
+            manageUserMainMenuItem.Commands.AddRange(new[] { roleManager });
+            surveillanceMainMenuItem.Commands.AddRange(new[] { SurveillanceMenuItem, marginLimitSubMenuItem });
             adminSettingsStripMenuItem.Commands.AddRange(new[] { rmsLimitsMenuItem });
         }
 
@@ -101,6 +102,17 @@ namespace Obbetro.Forms
         private void BackOfficeMenuItem_Click(object sender, CommandEventArgs e)
         {
             frmAllUploads.GetInstance(this).Show();
+        }
+
+        /// <summary>
+        /// Asks first, then has the server remove the holdings of the users under this login.
+        /// </summary>
+        private void DeleteHoldingsFileMenuItem_Click(object sender, CommandEventArgs e)
+        {
+            if (MessageBox.Show("Delete the holdings of all your clients?", Global.AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            _httpCalls.ClearHoldings();
+            MessageBox.Show(_httpCalls.message, Global.AppName);
         }
 
         #region Orders

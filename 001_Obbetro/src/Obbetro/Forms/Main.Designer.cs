@@ -1367,7 +1367,7 @@ namespace Obbetro.Forms
             this.UploadHoldingsFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);
             this.UploadCashPositionFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);
             this.UploadScripMarginMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);
-            this.DeleteHoldingsFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.BackOfficeMenuItem_Click);
+            this.DeleteHoldingsFileMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.DeleteHoldingsFileMenuItem_Click);
             this.mnuNifty50.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.mnuNifty50_Click);
             this.mnuBankNifty.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.mnuBankNifty_Click);
             this.mnuNiftyNext50.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.mnuNiftyNext50_Click);

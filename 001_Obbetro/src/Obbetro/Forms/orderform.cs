@@ -103,6 +103,11 @@ namespace Obbetro.Forms
         private bool _placeGroupOrder = false;
 
         /// <summary>
+        ///     Whether the last key pressed in this form was Return.
+        /// </summary>
+        private bool _returnDown = false;
+
+        /// <summary>
         ///     Initializes a new instance of the <see cref="OrderForm" /> class.
         /// </summary>
         /// <param name="main">
@@ -125,6 +130,9 @@ namespace Obbetro.Forms
             this.InitializeComponent();
             this.Owner = main;
             this.KeyPreview = true;
+            // Return submits on its key-up only when it was pressed here, so the key-up of a Return
+            // pressed in a window that closed on its key-down (the group id prompt) is ignored.
+            this.KeyDown += (sender, e) => this._returnDown = e.KeyCode == Keys.Return;
             this.contractOrder1.Init(this._main, "Orderform");
             this._userDetails = main.UserDetails;
             this.ShowInTaskbar = true;
@@ -645,6 +653,9 @@ namespace Obbetro.Forms
 
                 // Return clicks whichever of Submit or Modify is showing.
                 case Keys.Return:
+                    if (!this._returnDown)
+                        break;
+                    this._returnDown = false;
                     if (this.btnSubmit.Visible)
                     {
                         this.btnSubmit.PerformClick();
@@ -913,7 +924,7 @@ namespace Obbetro.Forms
                     {
                         MessageBox.Show("Price cannot be zero.", "Order");
                         this.txtPrice.Focus();
-                        return 0;
+                        return 0.1;
                     }
                 }
 

@@ -128,8 +128,10 @@ namespace Obbetro.UserControls
                 var entity = ReadFields<CreateEntity>();
                 if (cboRole.Text != "") entity.RoleName = cboRole.Text;
                 if (cboParent.Text != "") entity.DealerId = cboParent.Text;
-                MessageBox.Show(_main._httpCalls.CreateUser(entity), "Manage User");
-                cboUserType_SelectedIndexChanged(this, EventArgs.Empty);
+                bool created = _main._httpCalls.CreateUser(entity);
+                MessageBox.Show(_main._httpCalls.message, "Manage User");
+                // A refused create keeps the lists, so the chosen role and parent stand for the next Save.
+                if (created) cboUserType_SelectedIndexChanged(this, EventArgs.Empty);
             }
             else MessageBox.Show(_main._httpCalls.UpdateUserDetail(ReadFields<UpdateUser>()), "Manage User");
         }

@@ -81,8 +81,8 @@ namespace Obbetro.http
         /// CreateUser is function to Create User.
         /// </summary>
         /// <returns>
-        /// returns response body mesaage,</returns>
-        public string CreateUser(CreateEntity entity)
+        /// returns true when the server created the user; its reply is left in message.</returns>
+        public bool CreateUser(CreateEntity entity)
         {
             string url = apiString + "/v1/management/user";
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
@@ -147,7 +147,7 @@ namespace Obbetro.http
                 streamWriter.Close();
             }
             if (_httpPortalInstance == null)
-                return null;
+                return false;
 
             var httpResponse = _httpPortalInstance.PerformRequest(httpWebRequest);
 
@@ -164,7 +164,7 @@ namespace Obbetro.http
             // Same shared message handling as the other calls. A null response keeps the previous
             // message.
             OnUnAuthorizedAccessEvent(this.message);
-            return this.message;
+            return httpResponse != null && httpResponse.Successful;
         }
         #endregion
 
