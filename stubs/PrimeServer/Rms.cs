@@ -188,21 +188,30 @@ partial class Api
             var key = s.Seq() + "/" + (H.S(c.Body, "file_name") ?? "upload.csv");
             return Ok(new JsonObject { ["bucket_name"] = "prime-uploads", ["s3_key"] = key, ["url"] = $"http://127.0.0.1:{port}/s3/prime-uploads/{key}" }, "Upload url created");
         });
+        // Each row is the exchange's position file row as chosen plus the contract token and the underlying token that
+        // frmAllUploads appends. NFO/CDS (NSE clearing layout): [1] segment F/X, [7] client, [28..31] post exercise/assignment
+        // long qty, long value, short qty, short value, the position carried into the next day. MCX: [4] client,
+        // [5..9] the contract, [10..13] long qty, long value, short qty, short value.
         Reply Positions(Ctx c, string exch, string msg)
         {
             foreach (var r in Rows(c))
             {
-                var k = s.Contract(exch ?? At(r, 1), (int)Num(r, exch == null ? 2 : 1)); if (k == null || !s.Users.ContainsKey(At(r, 0))) continue; var o = exch == null ? 1 : 0;
-                s.Positions.Add(new Position { Client = At(r, 0).ToUpper(), Exchange = k.Exchange, Token = k.Token, Product = At(r, 2 + o).ToUpper(), CfBuyQty = (int)Num(r, 3 + o), CfBuyAmt = Num(r, 4 + o), CfSellQty = (int)Num(r, 5 + o), CfSellAmt = Num(r, 6 + o) });
+                bool mcx = exch == "MCX"; int q = mcx ? 10 : 28; var client = At(r, mcx ? 4 : 7).ToUpper();
+                var k = s.Contract(mcx ? "MCX" : At(r, 1) == "F" ? "NFO" : At(r, 1) == "X" ? "CDS" : null, (int)Num(r, r.Length - 2)); if (k == null || !s.Users.ContainsKey(client)) continue;
+                var p = s.Positions.FirstOrDefault(x => x.Client == client && x.Exchange == k.Exchange && x.Token == k.Token && x.Product == "NRML");
+                if (p == null) s.Positions.Add(p = new Position { Client = client, Exchange = k.Exchange, Token = k.Token, Product = "NRML" });
+                p.CfBuyQty = (int)Num(r, q); p.CfBuyAmt = Num(r, q + 1); p.CfSellQty = (int)Num(r, q + 2); p.CfSellAmt = Num(r, q + 3);
+                s.Push("position", client, s.PositionJson(p));
             }
             return Ok(null, msg);
         }
         A("POST", "/v1/positions/trade/uploads3/{exch}", c => Positions(c, c.P("exch").ToUpper(), "position file accepted, processing started"));
         A("POST", "/v1/positions/trade/upload/{exch}", c => Positions(c, c.P("exch").ToUpper(), "position file accepted, processing started"));
+        // Rows as frmAllUploads writes them: client, ISIN, T0/T1/T2 quantity and value, quantity, price, branch, exchange, symbol, token, segment.
         Reply Holdings(Ctx c)
         {
             foreach (var r in Rows(c)) if (s.Users.ContainsKey(At(r, 0)))
-                { s.Holdings.RemoveAll(x => H.S(x, "client_id") == At(r, 0).ToUpper() && H.S(x, "isin") == At(r, 1)); s.Holdings.Add(s.HoldingRow(new JsonObject { ["client_id"] = At(r, 0).ToUpper(), ["isin"] = At(r, 1), ["quantity"] = Num(r, 2), ["buy_avg"] = Num(r, 3), ["exchange"] = "NSE" })); }
+                { s.Holdings.RemoveAll(x => H.S(x, "client_id") == At(r, 0).ToUpper() && H.S(x, "isin") == At(r, 1)); s.Holdings.Add(s.HoldingRow(new JsonObject { ["client_id"] = At(r, 0).ToUpper(), ["isin"] = At(r, 1), ["quantity"] = Num(r, 8), ["buy_avg"] = Num(r, 9), ["branch_code"] = At(r, 10), ["exchange"] = At(r, 11), ["symbol"] = At(r, 12), ["token"] = Num(r, 13) })); }
             return Ok(null, "holding file accepted, processing started");
         }
         A("POST", "/v1/holdings/uploads3/{exch}", Holdings);
@@ -220,7 +229,8 @@ partial class Api
             int n = 0; foreach (var r in Rows(c)) if (s.Users.TryGetValue(At(r, 0), out var u)) { u.Profile["bank_name"] = At(r, 1); u.Profile["bank_account_number"] = At(r, 2); u.Profile["ifsc_code"] = At(r, 3); n++; }
             return Ok(new JsonObject { ["updated"] = n }, "Bank File Uploaded succesfully.");
         });
-        A("POST", "/v1/positions/limit/upload/{exch}", c => { int n = 0; foreach (var r in Rows(c)) if (s.Users.ContainsKey(At(r, 0))) { s.RmLimits[At(r, 0).ToUpper() + "_" + c.P("exch").ToUpper()] = new JsonObject { ["overall_qty_limit"] = Num(r, 1), ["single_qty_limit"] = Num(r, 2) }; n++; } return Ok(new JsonObject { ["updated"] = n }, ""); });
+        // Rows: symbol, overall limit, single order limit, then the exchange (NFO) and the symbol's NSE token that frmAllUploads appends.
+        A("POST", "/v1/positions/limit/upload/{exch}", c => { int n = 0; foreach (var r in Rows(c)) if (s.Contract("NSE", (int)Num(r, 4)) != null) { s.PositionLimits[At(r, 3).ToUpper() + "_" + (int)Num(r, 4)] = new JsonObject { ["symbol"] = At(r, 0), ["overall_limit"] = Num(r, 1), ["single_limit"] = Num(r, 2) }; n++; } return Ok(new JsonObject { ["updated"] = n }, ""); });
         A("POST", "/v1/management/user/create_user_profile", c =>
         {
             int n = 0;
@@ -229,14 +239,15 @@ partial class Api
                 var id = At(r, 0).ToUpper(); if (id == "" || s.Users.ContainsKey(id)) continue; var type = At(r, 2) == "" ? "CLIENT" : At(r, 2).ToUpper();
                 var parent = s.Users.ContainsKey(At(r, 3)) ? At(r, 3).ToUpper() : c.User.Id;
                 s.Users[id] = new User { Id = id, Name = At(r, 1), Type = type, Parent = parent, Password = id.ToLower() + "@123", Expired = true, RoleId = H.I(s.Roles.First(x => H.S(x, "kind") == (type == "CLIENT" ? "client" : "dealer")), "id"), Pan = At(r, 4) };
-                s.Users[id].Profile["name"] = At(r, 1); hub.UserEvent("new_user_assigned", s.Users[id], parent); n++;
+                s.Users[id].Profile["name"] = At(r, 1); s.Users[id].Profile["pan_number"] = At(r, 4); hub.UserEvent("new_user_assigned", s.Users[id], parent); n++;
             }
             return Ok(new JsonObject { ["created"] = n }, "User Creation File Uploaded succesfully.");
         });
         A("POST", "/v1/instrument/haircut/uploads3", c => { foreach (var r in Rows(c)) { s.InstrumentSettings.RemoveAll(x => H.S(x, "isin") == At(r, 0)); s.InstrumentSettings.Add(new JsonObject { ["isin"] = At(r, 0), ["haircut"] = Num(r, 2) }); } return Ok(null, "script margin file accepted, processing started"); });
         A("POST", "/v1/contract_upload/categories/{exch}", c =>
         {
-            int n = 0; foreach (var r in Rows(c)) { var k = s.Contract(c.P("exch"), (int)Num(r, 0)); if (k != null) { s.InstrumentSettings.Add(new JsonObject { ["exchange"] = k.Exchange, ["token"] = k.Token, ["category"] = At(r, 1) }); n++; } }
+            // Rows: category, exchange, token (the layout Main.GenerateMCXFiles writes); the category goes into the contract master.
+            int n = 0; foreach (var r in Rows(c)) { var k = s.Contract(c.P("exch"), (int)Num(r, 2)); if (k != null) { k.Category = At(r, 0); n++; } }
             return Ok(new JsonObject { ["updated"] = n }, "contract categories file accepted, processing started");
         });
         foreach (var op in new[] { "assign", "unassign" })
@@ -298,7 +309,7 @@ partial class Api
             c[15] = k.Symbol; c[16] = k.Tick.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture); c[17] = k.TradingSymbol; c[18] = k.Underlying.ToString(); c[19] = rawExpiry.ToString(); c[20] = (k.Lot * 1800).ToString();
             c[22] = "0"; c[25] = (k.Lot * 10000).ToString(); c[26] = "1"; c[27] = "1"; c[30] = k.Company.Replace(",", " "); c[31] = k.TradingSymbol; c[32] = ((int)Math.Round(k.Tick * 100)).ToString();
             c[33] = k.IsIndex ? "true" : "false"; c[34] = k.Tradable ? "true" : "false"; c[35] = (k.Lot * 1800).ToString(); c[37] = DateTime.Now.ToString("s"); c[38] = "N"; c[44] = "0"; c[49] = "1"; c[50] = "1";
-            c[59] = "false";
+            c[59] = "false"; c[63] = k.Category;
             sb.Append(string.Join(",", c)).Append("\r\n");
         }
         using var ms = new MemoryStream();

@@ -42,7 +42,7 @@ class User
 
 class Contract
 {
-    public string Exchange, Symbol, TradingSymbol, Series, InstName, OptionType = "", Isin = "", Company = "";
+    public string Exchange, Symbol, TradingSymbol, Series, InstName, OptionType = "", Isin = "", Company = "", Category = "";
     public int Token, Lot = 1, Underlying; public long Strike; public double Tick = 0.05, Close;
     public DateTime? Expiry; public bool IsIndex, Tradable = true;
     public double Ltp, Open, High, Low, Turnover; public long Volume, OI; public int Ltq, Ltt;
@@ -87,7 +87,7 @@ partial class Store
     public List<JsonObject> Holdings = new();
     public List<JsonObject> Roles = new(); // each has kind "client"/"dealer"
     public List<JsonObject> Templates = new(); public List<JsonObject> Assignments = new();
-    public Dictionary<string, JsonObject> Constraints = new(), Surveillance = new(), RmLimits = new();
+    public Dictionary<string, JsonObject> Constraints = new(), Surveillance = new(), RmLimits = new(), PositionLimits = new(); // PositionLimits: by "<exchange>_<underlying token>"
     public List<JsonObject> MtmSettings = new(), ClientSettings = new(), Alerts = new(), InstrumentSettings = new(), CtclSettings = new(),
         Wallet = new(), Groups = new(), Certificates = new();
     public List<string> Banned = new();

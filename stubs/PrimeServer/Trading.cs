@@ -81,6 +81,12 @@ partial class Store
             var px = o.order_type is "MARKET" or "SLM" ? k.Ltp : o.price;
             if (H.D(c, "max_single_order_value") > 0 && px * o.quantity > H.D(c, "max_single_order_value")) return "Value exceeds max single order value " + H.S(c, "max_single_order_value");
         }
+        if (PositionLimits.TryGetValue(o.exchange + "_" + k.Underlying, out var pl))
+        {
+            if (H.D(pl, "single_limit") > 0 && o.quantity > H.D(pl, "single_limit")) return "Quantity exceeds the single order limit " + H.S(pl, "single_limit") + " for " + k.Symbol;
+            var open = Positions.Where(p => p.Client == o.client_id && p.Exchange == o.exchange && Contract(p.Exchange, p.Token)?.Underlying == k.Underlying).Sum(p => p.CfBuyQty + p.BuyQty - p.CfSellQty - p.SellQty);
+            if (H.D(pl, "overall_limit") > 0 && Math.Abs(open + (o.order_side == "BUY" ? o.quantity : -o.quantity)) > H.D(pl, "overall_limit")) return "Position would exceed the overall limit " + H.S(pl, "overall_limit") + " for " + k.Symbol;
+        }
         var pos = Positions.FirstOrDefault(p => p.Client == o.client_id && p.Exchange == o.exchange && p.Token == o.instrument_token && p.Product == o.product);
         var net = pos == null ? 0 : pos.CfBuyQty + pos.BuyQty - pos.CfSellQty - pos.SellQty;
         var reduces = (o.order_side == "SELL" && net >= o.quantity) || (o.order_side == "BUY" && -net >= o.quantity);
