@@ -110,6 +110,7 @@ partial class Store
         {
             var user = new User { Id = H.S(u, "login_id"), Password = H.S(u, "password"), Type = H.S(u, "user_type"), Parent = H.S(u, "parent"), RoleId = H.I(u, "role_id"), Name = H.S(u, "name"), Pan = H.S(u, "pan"), Expired = H.B(u, "password_expired") };
             if (H.B(u, "blocked")) user.Status = "blocked";
+            if (u["exchanges"] is JsonArray ex) user.Exchanges = ex.ToDictionary(e => e.ToString(), e => 0L);
             if (u["twofa"] is JsonObject tf) user.Answers = tf.ToDictionary(kv => int.Parse(kv.Key), kv => kv.Value.GetValue<string>());
             user.Profile = new JsonObject { ["name"] = user.Name, ["pan_number"] = user.Pan, ["email_id"] = user.Id.ToLower() + "@example.in", ["phone_number"] = "98200" + (10000 + Users.Count),
                 ["dob"] = "01-01-1985", ["sex"] = "M", ["branch"] = "MUMBAI", ["city"] = "Mumbai", ["state"] = "Maharashtra", ["account_type"] = "SAVINGS", ["bank_name"] = "State Bank of India",
