@@ -19,7 +19,7 @@ partial class Api
                 ["pool_pledge_collateral"] = "pool_pledge_collateral", ["sar_collateral"] = "sar_collateral_benefit", ["sar_credit_for_sale"] = "sar_credit_for_sale" };
             foreach (var m in map) if (c.Body[m.Key] != null) f[m.Value] = H.D(c.Body, m.Key);
             s.Push("fund", id.ToUpper(), s.Fund(id));
-            return Ok(null, "Funds updated for " + id.ToUpper());
+            return Ok(null, "Funds updated");
         });
         A("GET", "/v1/funds/{seg}", c =>
         {

@@ -123,6 +123,7 @@ partial class Api(WebApplication app, Store s, Hub hub, int port)
             var u = s.Users.GetValueOrDefault(H.S(c.Body, "login_id") ?? "");
             if (u == null || !string.Equals(u.Pan, H.S(c.Body, "pan"), StringComparison.OrdinalIgnoreCase)) return Err("Login id and PAN do not match");
             u.Password = "Tmp@" + new Random().Next(100000, 999999); u.Expired = true;
+            Console.WriteLine($"[mail] To: {H.S(u.Profile, "email_id")} ({u.Id})  Subject: temporary password  Body: your temporary password is {u.Password}; log in with it and set a new password.");
             return Ok(null, "A temporary password has been sent to " + H.S(u.Profile, "email_id"));
         }, false);
         A("POST", "/v1/user/password/reset", c =>

@@ -261,11 +261,12 @@ namespace Obbetro.Tests
 
                 List<string> shown = AppSession.Answering(() =>
                 {
-                    Field<TextBox>(deposit, "adhocDepositTxtBx").Text = "4321";
+                    // typed with a leading zero: the box shows "4321" only when the form refetches after the update
+                    Field<TextBox>(deposit, "adhocDepositTxtBx").Text = "04321";
                     Field<Button>(deposit, "updateDepositBtn").PerformClick();
                 });
 
-                Assert.Equal(new[] { "Funds updated for CLIENT2" }, shown.Select(t => t.Trim()).ToArray());
+                Assert.Equal(new[] { "Funds updated" }, shown.Select(t => t.Trim()).ToArray());
                 StaticMargins updated = _api.GetCashPositionRequest("CLIENT2").staticMarginValues[0];
                 Assert.Equal(new[] { 4321, funds.CashDeposit, funds.PayIn, funds.ManualCollateral }, new[] { updated.AdHocValue, updated.CashDeposit, updated.PayIn, updated.ManualCollateral });
                 AppSession.Ui(() => Assert.Equal("4321", Field<TextBox>(deposit, "adhocDepositTxtBx").Text));
