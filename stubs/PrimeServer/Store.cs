@@ -137,6 +137,7 @@ partial class Store
         foreach (var c in seed["order_constraints"].AsObject()) Constraints[c.Key] = c.Value.DeepClone().AsObject();
         foreach (var m in seed["mtm_settings"].AsArray()) MtmSettings.Add(m.DeepClone().AsObject());
         foreach (var w in seed["wallet"].AsArray()) AddWallet(H.S(w, "client_id"), H.S(w, "type"), H.D(w, "amount"), H.S(w, "status"));
+        foreach (var g in seed["groups"].AsArray()) Groups.Add(g.DeepClone().AsObject());
     }
 
     JsonObject MakeRole(string kind, int id, string name, JsonNode src)
