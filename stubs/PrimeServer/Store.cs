@@ -42,7 +42,7 @@ class User
 
 class Contract
 {
-    public string Exchange, Symbol, TradingSymbol, Series, InstName, OptionType = "", Isin = "", Company = "";
+    public string Exchange, Symbol, TradingSymbol, Series, InstName, OptionType = "", Isin = "", Company = "", Category = "";
     public int Token, Lot = 1, Underlying; public long Strike; public double Tick = 0.05, Close;
     public DateTime? Expiry; public bool IsIndex, Tradable = true;
     public double Ltp, Open, High, Low, Turnover; public long Volume, OI; public int Ltq, Ltt;
@@ -87,7 +87,7 @@ partial class Store
     public List<JsonObject> Holdings = new();
     public List<JsonObject> Roles = new(); // each has kind "client"/"dealer"
     public List<JsonObject> Templates = new(); public List<JsonObject> Assignments = new();
-    public Dictionary<string, JsonObject> Constraints = new(), Surveillance = new(), RmLimits = new();
+    public Dictionary<string, JsonObject> Constraints = new(), Surveillance = new(), RmLimits = new(), PositionLimits = new(); // PositionLimits: by "<exchange>_<underlying token>"
     public List<JsonObject> MtmSettings = new(), ClientSettings = new(), Alerts = new(), InstrumentSettings = new(), CtclSettings = new(),
         Wallet = new(), Groups = new(), Certificates = new();
     public List<string> Banned = new();
@@ -110,6 +110,7 @@ partial class Store
         {
             var user = new User { Id = H.S(u, "login_id"), Password = H.S(u, "password"), Type = H.S(u, "user_type"), Parent = H.S(u, "parent"), RoleId = H.I(u, "role_id"), Name = H.S(u, "name"), Pan = H.S(u, "pan"), Expired = H.B(u, "password_expired") };
             if (H.B(u, "blocked")) user.Status = "blocked";
+            if (u["exchanges"] is JsonArray ex) user.Exchanges = ex.ToDictionary(e => e.ToString(), e => 0L);
             if (u["twofa"] is JsonObject tf) user.Answers = tf.ToDictionary(kv => int.Parse(kv.Key), kv => kv.Value.GetValue<string>());
             user.Profile = new JsonObject { ["name"] = user.Name, ["pan_number"] = user.Pan, ["email_id"] = user.Id.ToLower() + "@example.in", ["phone_number"] = "98200" + (10000 + Users.Count),
                 ["dob"] = "01-01-1985", ["sex"] = "M", ["branch"] = "MUMBAI", ["city"] = "Mumbai", ["state"] = "Maharashtra", ["account_type"] = "SAVINGS", ["bank_name"] = "State Bank of India",
@@ -136,6 +137,7 @@ partial class Store
         foreach (var c in seed["order_constraints"].AsObject()) Constraints[c.Key] = c.Value.DeepClone().AsObject();
         foreach (var m in seed["mtm_settings"].AsArray()) MtmSettings.Add(m.DeepClone().AsObject());
         foreach (var w in seed["wallet"].AsArray()) AddWallet(H.S(w, "client_id"), H.S(w, "type"), H.D(w, "amount"), H.S(w, "status"));
+        foreach (var g in seed["groups"].AsArray()) Groups.Add(g.DeepClone().AsObject());
     }
 
     JsonObject MakeRole(string kind, int id, string name, JsonNode src)
