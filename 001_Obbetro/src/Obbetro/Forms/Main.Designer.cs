@@ -1103,9 +1103,6 @@ namespace Obbetro.Forms
             this.riskTemplateCustom = new Nevron.UI.WinForm.Controls.NCommand();
             this.branchLimit = new Nevron.UI.WinForm.Controls.NCommand();
             this.resetPasswordClient = new Nevron.UI.WinForm.Controls.NCommand();
-            this.surveillanceMaster = new Nevron.UI.WinForm.Controls.NCommand();
-            this.survMasterDeposits = new Nevron.UI.WinForm.Controls.NCommand();
-            this.survMasterMarginAndLimits = new Nevron.UI.WinForm.Controls.NCommand();
             this.roleManager = new Nevron.UI.WinForm.Controls.NCommand();
             this.UploadHoldingsFileMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.UploadCashPositionFileMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
@@ -1113,7 +1110,6 @@ namespace Obbetro.Forms
             this.RejectedRmsOrdersMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.mnuContents = new Nevron.UI.WinForm.Controls.NCommand();
             this.SurveillanceMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
-            this.SurveillanceWatch = new Nevron.UI.WinForm.Controls.NCommand();
             this.ThemeMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.SearchSymbolMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.ThemeWhiteMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
@@ -1122,7 +1118,6 @@ namespace Obbetro.Forms
             this.DeleteHoldingsFileMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.assignUser = new Nevron.UI.WinForm.Controls.NCommand();
             this.unAssignUser = new Nevron.UI.WinForm.Controls.NCommand();
-            this.managerUsers = new Nevron.UI.WinForm.Controls.NCommand();
             this.UserSettingsMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.ChainMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
             this.manageUserMainMenuItem = new Nevron.UI.WinForm.Controls.NCommand();
@@ -1225,9 +1220,6 @@ namespace Obbetro.Forms
             this.riskTemplateCustom.Properties.Name = "riskTemplateCustom"; this.riskTemplateCustom.Properties.Text = "Risk Template Custom";
             this.branchLimit.Properties.Name = "branchLimit"; this.branchLimit.Properties.Text = "Branch Limit";
             this.resetPasswordClient.Properties.Name = "resetPasswordClient"; this.resetPasswordClient.Properties.Text = "Reset Client Password";
-            this.surveillanceMaster.Properties.Name = "surveillanceMaster"; this.surveillanceMaster.Properties.Text = "Surveillance Master";
-            this.survMasterDeposits.Properties.Name = "survMasterDeposits"; this.survMasterDeposits.Properties.Text = "Deposits";
-            this.survMasterMarginAndLimits.Properties.Name = "survMasterMarginAndLimits"; this.survMasterMarginAndLimits.Properties.Text = "Margin and Limits";
             this.roleManager.Properties.Name = "roleManager"; this.roleManager.Properties.Text = "Role Manager";
             this.UploadHoldingsFileMenuItem.Properties.Name = "UploadHoldingsFileMenuItem"; this.UploadHoldingsFileMenuItem.Properties.Text = "Upload Holdings File";
             this.UploadCashPositionFileMenuItem.Properties.Name = "UploadCashPositionFileMenuItem"; this.UploadCashPositionFileMenuItem.Properties.Text = "Upload Cash Position File";
@@ -1235,7 +1227,6 @@ namespace Obbetro.Forms
             this.RejectedRmsOrdersMenuItem.Properties.Name = "RejectedRmsOrdersMenuItem"; this.RejectedRmsOrdersMenuItem.Properties.Text = "Rejected RMS Orders";
             this.mnuContents.Properties.Name = "mnuContents"; this.mnuContents.Properties.Text = "Contents";
             this.SurveillanceMenuItem.Properties.Name = "SurveillanceMenuItem"; this.SurveillanceMenuItem.Properties.Text = "Surveillance View";
-            this.SurveillanceWatch.Properties.Name = "SurveillanceWatch"; this.SurveillanceWatch.Properties.Text = "Surveillance Watch (all)";
             this.ThemeMenuItem.Properties.Name = "ThemeMenuItem"; this.ThemeMenuItem.Properties.Text = "Theme";
             this.SearchSymbolMenuItem.Properties.Name = "SearchSymbolMenuItem"; this.SearchSymbolMenuItem.Properties.Text = "Search Symbol";
             this.ThemeWhiteMenuItem.Properties.Name = "ThemeWhiteMenuItem"; this.ThemeWhiteMenuItem.Properties.Text = "Light";
@@ -1244,7 +1235,6 @@ namespace Obbetro.Forms
             this.DeleteHoldingsFileMenuItem.Properties.Name = "DeleteHoldingsFileMenuItem"; this.DeleteHoldingsFileMenuItem.Properties.Text = "Delete Holdings File";
             this.assignUser.Properties.Name = "assignUser"; this.assignUser.Properties.Text = "Assign";
             this.unAssignUser.Properties.Name = "unAssignUser"; this.unAssignUser.Properties.Text = "Unassign";
-            this.managerUsers.Properties.Name = "managerUsers"; this.managerUsers.Properties.Text = "Users";
             this.UserSettingsMenuItem.Properties.Name = "UserSettingsMenuItem"; this.UserSettingsMenuItem.Properties.Text = "User Settings";
             this.ChainMenuItem.Properties.Name = "ChainMenuItem"; this.ChainMenuItem.Properties.Text = "Chain";
             this.manageUserMainMenuItem.Properties.Name = "manageUserMainMenuItem"; this.manageUserMainMenuItem.Properties.Text = "Manage User";
@@ -1297,7 +1287,6 @@ namespace Obbetro.Forms
             this.PredefinedWorkSpaceMenuItem.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.mnuPredefinedWorkSpace });
             this.mnuPredefinedWorkSpace.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.mnuNSE });
             this.mnuNSE.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.mnuNifty50, this.mnuBankNifty, this.mnuNiftyNext50, this.mnuNiftyMidCap50, this.mnuNiftyEnergy, this.mnuNiftyAuto, this.mnuNiftyIT, this.mnuNiftyfmcg, this.mnuNiftyInfra, this.mnuNiftyPharma, this.mnuNiftyRealty, this.mnuNiftyMetal, this.mnuNiftyCommodities, this.mnuNiftyConsumption, this.mnuNiftyMedia, this.mnuNiftyMNC, this.mnuNiftyPSE, this.mnuNiftyPSUBank, this.mnuNiftyServSector });
-            this.surveillanceMaster.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.survMasterDeposits, this.survMasterMarginAndLimits });
             this.SurveillanceMenuItem.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.Surveillance1, this.Surveillance2, this.Surveillance3 });
             this.CategoryMenuItem.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.AddCategoryMenuItem, this.ModifyCategoryMenuItem, this.ViewCategoryMenuItem });
             this.rmsLimitsMenuItem.Commands.AddRange(new Nevron.UI.WinForm.Controls.NCommand[] { this.CategoryMenuItem, this.UpdateLimitsMenuItems, this.BranchAdhocMenuItem, this.RmsAlertsMenuItem, this.rmsView, this.RmsViewMenuItem, this.branchLimit, this.RejectedRmsOrdersMenuItem });
@@ -1325,19 +1314,15 @@ namespace Obbetro.Forms
             this.userHierarchySubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.userHierarchySubMenuItem_Click);
             this.userSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.userSubMenuItem_Click);
             this.entityManager.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.userSubMenuItem_Click);
-            this.managerUsers.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.userSubMenuItem_Click);
             this.assignSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.assignSubMenuItem_Click);
             this.unAssignSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.unAssignSubMenuItem_Click);
             this.assignUser.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.assignUser_Click);
             this.unAssignUser.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.unAssignUser_Click);
             this.roleManager.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.roleManager_Click);
             this.depositSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.depositSubMenuItem_Click);
-            this.survMasterDeposits.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.depositSubMenuItem_Click);
             this.marginLimitSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.marginLimitSubMenuItem_Click);
-            this.survMasterMarginAndLimits.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.marginLimitSubMenuItem_Click);
             this.SurveillanceWatchMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.watchSubMenuItem_Click);
             this.watchSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.watchSubMenuItem_Click);
-            this.SurveillanceWatch.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.watchSubMenuItem_Click);
             this.rmsRejectedSubMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.rmsRejectedSubMenuItem_Click);
             this.RejectedRmsOrdersMenuItem.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.rmsRejectedSubMenuItem_Click);
             this.Surveillance1.Click += new Nevron.UI.WinForm.Controls.CommandEventHandler(this.Surveillance1_Click);
