@@ -299,6 +299,8 @@ namespace Obbetro.Tests
                     form.Show();
                     return form;
                 });
+                // the mapped clients are listed when the form opens, the one passed in chosen and fetched
+                AppSession.Ui(() => Assert.Equal(new object[] { "CLIENT1", "CLIENT2" }, Field<ComboBox>(deposit, "cboClientIdDeposits").Items.Cast<object>().ToArray()));
                 AppSession.Ui(() => Assert.Equal(funds.AdHocValue.ToString(), Field<TextBox>(deposit, "adhocDepositTxtBx").Text));
 
                 List<string> shown = AppSession.Answering(() =>

@@ -103,6 +103,7 @@ namespace Obbetro.Forms
         private void PopulateUserInUserComboBox(string selectedClient)
         {
             cboClientIdDeposits.Items.AddRange(_allUsersListMappedToLoggedInDealer.ToArray());
+            comboBoxVisible = true;
 
             // With no preselected client, the first item of the sorted list is chosen. A client
             // outside the mapped list only produces a message and leaves the selection unchanged.
@@ -422,6 +423,8 @@ namespace Obbetro.Forms
 
         private void frmDeposit_Load(object sender, EventArgs e)
         {
+            PopulateUserInUserComboBox(selectedUserFromRejectedOrderWindow);
+
             // A user passed in from the rejected order window is used only if that user is mapped
             // to this dealer. The fetch runs, then focus goes to the ad-hoc box, which is the only
             // deposit box the designer leaves enabled.
