@@ -159,6 +159,7 @@ namespace Obbetro.Tests
                 Assert.Contains("NSE_1594", saved);
                 string file = File.ReadAllText(Path.Combine(Application.StartupPath, "default.workspace"));
                 Assert.Contains("Symbols\r\n" + string.Join("\r\n", saved) + "\r\n", file);
+                Assert.Contains("MarketIndices\r\nFalse\r\n", file);
 
                 // Ticks reach every watch; the default watch stays the one the workspace loads into.
                 Assert.True(AppSession.WaitUntil(() => Cell(Rows(other.marketWatchDataGridView)[0], "LastTradePrice") != "", 10000), "no tick reached the second watch");

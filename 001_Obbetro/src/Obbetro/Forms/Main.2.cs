@@ -557,11 +557,11 @@ namespace Obbetro.Forms
             UpdateStyle();
             ContractToBeDownloadedDecider();
             this.LoadIndices();
-            // The click handler toggles Checked. Setting Checked to the opposite of the saved flag
-            // first means PerformClick lands back on the saved state and opens the index window.
+            // The click handler toggles _marketIndexChecked. Setting it to the opposite of the saved
+            // flag first means PerformClick lands back on the saved state and opens the index window.
             if (Obbetro.Properties.Settings.Default.MarketIndexWindow)
             {
-                MarketIndexMenuItem.Checked = !Obbetro.Properties.Settings.Default.MarketIndexWindow;
+                _marketIndexChecked = !Obbetro.Properties.Settings.Default.MarketIndexWindow;
                 MarketIndexMenuItem.PerformClick();
             }
 

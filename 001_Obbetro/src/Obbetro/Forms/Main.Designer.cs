@@ -424,7 +424,7 @@ namespace Obbetro.Forms
                     if (_marketIndexChecked)
                         workspaceString += true.ToString();
                     else
-                        workspaceString += true.ToString();
+                        workspaceString += false.ToString();
                     workspaceString += "\r\n";
                     workspaceString += "AdminPositionColumnList\r\n";
                     if (_mActiveDocumentList.Contains("CtlAdminPosition"))
