@@ -146,12 +146,14 @@ namespace Nevron.UI.WinForm.Docking
             ActiveDocument = document;
         }
 
-        /// <summary>Takes the document's tab away; its control is detached, not disposed.</summary>
+        /// <summary>Takes the document's tab away, showing the page of the tab left selected; its control is detached, not disposed.</summary>
         public void RemoveDocument(NUIDocument document)
         {
             if (!documents.Remove(document)) return;
             if (document.Client != null && document.Client.Parent == document.Page) document.Page.Controls.Remove(document.Client);
             Tabs.TabPages.Remove(document.Page);
+            // Mono keeps the index of a removed middle tab selected without showing the page that now holds it.
+            Tabs.SelectedTab?.Show();
             RaiseActiveDocumentChanged();
         }
 
