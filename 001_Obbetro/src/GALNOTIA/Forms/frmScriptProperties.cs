@@ -99,10 +99,8 @@ namespace GALNOTIA.Forms
             }
             else
             {
-                // The grid is emptied before the exchange and token checks, so a record for
-                // another instrument still leaves the grid blank.
-                ScripDictionary.Clear();
-                scriptPropertynGridView.Rows.Clear();
+                // The grid is emptied only after the exchange and token checks below, so a record
+                // for another instrument leaves the current rows in place.
 
                 // The shared static is replaced by every incoming record, whether or not it
                 // matches this window.
@@ -119,6 +117,9 @@ namespace GALNOTIA.Forms
                 // ignored.
                 if (_exchange != exng) return;
                 if (_token != token) return;
+
+                ScripDictionary.Clear();
+                scriptPropertynGridView.Rows.Clear();
 
                 NewContract contract = null;
                 if (_main.ContractDictionary.ContainsKey(exng))
@@ -161,7 +162,7 @@ namespace GALNOTIA.Forms
                 ScripDictionary.Add("Tick Size", Math.Round(contract.TickSize, contract.Precision) + " Rs.");
                 ScripDictionary.Add("High Price Range", contract.HighDpr.ToString());
                 ScripDictionary.Add("Low Price Range", contract.LowDpr.ToString());
-                ScripDictionary.Add("Permitted to trade", ScripDetails._permitToTrade == 1 ? "No" : "Yes");
+                ScripDictionary.Add("Permitted to trade", ScripDetails._permitToTrade == 1 ? "Yes" : "No");
                 ScripDictionary.Add("Face Value", ScripDetails._faceValue.ToString());
                 ScripDictionary.Add("CA Level", ScripDetails._caLevel.ToString());
 
