@@ -63,6 +63,7 @@ namespace Obbetro
             this.UlToken = contract.UlToken;
             this.InstName = contract.InstName;
             this.Series = contract.Series;
+            this.Symbol = contract.Symbol;
             this.TrdSymbol = contract.TrdSymbol;
             this.DivNews = contract.DivNews;
             this.CompanyName = contract.CompanyName;
