@@ -260,10 +260,11 @@ namespace Obbetro
                 if (barCacheInstance.Count > 0)
                 {
                     barsSinceCache = 0.0;
-                    // Strips the seconds from the latest bar's time in place, for every bar type,
-                    // before it becomes the base for the next boundary.
-                    barCacheInstance[barCacheInstance.Count - 1].TradeDate =
-                            barCacheInstance[barCacheInstance.Count - 1].TradeDate.AddSeconds(-barCacheInstance[barCacheInstance.Count - 1].TradeDate.Second); //For Forming Candle
+                    // Strips the seconds from the latest bar's time in place, for every bar type
+                    // except Secondly, before it becomes the base for the next boundary.
+                    if (MWatchList[key][j].BarType != Periodicity.Secondly)
+                        barCacheInstance[barCacheInstance.Count - 1].TradeDate =
+                                barCacheInstance[barCacheInstance.Count - 1].TradeDate.AddSeconds(-barCacheInstance[barCacheInstance.Count - 1].TradeDate.Second); //For Forming Candle
                     lastCacheDate = barCacheInstance[barCacheInstance.Count - 1].TradeDate;
                     var lastprice = barCacheInstance[barCacheInstance.Count - 1].ClosePrice;
                     // Outlier filter: a price above 1.8 times or below 0.2 times the last close is
@@ -318,7 +319,7 @@ namespace Obbetro
                         if (hours % MWatchList[key][j].BarSize == 0)
                         {
                             barsSinceCache = (TradeDateTime - lastCacheDate).TotalHours / MWatchList[key][j].BarSize;
-                            barDataDate = TradeDateTime;
+                            barDataDate = TradeDateTime.Date.Add(startTime).AddHours(hours);
                         }
                         else
                         {
@@ -338,27 +339,27 @@ namespace Obbetro
                         break;
 
                     case Periodicity.Weekly:
-                        // Weekly, Monthly and Yearly take 5, 20 and 252 calendar days per bar, and
-                        // the count ignores BarSize. The date moves BarSize days per whole count:
-                        // 12 days with BarSize 1 gives a count of 2.4 and a bar 2 days after the
+                        // Weekly, Monthly and Yearly take 5, 20 and 252 calendar days per unit of
+                        // BarSize. The date moves by that span per whole count:
+                        // 12 days with BarSize 1 gives a count of 2.4 and a bar 10 days after the
                         // last.
-                        barsSinceCache = (TradeDateTime - lastCacheDate).TotalDays/5;
+                        barsSinceCache = (TradeDateTime - lastCacheDate).TotalDays/(5*MWatchList[key][j].BarSize);
                         barDataDate =
-                            lastCacheDate.AddDays((int) ((TradeDateTime - lastCacheDate).TotalDays/5)*
+                            lastCacheDate.AddDays((int) barsSinceCache*5*
                                                   MWatchList[key][j].BarSize);
                         break;
 
                     case Periodicity.Monthly:
-                        barsSinceCache = (TradeDateTime - lastCacheDate).TotalDays/20;
+                        barsSinceCache = (TradeDateTime - lastCacheDate).TotalDays/(20*MWatchList[key][j].BarSize);
                         barDataDate =
-                            lastCacheDate.AddDays((int) ((TradeDateTime - lastCacheDate).TotalDays/20)*
+                            lastCacheDate.AddDays((int) barsSinceCache*20*
                                                   MWatchList[key][j].BarSize);
                         break;
 
                     case Periodicity.Yearly:
-                        barsSinceCache = (TradeDateTime - lastCacheDate).TotalDays/252;
+                        barsSinceCache = (TradeDateTime - lastCacheDate).TotalDays/(252*MWatchList[key][j].BarSize);
                         barDataDate =
-                            lastCacheDate.AddDays((int) ((TradeDateTime - lastCacheDate).TotalDays/252)*
+                            lastCacheDate.AddDays((int) barsSinceCache*252*
                                                   MWatchList[key][j].BarSize);
                         break;
                 }
@@ -521,6 +522,8 @@ namespace Obbetro
                 {
                     // Same bar: the close is replaced, high and low only widen, and volume is
                     // added.
+                    if (barCacheInstance.Count == 0)
+                        return;
                     barCacheInstance[barCacheInstance.Count - 1].ClosePrice = bar.ClosePrice;
                     if (bar.HighPrice > barCacheInstance[barCacheInstance.Count - 1].HighPrice)
                         barCacheInstance[barCacheInstance.Count - 1].HighPrice = bar.HighPrice;
