@@ -16,6 +16,7 @@ namespace Obbetro
         private static DataFeedWrapper _instance;
         private Forms.Main _main;
         private Octopus _octopus;
+        private readonly object _priceLock = new object();
         public readonly Dictionary<string, MarketData> PriceUpdates = new Dictionary<string, MarketData>();
         public readonly Dictionary<string, MarketData> FeedFirstPacket = new Dictionary<string, MarketData>();
         public readonly Dictionary<string, List<BarData>> _ohlcBarData = new Dictionary<string, List<BarData>>();
@@ -61,6 +62,8 @@ namespace Obbetro
             // Symbol is padded or cut to exactly 30 characters.
             Array.Resize(ref data.TradingSymbol, 30);
                 
+            lock (_priceLock)
+            {
             // The first tick for a key is stored whole, both as the live quote and as the
             // first-packet snapshot.
             if (!PriceUpdates.ContainsKey(key))
@@ -73,6 +76,14 @@ namespace Obbetro
             }
             else
             {
+                if (!FeedFirstPacket.ContainsKey(key))
+                {
+                    PriceUpdates[key].Exchange = data.Exchange;
+                    PriceUpdates[key].InstrumentCode = data.InstrumentCode;
+                    PriceUpdates[key].TradingSymbol = data.TradingSymbol;
+                    FeedFirstPacket.Add(key, PriceUpdates[key]);
+                    LetsLog(key);
+                }
                 // Later ticks only overwrite fields that are positive, so a zero or negative value
                 // keeps the previous one.
                 if (data.LastTradePrice > 0)
@@ -122,6 +133,7 @@ namespace Obbetro
                 // Open interest is always copied, even when zero.
                 PriceUpdates[key].CurrentOpenInterest = data.CurrentOpenInterest;
                 PriceUpdates[key].InitialOpenInterest = data.InitialOpenInterest;
+            }
             }
         }
 
@@ -184,7 +196,10 @@ namespace Obbetro
         /// </summary>
         public MarketData GetLastPriceAndVolume(string key, bool SystemWatch = false)
         {
-            if (PriceUpdates.ContainsKey(key)) return PriceUpdates[key];
+            lock (_priceLock)
+            {
+                if (PriceUpdates.ContainsKey(key)) return PriceUpdates[key];
+            }
             // Key must be an Exchange enum name, underscore, integer code; otherwise Enum.Parse or
             // Convert.ToInt32 throws.
             var args = key.Split('_');
@@ -206,7 +221,11 @@ namespace Obbetro
             result.Precision = scrip.Exchange.ToString()=="cdefo"?4:2;
             // Stored before the wait so the tick handler merges incoming prices into this same
             // object.
-            PriceUpdates.Add(key, result);
+            lock (_priceLock)
+            {
+                if (PriceUpdates.ContainsKey(key)) return PriceUpdates[key];
+                PriceUpdates.Add(key, result);
+            }
 
             var start = DateTime.Now;
             var timeout = false;
