@@ -104,6 +104,12 @@ namespace Obbetro
         {
             // A cell not attached to a grid has no default style to restore.
             if (DataGridView == null) return;
+            // Elapsed runs off the UI thread, so the style change is handed to the grid's thread.
+            if (DataGridView.InvokeRequired)
+            {
+                DataGridView.BeginInvoke(new Action(() => m_Timer_Tick(sender, e)));
+                return;
+            }
             Style.BackColor = DataGridView.DefaultCellStyle.BackColor;
             Style.SelectionBackColor = DataGridView.DefaultCellStyle.SelectionBackColor;
             Style.ForeColor = DataGridView.DefaultCellStyle.ForeColor;
