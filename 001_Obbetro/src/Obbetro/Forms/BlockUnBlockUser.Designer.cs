@@ -113,6 +113,7 @@ namespace Obbetro.Forms
 
         private void txtUserId_KeyPress(object sender, KeyPressEventArgs e)
         {
+            rdoActive.Enabled = true;
             if(e.KeyChar == (char)Keys.Back)
             {
                 rdoActive.Checked = false;
