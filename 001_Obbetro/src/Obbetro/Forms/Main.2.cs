@@ -342,12 +342,12 @@ namespace Obbetro.Forms
                     }
                     break;
 
-                // BRANCH users get the admin menu layout here, together with the branch mapping
+                // BRANCH users get the branch menu layout here, together with the branch mapping
                 // list.
                 case "BRANCH":
                     ifBranch();
-                    //Enable UI Controls for all the Roles means admin.				
-                    EnableControlsForAdmin();
+                    //Enable UI Controls for all the Roles means branch.				
+                    EnableControlsForBranch();
                     clientMapped = _parent.clientMappedList;
                     dealersMappedWithThisAccount = _parent.dealersMappedList;
                     BranchMappedWithThisAccount = _parent.BranchMappedList;
