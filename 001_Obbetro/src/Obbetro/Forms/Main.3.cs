@@ -23,13 +23,13 @@ namespace Obbetro.Forms
                 BeginInvoke(new MethodInvoker(DownloadContracts));
                 return;
             }
-            // Holds the exchange name for the current pass. The single catch wraps the whole loop,
-            // so a failure on one exchange skips every exchange after it in
-            // UserDetails.ExchangeSubscribed.
+            // Holds the exchange name for the current pass. Each exchange has its own catch, so a
+            // failure on one exchange is reported and the rest of
+            // UserDetails.ExchangeSubscribed still load.
             string exchange = "NSE";
-            try
+            foreach (ExchangeSubscribed item in UserDetails.ExchangeSubscribed)
             {
-                foreach (ExchangeSubscribed item in UserDetails.ExchangeSubscribed)
+                try
                 {
                     var ex = item.Exchange;
                     exchange = ex.ToString();
@@ -43,8 +43,8 @@ namespace Obbetro.Forms
                     var response = (HttpWebResponse)request.GetResponse();
                     response.Close();
                     // ContentLength comes from the response headers and is kept after the response
-                    // is closed. It sets the size of the copy buffer, so a file of that size can
-                    // arrive in a single Read call.
+                    // is closed. When known, it sets the size of the copy buffer, so a file of that
+                    // size can arrive in a single Read call.
                     long fileSize = response.ContentLength;
                     // Each exchange's zip lands in the startup folder as "<exchange>.zip" and is
                     // overwritten by FileMode.Create on every run.
@@ -56,7 +56,7 @@ namespace Obbetro.Forms
                             using (var fs = new FileStream(sourcePath, FileMode.Create, FileAccess.Write, FileShare.None))
                             {
                                 int bytesRead = 0;
-                                byte[] buffer = new byte[fileSize];
+                                byte[] buffer = new byte[fileSize > 0 ? fileSize : 81920];
                                 // Read returns 0 only at end of stream, so this loop copies the
                                 // whole body even when it arrives in several smaller chunks.
                                 while ((bytesRead = stream.Read(buffer, 0, buffer.Length)) > 0)
@@ -80,9 +80,10 @@ namespace Obbetro.Forms
                     // processContract finds no file and loads nothing for that exchange.
                     processContract(exchange);
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception err)
+                {
+                    _marketWatch.OutputWindow1.DisplayOrdStsMessage("[" + $"{exchange,-6}" + "] [Download] contract failed: " + err.Message, M4.OutputWindow.OutputIcon.Info, "", DateTime.Now.ToLongTimeString(), Color.Red);
+                }
             }
         }
 
