@@ -365,6 +365,9 @@ namespace Obbetro.Forms
                     string line = sr.ReadLine();
                     String[] values = line.Split(',');
 
+                    if (values.Length < 2)
+                        continue;
+
                     NewContract contract = null;
 
                     contract = ReturnContractWithTradingSymbol(values[0], values[1]);
@@ -722,7 +725,7 @@ namespace Obbetro.Forms
             {
                 foreach (NUIDocument doc in MDocMan.Documents)
                 {
-                    if (doc.Client.Name == "ctlWeb")
+                    if (doc.Client != null && doc.Client.Name == "ctlWeb")
                     {
                         ctlWeb client = (ctlWeb)doc.Client;
                         if (client.Name == Title)
