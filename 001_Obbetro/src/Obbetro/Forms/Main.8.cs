@@ -62,8 +62,10 @@ namespace Obbetro.Forms
                 AskQty = data.AskQty;
                 // Enum.Parse throws if the text is neither a name nor a number of Exchange.
                 string exch = Enum.Parse(typeof(Exchange), data.Exchange.ToString()).ToString();
-                Exchange = exch.ToCharArray();
-                TradingSymbol = tradingSymbol.ToCharArray();
+                Exchange = new char[3];
+                exch.CopyTo(0, Exchange, 0, Math.Min(exch.Length, 3));
+                TradingSymbol = new char[30];
+                tradingSymbol.CopyTo(0, TradingSymbol, 0, Math.Min(tradingSymbol.Length, 30));
                 LastTradePrice = data.Ltp;
                 LastTradeQuantity = data.Ltq;
                 OpenPrice = data.Open;
