@@ -149,7 +149,7 @@ namespace Obbetro.Forms
 				if (objDialog.ShowDialog() == DialogResult.OK)
 				{
 					string fileName = objDialog.FileName;
-					System.IO.File.WriteAllText(fileName, mcxSemiAgri);
+					System.IO.File.WriteAllText(fileName, mcxSemiAgri + mcxAgri + mcxNonAgri);
 					MessageBox.Show("Exported successfully", "Exported to Excel", MessageBoxButtons.OK,
 									MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1,
 									(MessageBoxOptions)0x40000);
