@@ -572,15 +572,15 @@ namespace Obbetro.Forms
             MessageBox.Show("Please Wait for a while, upload is in process....");
             TimerUploads.Enabled = false;
             var newHolding = AppendNewRecordForHoldings(holdingRecord);
-            // The CSV is written to "holdings.csv" in the working directory. The upload below
-            // reads it from Application.StartupPath.
+            // The CSV is written to "holdings.csv" under Application.StartupPath, where the
+            // upload below reads it.
             WriteDataIntoExcelHoldings(newHolding);
 
              List<string> finalList = new List<string>();
             foreach (var item in newHolding)
             {
                 // Interpolating an object gives its ToString text, never an empty string. So
-                // positions below is empty only when no holding was resolved.
+                // positions below is empty only when no holding was resolved or the write failed.
                 string result = $"{item}";
                 finalList.Add(result);
             }
@@ -719,7 +719,8 @@ namespace Obbetro.Forms
             try
             {
                 System.Text.StringBuilder stbuilder = new System.Text.StringBuilder();
-                if (File.Exists("holdings.csv")) File.Delete("holdings.csv");
+                string holdingsPath = Application.StartupPath + @"\holdings.csv";
+                if (File.Exists(holdingsPath)) File.Delete(holdingsPath);
                 List<string> plus = new List<string>();
                 string values = "";
                 foreach (var item in listOfHoldings)
@@ -732,11 +733,13 @@ namespace Obbetro.Forms
                     values = values.TrimEnd(',') + Environment.NewLine;
                     plus.Add(values);
                 }
-                File.AppendAllText("holdings.csv", stbuilder.ToString());
+                File.AppendAllText(holdingsPath, stbuilder.ToString());
             }
             catch (Exception ex)
             {
                 string emsg = ex.Message;
+                MessageBox.Show(emsg);
+                listOfHoldings.Clear();
             }
         }
 
@@ -861,8 +864,8 @@ namespace Obbetro.Forms
 
         /// <summary>
         /// Deletes any earlier file, then writes one line per row with trailing empty fields
-        /// trimmed: ["A","B","",""] is written as "A,B". The path is relative, so it lands in the
-        /// working directory, and callers read it back from Application.StartupPath. The returned
+        /// trimmed: ["A","B","",""] is written as "A,B". The file is written under
+        /// Application.StartupPath, where callers read it back. The returned
         /// string is the rows joined with no separator, and callers use it only to see whether it
         /// is empty. It returns null after showing the error when writing fails.
         /// </summary>
@@ -873,6 +876,7 @@ namespace Obbetro.Forms
             System.Text.StringBuilder stbuilder = new System.Text.StringBuilder();
             try
             {
+                fileName = Application.StartupPath + @"\" + fileName;
                 if (File.Exists(fileName)) File.Delete(fileName);
 
                 string values = "";
@@ -1106,16 +1110,16 @@ namespace Obbetro.Forms
         /// <summary>
         /// Row 0 is treated as the header and gets the two new column names. Each later row is
         /// looked up on NSE by column 0 plus "-EQ" ("ABC" becomes "ABC-EQ"), and gets "NFO" and
-        /// that contract's Token1. The rows are changed in place, so the stored records carry the
-        /// new columns too.
+        /// that contract's Token1. The rows are copied first, so the stored records stay as read.
         /// </summary>
         private List<List<string>> AppendNewRecordForNFOPositionsLimit(List<List<string>> nsePositioinLimit)
         {
             List<List<string>> listAppend = new List<List<string>>();
             NewContract newContract = new NewContract();
             int incr = 0;
-            foreach (var item in nsePositioinLimit)
+            foreach (var row in nsePositioinLimit)
             {
+                var item = new List<string>(row);
                 if (incr == 0)
                 {
                     item.Add("Exchange");  // appending new columns in the first header row
@@ -1204,6 +1208,7 @@ namespace Obbetro.Forms
             // Only the lines that pass the checks are uploaded, from the local "Haircut.csv". The
             // server file name still comes from the chosen file.
             ValidateFile(HairCut.FileName);// to validate 
+            if (!File.Exists("Haircut.csv")) return;
             byte[] inputfile = GetBinaryFile("Haircut.csv");
             string s3Location = _main._httpCalls.PUTS3FileContent(presignedUrl, inputfile);
             if (s3Location == "OK")
