@@ -68,7 +68,8 @@ namespace Obbetro.Forms
 
         /// <summary>
         /// Rewrites the box's own text on every edit, which raises TextChanged again; the second
-        /// pass parses the formatted text and leaves it unchanged. For example, "1234.56" becomes
+        /// pass parses the formatted text and leaves it unchanged. Text that ends in a decimal
+        /// point, or in zeros after it, is left as typed. For example, "1234.56" becomes
         /// "1,234.6", because the format keeps at most one decimal place.
         /// </summary>
         private void TxtBox_TextChanged(object sender, System.EventArgs e)
@@ -78,6 +79,12 @@ namespace Obbetro.Forms
             result = 0;
             if (decimal.TryParse(tb1.Text, out result))
             {
+                // Text ending in a decimal point, or in zeros after it, is left as typed so that
+                // fractional digits can still be entered.
+                string sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                int sepIndex = tb1.Text.IndexOf(sep);
+                if (sepIndex >= 0 && tb1.Text.Substring(sepIndex + sep.Length).TrimEnd('0').Length == 0)
+                    return;
                 tb1.Text = string.Format("{0:#,###0.#}", result);
                 // Assigning Text puts the caret back at the start, so it is moved to the end to
                 // let typing continue.
@@ -181,11 +188,18 @@ namespace Obbetro.Forms
                 var extension = System.IO.Path.GetExtension(file.FileName);
                 if (extension != ".csv")
                 {
-                    MessageBox.Show("Incorrect file format, only .xslx is allowed.");
+                    MessageBox.Show("Incorrect file format, only .csv is allowed.");
+                    oXL.Quit();
+                    if (Marshal.IsComObject(oXL)) Marshal.ReleaseComObject(oXL);
                     return;
                 }
             }
-            if(string.IsNullOrEmpty(file.FileName)) return;
+            if(string.IsNullOrEmpty(file.FileName))
+            {
+                oXL.Quit();
+                if (Marshal.IsComObject(oXL)) Marshal.ReleaseComObject(oXL);
+                return;
+            }
             // The third argument opens the workbook read-only. "\t" is passed as the delimiter.
             oWB = oXL.Workbooks.Open(file.FileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
             oSheet =(Microsoft.Office.Interop.Excel._Worksheet) oWB.Worksheets[1];
@@ -218,7 +232,7 @@ namespace Obbetro.Forms
             {
                 foreach (string scrip in lStr)
                 {
-                    string[] arrRowColVal = new string[2];
+                    string[] arrRowColVal = new string[0];
                     // A cell holding one comma contributes the text after it, for example "1,ABC"
                     // gives "ABC".
                     if (scrip.ToString().Contains(","))
