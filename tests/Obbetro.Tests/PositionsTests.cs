@@ -315,6 +315,16 @@ namespace Obbetro.Tests
                 Assert.Equal(new[] { 4321, funds.CashDeposit, funds.PayIn, funds.ManualCollateral }, new[] { updated.AdHocValue, updated.CashDeposit, updated.PayIn, updated.ManualCollateral });
                 AppSession.Ui(() => Assert.Equal("4321", Field<TextBox>(deposit, "adhocDepositTxtBx").Text));
                 Assert.True(AppSession.WaitUntil(() => (string)cashRow().Cells["adhoc_deposit"].Value == "4321.00", 10000), "the fund update did not reach the cash position");
+
+                // another client chosen without a fetch is not updated with the fetched client's funds
+                double otherAdHoc = _api.GetCashPositionRequest("CLIENT1").staticMarginValues[0].AdHocValue;
+                shown = AppSession.Answering(() =>
+                {
+                    Field<ComboBox>(deposit, "cboClientIdDeposits").SelectedItem = "CLIENT1";
+                    Field<Button>(deposit, "updateDepositBtn").PerformClick();
+                });
+                Assert.Equal(new[] { "Please fetch the deposit first." }, shown.Select(t => t.Trim()).ToArray());
+                Assert.Equal(otherAdHoc, _api.GetCashPositionRequest("CLIENT1").staticMarginValues[0].AdHocValue);
                 AppSession.Ui(() => deposit.Close());
             }
             finally

@@ -220,9 +220,20 @@ namespace Obbetro.Forms
             // An update is only possible after a fetch, because every field the dealer cannot edit
             // is copied from staticMarginValues[0]. Without this check, that index would throw on
             // an empty or null list.
-            if (cashPositionForSelectedClient == null || cashPositionForSelectedClient.staticMarginValues == null || cashPositionForSelectedClient.staticMarginValues.Count == 0)
+            if (cashPositionForSelectedClient == null || cashPositionForSelectedClient.staticMarginValues == null || cashPositionForSelectedClient.staticMarginValues.Count == 0
+                || !string.Equals(cashPositionForSelectedClient.ClientId, cboClientIdDeposits.Text.Trim(), StringComparison.OrdinalIgnoreCase))
             {
                 MessageBox.Show("Please fetch the deposit first.");
+                return;
+            }
+
+            double parsedValue;
+            if (!double.TryParse(miscDepositTxtBx.Text.Trim(), out parsedValue)
+                || !double.TryParse(manualCollateralTxtBx.Text.Trim(), out parsedValue)
+                || !double.TryParse(cashDepositTxtBx.Text.Trim(), out parsedValue)
+                || !double.TryParse(adhocDepositTxtBx.Text.Trim(), out parsedValue))
+            {
+                MessageBox.Show("Please check the fields.");
                 return;
             }
 
