@@ -119,8 +119,13 @@ namespace Obbetro
             if (fileInfo.Exists)
             {
                 StreamReader streamReader = new StreamReader(path);
-                appSettings = (AppSettings)x.Deserialize(streamReader);
+                AppSettings loaded = (AppSettings)x.Deserialize(streamReader);
                 streamReader.Close();
+                if (loaded == null) return;
+                foreach (PropertyInfo p in typeof(AppSettings).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                    if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0) p.SetValue(appSettings, p.GetValue(loaded, null), null);
+                foreach (FieldInfo f in typeof(AppSettings).GetFields(BindingFlags.Public | BindingFlags.Instance))
+                    if (!f.IsInitOnly) f.SetValue(appSettings, f.GetValue(loaded));
             }
         }
         internal static void XmlWrite(AppSettings appSettings, string path)
@@ -234,7 +239,7 @@ namespace Obbetro
                     {
                         saveFileDialog.Filter = !string.IsNullOrEmpty(filter) ? filter : "csv|*.csv";
                         saveFileDialog.Title = "Save";
-                        saveFileDialog.CheckFileExists = true;
+                        saveFileDialog.CheckFileExists = false;
                         saveFileDialog.InitialDirectory = Directory == "" ? Application.StartupPath : Directory;
                         saveFileDialog.ShowDialog();
                         Path = saveFileDialog.FileName;
@@ -263,7 +268,7 @@ namespace Obbetro
                     {
                         saveFileDialog.Filter = string.IsNullOrEmpty(filter) ? "All Files|*.*" : filter;
                         saveFileDialog.Title = "Save";
-                        saveFileDialog.CheckFileExists = true;
+                        saveFileDialog.CheckFileExists = false;
                         saveFileDialog.InitialDirectory = Directory == "" ? Application.StartupPath : Directory;
                         saveFileDialog.ShowDialog();
                         Path = saveFileDialog.FileName;
