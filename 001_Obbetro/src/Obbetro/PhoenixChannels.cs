@@ -164,6 +164,20 @@ namespace Obbetro
             if (SocketConnected)
                 OnConnectionUpdateEvent(2, 4);
             SocketConnected = false;
+            if (PhoenixSocket != null)
+            {
+                PhoenixSocket.OnOpen -= SocketOpenConnection;
+                PhoenixSocket.OnClose -= SocketCloseConnection;
+                PhoenixSocket.OnError -= SocketErrorConnection;
+                PhoenixSocket.TradeUpdateEvent -= TradeUpdateHandler;
+                PhoenixSocket.OrderUpdateEvent -= OrderUpdatehandler;
+                PhoenixSocket.UserCreateUpdateEvent -= UserCreateUpdateHandler;
+                PhoenixSocket.UserRemoveUpdateEvent -= UserRemoveUpdateHandler;
+                PhoenixSocket.ContractStartEvent -= ContractStartEventHandler;
+                PhoenixSocket.ContractProcessEvent -= ContractProcessEventHandler;
+                PhoenixSocket.ContractEndEvent -= ContractEndHandler;
+                PhoenixSocket.Disconnect();
+            }
             Thread.Sleep(500);
             PhoenixSocket = null;
         }
@@ -226,6 +240,7 @@ namespace Obbetro
                     OnConnectionUpdateEvent(2, 4);
                 SocketConnected = false;
                 _phoenixChannel = null;
+                _contractChannel = null;
                 PhoenixSocket = null;
                 CreateSocketRequest(_authToken);
             }
