@@ -84,6 +84,7 @@ namespace Obbetro
                 OnConnectionUpdateEvent(2, 4);
             SocketConnected = false;
             Thread.Sleep(500);
+            PhoenixSocketMktWatchAndSnapQuote?.Disconnect();
             PhoenixSocketMktWatchAndSnapQuote = null;
         }
 
