@@ -198,11 +198,11 @@ namespace Obbetro.PrimeApi
             {
                 parsedResponse.Successful = false;
                 // ErrorCode is set only on failure; a successful result leaves it null.
-                parsedResponse.ErrorCode = errorCode.ToString();
+                parsedResponse.ErrorCode = Convert.ToString(errorCode);
             }
-            // A JSON null "message" makes ToString throw here, because TryGetValue returns the
-            // stored null.
-            parsedResponse.Message = message.ToString();
+            // TryGetValue returns a JSON null "message" as null, which Convert.ToString turns into
+            // an empty string.
+            parsedResponse.Message = Convert.ToString(message);
             parsedResponse.ResponseBody = responseData;
             parsedResponse.HTTPCode = statusCode;
 
