@@ -242,9 +242,8 @@ namespace Obbetro.UserControls
                 SetContractFromControl();
 
             }
-            // Expiries load only for names containing OPT or FUT, even though IF and SF names
-            // enabled this box above.
-            if (_cgvParent.Expiry.ContainsKey(sbSymbol) && (cboInstName.Text.Contains("OPT") || cboInstName.Text.Contains("FUT")))
+            // Expiries load for option and future names: OPT, FUT, IF, SF, and IO or SO other than AUCSO.
+            if (_cgvParent.Expiry.ContainsKey(sbSymbol) && (cboInstName.Text.Contains("OPT") || cboInstName.Text.Contains("FUT") || cboInstName.Text.Contains("IF") || cboInstName.Text.Contains("SF") || ((cboInstName.Text.Contains("IO") || cboInstName.Text.Contains("SO")) && !cboInstName.Text.Contains("AUCSO"))))
             {
                 cboExpiry.Items.AddRange(_cgvParent.Expiry[sbSymbol].ToArray());
                 if (cboExpiry.Items.Count > 0)
@@ -259,7 +258,7 @@ namespace Obbetro.UserControls
         private void cboExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(cboExpiry.Text)) return;
-            if (cboInstName.Text.Contains("OPT"))
+            if (cboInstName.Text.Contains("OPT") || ((cboInstName.Text.Contains("IO") || cboInstName.Text.Contains("SO")) && !cboInstName.Text.Contains("AUCSO")))
             {
                 cboStrike.Items.Clear();
 
