@@ -349,6 +349,7 @@ namespace Obbetro.UserControls
             // throws.
             var token = _cgvParent.TradingSymbolTokenMapDictionary[(Exchange)Enum.Parse(typeof(Exchange), cboExng.Text)][cboTradeSymbol.Text];
             var exg = (Exchange)Enum.Parse(typeof(Exchange), cboExng.Text);
+            Contract = null;
             if (_cgvParent.ContractDictionary.ContainsKey(exg))
                 if (_cgvParent.ContractDictionary[exg].ContainsKey(token))
                     Contract = _cgvParent.ContractDictionary[exg][token];
