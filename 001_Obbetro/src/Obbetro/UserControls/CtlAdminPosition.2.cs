@@ -725,6 +725,7 @@ namespace Obbetro.UserControls
                     AdminPosition prevMTM = instrumentList[strkeydic].Where(val => val.ClientId == adminPosition.ClientId && val.Product == adminPosition.Product && val.InstrumentToken == adminPosition.InstrumentToken && val.Exchange == adminPosition.Exchange).FirstOrDefault();
                     if (prevMTM != null)
                     {
+                        adminPosition.mtm = prevMTM.mtm;
                         int index = instrumentList[strkeydic].IndexOf(prevMTM);
                         if (index >= 0)
                         {
