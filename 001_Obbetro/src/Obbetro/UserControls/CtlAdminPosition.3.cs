@@ -16,12 +16,16 @@ namespace Obbetro.UserControls
     {
         private void SubscribeForMarketFeed(string feedKey, Exchange exchange, int token)
         {
-            // Both branches mark the position-update interest as 1. Only a feed key that is not
-            // yet in the dictionary also triggers a scrip feed subscription.
+            // Both branches mark the position-update interest as 1. A feed key that is not yet in
+            // the dictionary, or whose interest was reset to 0, also triggers a scrip feed subscription.
             if (_main.SubscribeInstrumentDictionary.ContainsKey(feedKey))
             {
                 if (_main.SubscribeInstrumentDictionary[feedKey].ContainsKey(MarketDepth.PositionUpdate))
+                {
+                    if (_main.SubscribeInstrumentDictionary[feedKey][MarketDepth.PositionUpdate] == 0)
+                        _main.SubscribeScripFeed(exchange, token);
                     _main.SubscribeInstrumentDictionary[feedKey][MarketDepth.PositionUpdate] = 1;
+                }
                 else
                     _main.SubscribeInstrumentDictionary[feedKey][MarketDepth.PositionUpdate] = 1;
             }
@@ -154,9 +158,10 @@ namespace Obbetro.UserControls
             }
             else
             {
-                // Only the current row is used, so a single order is placed even when several rows
-                // are selected.
-                var row = dgvAdminPosition.CurrentRow;
+                // Each selected row is squared off with its own order.
+                foreach (DataGridViewRow row in dgvAdminPosition.SelectedRows)
+                {
+                contractFiltered = null;
                 var exch = row.Cells["ExchangeSeg"].Value.ToString();
                 var token = Convert.ToInt32(row.Cells["Token"].Value);
                 productType = row.Cells["productType"].Value.ToString();
@@ -447,6 +452,7 @@ namespace Obbetro.UserControls
                 {
                     MessageBox.Show("Square Off can't be performed for Zero holding", Global.AppName);
                 }
+                }
 
             }
 
@@ -615,7 +621,7 @@ namespace Obbetro.UserControls
                     return;
             }
 
-            // Any lookup failure below uses return, which stops the whole loop, so later rows are
+            // Most lookup failures below use return, which stops the whole loop, so later rows are
             // not squared off. Rows before it have already been ordered.
             foreach (DataRow rd1 in dataTable.Rows)
             {
@@ -656,7 +662,7 @@ namespace Obbetro.UserControls
                 else
                 {
                     MessageBox.Show("First add this scrip" + filteredNC.TrdSymbol + " in the market watch");
-                    return;
+                    continue;
                 }
 
 
