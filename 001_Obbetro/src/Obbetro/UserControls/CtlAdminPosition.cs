@@ -283,6 +283,9 @@ namespace Obbetro.UserControls
                     // An empty string is reported when the chosen table has no rows. It then
                     // formats as an empty M2M value instead of a number.
                     object sum_value = string.Empty;
+                    // The lock is the one held while position updates change the tables.
+                    lock (_object)
+                    {
                     if (!Filterflag)
                     {
                         if (dataTable.Rows.Count > 0)
@@ -301,15 +304,16 @@ namespace Obbetro.UserControls
                                 sum_value = rowFilter.Compute("Sum(MarkToMarket)", string.Empty);
                         }
                     }
+                    }
 
                     //Part of ProgressChanged event that will be triggered on the UI thread by calling this reportprogress function.
                     workerThread.ReportProgress(0, sum_value);
                 }
                 catch (Exception)
                 {
-                    // Any exception ends the loop for good, and the worker is not restarted here.
+                    // An exception skips this iteration, and the loop tries again on the next period.
                     // One example is a table being changed by the UI thread during Compute.
-                    return;
+                    continue;
                 }
 
 
@@ -484,11 +488,13 @@ namespace Obbetro.UserControls
         private void OpenSnapQuote()
         {
 
-            // The grid must have rows, but a selected row is not checked here. Enum.Parse and
+            // The grid must have rows and a row must be selected. Enum.Parse and
             // Convert.ToInt32 run on the first selected row's ExchangeSeg and Token values.
             if (dgvAdminPosition.Rows.Count > 0)
             {
                 var instrumentExchange = dgvAdminPosition.SelectedRows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["ExchangeSeg"].Value)).FirstOrDefault();
+                if (instrumentExchange == null)
+                    return;
                 Exchange exchange = (Exchange)Enum.Parse(typeof(Exchange), instrumentExchange);
 
                 var token = dgvAdminPosition.SelectedRows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["Token"].Value)).FirstOrDefault();
