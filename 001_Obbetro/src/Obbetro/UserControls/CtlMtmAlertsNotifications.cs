@@ -80,6 +80,7 @@ namespace Obbetro.UserControls
             dataTable.Columns.Add("clientId", Type.GetType("System.String"));
             dataTable.Columns.Add("message", Type.GetType("System.String"));
             dataTable.Columns.Add("mtm", Type.GetType("System.String"));
+            dataTable.Columns.Add("mtm_value", Type.GetType("System.Double")).ColumnMapping = MappingType.Hidden;
             dataTable.Columns.Add("client_status", Type.GetType("System.String"));
             dataTable.Columns.Add("created_at", Type.GetType("System.String"));
             dataTable.Columns.Add("net_balance", Type.GetType("System.String"));
@@ -134,7 +135,7 @@ namespace Obbetro.UserControls
 
         private void cboFilter_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboFilter.SelectedItem.ToString() == "All")
+            if (cboFilter.SelectedItem != null && cboFilter.SelectedItem.ToString() == "All")
             {
                 dgvAlertsNotifctn.DataSource = dataTable;
             }
@@ -211,7 +212,7 @@ namespace Obbetro.UserControls
                 //condition to check if they have selected all and text box is empty
                 if ((colNameToFilter == "all" || string.IsNullOrEmpty(filterValToSearch)) && dataTable.Rows.Count > 0)
                 {
-                    dataTable.DefaultView.Sort = "mtm";
+                    dataTable.DefaultView.Sort = "mtm_value";
                     dgvAlertsNotifctn.DataSource = dataTable;
                 }
                 else
@@ -226,7 +227,7 @@ namespace Obbetro.UserControls
                         // ToTable copies the matching rows, so the grid shows a snapshot that
                         // later alerts do not update.
                         System.Data.DataTable selected = view.ToTable();
-                        selected.DefaultView.Sort = "mtm";
+                        selected.DefaultView.Sort = "mtm_value";
                         dgvAlertsNotifctn.DataSource = selected;
                     }
                 }
@@ -252,7 +253,7 @@ namespace Obbetro.UserControls
 
         private void CtlMtmAlertsNotifications_Load(object sender, EventArgs e)
         {
-            btnFetchAll.PerformClick();
+            btnFetchAll_Click(btnFetchAll, EventArgs.Empty);
         }
 
         private void btnFetchAll_Click(object sender, EventArgs e)
@@ -279,6 +280,7 @@ namespace Obbetro.UserControls
             mtm_data["clientId"] = mtmAlerts.client_id;
             mtm_data["message"] = mtmAlerts.message;
             mtm_data["mtm"] = string.Format("{0:0.00}", mtmAlerts.mtm_value);
+            mtm_data["mtm_value"] = mtmAlerts.mtm_value;
             mtm_data["client_status"] = mtmAlerts.client_status;
             // created_at is a count of seconds added to Global.UnixBaseTimeOrders and shown in
             // local time; "HH:mm:ss:f" gives tenths, so a time of 14:05:09.37 shows as
