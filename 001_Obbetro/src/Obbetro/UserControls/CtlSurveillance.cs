@@ -95,9 +95,9 @@ namespace Obbetro.UserControls
         {
             fundPositions.Clear();
             mtmSumAllClients = 0.0M;
+            UnSubscribeIntrumentsInPositions();
             subscribedList.Clear();
             _dataRowPositionKeyDic.Clear();
-            UnSubscribeIntrumentsInPositions();
             clientList.Clear();
 
             List<AdminPosition> fetchedPositions = _main._httpCalls.FetchAllPositions(_main.UserId, "NETWISE", UserType.DEALER.ToString());
@@ -407,12 +407,18 @@ namespace Obbetro.UserControls
             // Built from the contract's Exchange and Token1. It finds a list only when these equal
             // the exchange text and InstrumentToken that addInstrument was keyed with.
             string feedKey = exc + "_" + token;
-            if (exchangeTokenWiseAdminPosList.ContainsKey(feedKey))
+            List<AdminPosition> adminPosList;
+            if (exchangeTokenWiseAdminPosList.TryGetValue(feedKey, out adminPosList))
             {
+                List<AdminPosition> snapshot;
+                lock (adminPosList)
+                {
+                    snapshot = adminPosList.ToList();
+                }
                 // ToList takes a snapshot, so addInstrument can change the list on the UI thread
                 // during the loop. Each failure is swallowed so that one position does not abort
                 // the others or surface as an AggregateException.
-                System.Threading.Tasks.Parallel.ForEach(exchangeTokenWiseAdminPosList[feedKey].ToList(), (position) =>
+                System.Threading.Tasks.Parallel.ForEach(snapshot, (position) =>
                 {
                     try
                     {
@@ -492,18 +498,21 @@ namespace Obbetro.UserControls
             }
             else
             {
-                AdminPosition adminPos = exchangeTokenWiseAdminPosList[feedKey].Where(val => val.ClientId == position.ClientId && val.Product == position.Product && val.InstrumentToken == position.InstrumentToken && val.Exchange == position.Exchange).FirstOrDefault();
-                if (adminPos != null)
+                lock (exchangeTokenWiseAdminPosList[feedKey])
                 {
-                    int index = exchangeTokenWiseAdminPosList[feedKey].IndexOf(adminPos);
-                    if (index >= 0)
+                    AdminPosition adminPos = exchangeTokenWiseAdminPosList[feedKey].Where(val => val.ClientId == position.ClientId && val.Product == position.Product && val.InstrumentToken == position.InstrumentToken && val.Exchange == position.Exchange).FirstOrDefault();
+                    if (adminPos != null)
                     {
-                        exchangeTokenWiseAdminPosList[feedKey][index] = position;
+                        int index = exchangeTokenWiseAdminPosList[feedKey].IndexOf(adminPos);
+                        if (index >= 0)
+                        {
+                            exchangeTokenWiseAdminPosList[feedKey][index] = position;
+                        }
                     }
-                }
-                else
-                {
-                    exchangeTokenWiseAdminPosList[feedKey].Add(position);
+                    else
+                    {
+                        exchangeTokenWiseAdminPosList[feedKey].Add(position);
+                    }
                 }
             }
         }
@@ -1458,6 +1467,12 @@ namespace Obbetro.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _main != null)
+            {
+                _main._octopusInstance.MarketDataSource.PriceUpdateEvent -= MarketDataSource_PriceUpdateEvent;
+                _main._octopusInstance.MarketDataSource.FundUpdateEvent -= MarketDataSource_FundUpdate;
+                _main._octopusInstance.MarketDataSource.PositionUpdateEvent -= MarketDataSource_PositionUpdateEvent;
             }
             base.Dispose(disposing);
         }
