@@ -79,7 +79,7 @@ namespace Obbetro.UserControls
             {
                 var changeFlag = false;
 
-                foreach (var clvSelectedExpiry in expiryCB.Items.Cast<object>().Select(t => t.ToString()).Where(clvExpiry => clvExpiry.Contains(_gvExpiry)))
+                foreach (var clvSelectedExpiry in expiryCB.Items.Cast<object>().Select(t => t.ToString()).Where(clvExpiry => clvExpiry.Contains(value)))
                 {
                     expiryCB.Text = (clvSelectedExpiry);
                     changeFlag = true;
@@ -272,7 +272,7 @@ namespace Obbetro.UserControls
             var lclSelectedSeries = instrumentCB.Text.Trim();
             var lclFactor = _gvExchange == Exchange.NFO.ToString() ? 100 : 10000000;
 
-            foreach (var clvDictionaryEntry in _cygvNsecontracts.Where(clvDictionaryEntry => clvDictionaryEntry.Value.Symbol == lclTxtboxSymbol && clvDictionaryEntry.Value.Series == lclSelectedSeries))
+            foreach (var clvDictionaryEntry in _cygvNsecontracts.Where(clvDictionaryEntry => clvDictionaryEntry.Value.Symbol == lclTxtboxSymbol && clvDictionaryEntry.Value.Series == lclSelectedSeries && Convert.ToString(clvDictionaryEntry.Value.StrExpiryDt1).Trim() == _gvExpiry))
             {
                 // Boxed doubles compare by value, so each strike is listed once.
                 if (strikeCB.Items.Contains((double)clvDictionaryEntry.Value.Strike / lclFactor)) continue;
