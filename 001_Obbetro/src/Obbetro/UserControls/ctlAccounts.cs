@@ -436,12 +436,12 @@ namespace Obbetro.UserControls
                
                 double exposureMargin = 0;
 
-                // The total exposure margin adds up every configurable margin whose key contains
-                // this client id text. For example, two entries of 100.50 and 200.25 show as
+                // The total exposure margin adds up every configurable margin whose key starts with
+                // this client id and an underscore. For example, two entries of 100.50 and 200.25 show as
                 // 300.75. When the client has no entries it shows 0.00.
                 foreach (KeyValuePair<string, ConfigurableMargins> kvp in _configurableMarginMap)
                 {
-                    if (kvp.Key.Contains(clientId))
+                    if (kvp.Key.StartsWith(clientId + "_", StringComparison.Ordinal))
                     {
                         exposureMargin += kvp.Value.ExposureMargin;
                     }
@@ -482,7 +482,7 @@ namespace Obbetro.UserControls
 
                 foreach (KeyValuePair<string, ConfigurableMargins> kvp in _configurableMarginMap)
                 {
-                    if (kvp.Key.Contains(clientId))
+                    if (kvp.Key.StartsWith(clientId + "_", StringComparison.Ordinal))
                         configurableMarginsList.Add(kvp.Value);
                 }
                 
@@ -535,9 +535,9 @@ namespace Obbetro.UserControls
                 }
                 _staticMarginMap = tempStaticDic;
 
-                // Configurable entries are dropped when their key contains the client id text,
-                // matching how the exposure total selects them.
-                foreach (var kvp in _configurableMarginMap.Where(kvp => !kvp.Key.Contains(clientId)))
+                // Configurable entries are dropped when their key starts with the client id and an
+                // underscore, matching how the exposure total selects them.
+                foreach (var kvp in _configurableMarginMap.Where(kvp => !kvp.Key.StartsWith(clientId + "_", StringComparison.Ordinal)))
                 {
                     tempConfigurableDic.Add(kvp.Key, kvp.Value);
                 }
