@@ -758,9 +758,9 @@ namespace Obbetro.UserControls
 
                         #region MarketPrice and Price Handling
 
-                        // When the market-price box is enabled, it is forced on here. Market
-                        // orders therefore win over a typed price once LTP is unchecked.
-                        if (squareoffMarketPriceChb.Enabled)
+                        // When the market-price box is enabled but the price field is not, it is
+                        // forced on here. A typed price in an enabled field is kept.
+                        if (squareoffMarketPriceChb.Enabled && !txtPrice.Enabled)
                         {
                             squareoffMarketPriceChb.Checked = true;
                             txtPrice.Enabled = false;
