@@ -330,7 +330,7 @@ namespace Obbetro.http
                     }
                 }
             }
-            else if (response.ResponseBody == null)
+            else
                 message = response.Message;
 
             OnUnAuthorizedAccessEvent(message);
