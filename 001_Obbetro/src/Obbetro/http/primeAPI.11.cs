@@ -38,7 +38,17 @@ namespace Obbetro.http
                 var json_ = result.ResponseBody;
                 // ResponseBody is the reply's "data" value, so this expects "data" to be a JSON
                 // array of objects with "id" and "name".
-                var json = JArray.Parse(json_.ToString());
+                JArray json = new JArray();
+                if (json_ != null)
+                {
+                    try
+                    {
+                        json = JArray.Parse(json_.ToString());
+                    }
+                    catch (JsonReaderException)
+                    {
+                    }
+                }
                 foreach (JToken item in json)
                 {
                     GetGrpClientList gLis = new GetGrpClientList();
