@@ -88,6 +88,10 @@ namespace Obbetro.Tests
             Assert.Equal("Asha Rao", user.Name);
             Assert.Equal("CLIENT", user.UserType);
             Assert.Equal("ABCPR1234K", user.PanNumber);
+
+            // the logged-in user's own role gates the order calls: DEALER_TRADE has no pro orders
+            _api.FetchUserDetails("DEALER1");
+            Assert.Equal("Permisson for cancelling an order is disabled; contact administrator", _api.CancelProOrderRequest("1"));
         }
     }
 }

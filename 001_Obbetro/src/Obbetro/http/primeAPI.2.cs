@@ -23,12 +23,12 @@ namespace Obbetro.http
 
             // The check is skipped entirely when the permission key is absent from the dictionary,
             // so a missing entry counts as allowed.
-            if (bookType == "pending" && UserPermissionsDictionary.ContainsKey("orders_view_pending_orders") && !UserPermissionsDictionary[loginId]["orders_view_pending_orders"])
+            if (bookType == "pending" && UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_view_pending_orders") && !UserPermissionsDictionary[loginId]["orders_view_pending_orders"])
             {
                 message = "Permisson for pending order fetch is disabled; contact administrator";
                 return new List<OrderUpdate>();
             }
-            else if (bookType == "completed" && UserPermissionsDictionary.ContainsKey("orders_view_completed_orders") && !UserPermissionsDictionary[loginId]["orders_view_completed_orders"])
+            else if (bookType == "completed" && UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_view_completed_orders") && !UserPermissionsDictionary[loginId]["orders_view_completed_orders"])
             {
                 message = "Permisson for completed order fetch is disabled; contact administrator";
                 return new List<OrderUpdate>();
@@ -90,11 +90,11 @@ namespace Obbetro.http
                         ExchangeOrderId = ((token as JObject)["exchange_order_id"]).ToString(),
                         Quantity = Convert.ToInt32((token as JObject)["quantity"]),
                         Validity = ((token as JObject)["validity"]).ToString(),
-                        TradePrice = Convert.ToInt32((token as JObject)["trade_price"]),
+                        TradePrice = Convert.ToDouble((token as JObject)["trade_price"]),
                         RejectionReason = ((token as JObject)["rejection_reason"]).ToString(),
                         Exchange = ((token as JObject)["exchange"]).ToString(),
                         DisclosedQuantity = Convert.ToInt32((token as JObject)["disclosed_quantity"]),
-                        AverageTradePrice = Convert.ToInt32((token as JObject)["average_trade_price"]),
+                        AverageTradePrice = Convert.ToDouble((token as JObject)["average_trade_price"]),
                         OmsOrderId = ((token as JObject)["oms_order_id"]).ToString(),
                         Product = ((token as JObject)["product"]).ToString(),
                         Procli = ((token as JObject)["pro_cli"]).ToString(),
@@ -124,7 +124,7 @@ namespace Obbetro.http
         public string CancelOrderRequest(string clientId, string omsOrderNum, string execType) {
 
             message = "";
-            if (UserPermissionsDictionary.ContainsKey("orders_cancel_order") && !UserPermissionsDictionary[loginId]["orders_cancel_order"])
+            if (UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_cancel_order") && !UserPermissionsDictionary[loginId]["orders_cancel_order"])
             {
                 message = "Permisson for cancelling an order is disabled; contact administrator";
                 return message;
@@ -173,7 +173,7 @@ namespace Obbetro.http
         {
             message = "";
 
-            if (UserPermissionsDictionary.ContainsKey("orders_allow_pro_order") && !UserPermissionsDictionary[loginId]["orders_allow_pro_order"])
+            if (UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_allow_pro_order") && !UserPermissionsDictionary[loginId]["orders_allow_pro_order"])
             {
                 message = "Permisson for cancelling an order is disabled; contact administrator";
                 return message;
@@ -217,7 +217,7 @@ namespace Obbetro.http
         {
             message = "";
 
-            if (UserPermissionsDictionary.ContainsKey("orders_modify_order") && !UserPermissionsDictionary[loginId]["orders_modify_order"])
+            if (UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_modify_order") && !UserPermissionsDictionary[loginId]["orders_modify_order"])
             {
                 message = "Permisson to modify an order is disabled; contact administrator";
                 return message;
@@ -293,7 +293,7 @@ namespace Obbetro.http
         {
             message = "";
 
-            if (UserPermissionsDictionary.ContainsKey("orders_allow_pro_order") && !UserPermissionsDictionary[loginId]["orders_allow_pro_order"])
+            if (UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_allow_pro_order") && !UserPermissionsDictionary[loginId]["orders_allow_pro_order"])
             {
                 message = "Permisson to modify a pro order is disabled; contact administrator";
                 return message;
@@ -445,12 +445,12 @@ namespace Obbetro.http
         {
             message = "";
             
-            if (bookType == "pending" && UserPermissionsDictionary.ContainsKey("orders_view_pending_orders") && !UserPermissionsDictionary[loginId]["orders_view_pending_orders"])
+            if (bookType == "pending" && UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_view_pending_orders") && !UserPermissionsDictionary[loginId]["orders_view_pending_orders"])
             {
                 message = "Permisson for pending order fetch is disabled; contact administrator";
                 return new List<OrderUpdate>();
             }
-            else if (bookType == "completed" && UserPermissionsDictionary.ContainsKey("orders_view_completed_orders") && !UserPermissionsDictionary[loginId]["orders_view_completed_orders"])
+            else if (bookType == "completed" && UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_view_completed_orders") && !UserPermissionsDictionary[loginId]["orders_view_completed_orders"])
             {
                 message = "Permisson for completed order fetch is disabled; contact administrator";
                 return new List<OrderUpdate>();
