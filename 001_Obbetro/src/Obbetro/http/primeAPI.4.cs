@@ -63,10 +63,9 @@ namespace Obbetro.http
             }
             else
             {
-                // When PerformRequest returns null, this.message is left unchanged. The value
-                // returned and passed to the event is then the text from the previous call on this
-                // instance.
-                if (httpResponse != null) this.message = httpResponse.Message;
+                // When PerformRequest returns null, this.message is cleared. The value returned and
+                // passed to the event is then empty.
+                this.message = httpResponse != null ? httpResponse.Message : "";
             }                
 
             // This is raised on every path, success included, with the current message. Any
