@@ -383,7 +383,7 @@ namespace Obbetro.http
             {
                 var requestString = JsonConvert.SerializeObject(new DealerRoleTypeUpdateRequest
                 {
-                    name = newlyCreatedRolePermissions.RoleName,
+                    name = dealerRoleName,
                     permissions = new dealerRolePermissions
                     {
                         backoffice_upload_trades = newlyCreatedRolePermissions.BackOfficeUploadTrades,
@@ -419,7 +419,14 @@ namespace Obbetro.http
                         positions_view_netwise = newlyCreatedRolePermissions.PositionsViewNetwise,
                         rms_view_client_limit = newlyCreatedRolePermissions.RmsViewClientLimit,
                         role_remove_role = newlyCreatedRolePermissions.RoleRemoveRole,
-                        admin_add_client = newlyCreatedRolePermissions.AdminAddClient
+                        admin_add_client = newlyCreatedRolePermissions.AdminAddClient,
+                        orders_allow_pro_order = newlyCreatedRolePermissions.OrdersAllowProOrders,
+                        admin_assign_client = newlyCreatedRolePermissions.AdminAssignClient,
+                        rms_create_template = newlyCreatedRolePermissions.RmsCreateTemplate,
+                        rms_assign_template = newlyCreatedRolePermissions.RmsAssignTemplate,
+                        rms_create_surveillance = newlyCreatedRolePermissions.RmsCreateSurveillance,
+                        rms_fetch_surveillance = newlyCreatedRolePermissions.RmsFetchSurveillance,
+                        rms_reset_surveillance = newlyCreatedRolePermissions.RmsResetSurveillance
                     }
                 });
                 streamWriter.Write(requestString);
@@ -476,13 +483,20 @@ namespace Obbetro.http
                 newCreatedRoleInfo.RmsViewClientLimit = newlyCreatedRolePermissions.RmsViewClientLimit;
                 newCreatedRoleInfo.RoleRemoveRole = newlyCreatedRolePermissions.RoleRemoveRole;
                 newCreatedRoleInfo.AdminAddClient = newlyCreatedRolePermissions.AdminAddClient;
+                newCreatedRoleInfo.OrdersAllowProOrders = newlyCreatedRolePermissions.OrdersAllowProOrders;
+                newCreatedRoleInfo.AdminAssignClient = newlyCreatedRolePermissions.AdminAssignClient;
+                newCreatedRoleInfo.RmsCreateTemplate = newlyCreatedRolePermissions.RmsCreateTemplate;
+                newCreatedRoleInfo.RmsAssignTemplate = newlyCreatedRolePermissions.RmsAssignTemplate;
+                newCreatedRoleInfo.RmsCreateSurveillance = newlyCreatedRolePermissions.RmsCreateSurveillance;
+                newCreatedRoleInfo.RmsFetchSurveillance = newlyCreatedRolePermissions.RmsFetchSurveillance;
+                newCreatedRoleInfo.RmsResetSurveillance = newlyCreatedRolePermissions.RmsResetSurveillance;
                 roleNametoPermissionMap.Add(newCreatedRoleInfo.RoleName, newCreatedRoleInfo);
             }
             else
             {
                 if (response != null) message = response.Message;
-                // This is keyed by the method argument, not by the RoleName that was actually sent
-                // in the body.
+                // This is keyed by the method argument, which is the name that was sent in the
+                // body.
                 roleNametoPermissionMap.Add(dealerRoleName, null);
             }
             OnUnAuthorizedAccessEvent(message);
