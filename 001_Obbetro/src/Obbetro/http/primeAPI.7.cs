@@ -140,26 +140,26 @@ namespace Obbetro.http
                         // The null check covers a missing key. A JSON null renders as an empty
                         // string and is skipped too, leaving the property at its default.
                         if (jt["buy_side_margin_percentage"] != null && !string.IsNullOrEmpty(jt["buy_side_margin_percentage"].ToString()))
-                            tempData.BuySideClientMarginPercentage = (decimal)(int)jt["buy_side_margin_percentage"];
+                            tempData.BuySideClientMarginPercentage = (decimal)jt["buy_side_margin_percentage"];
                         if (jt["sell_side_margin_percentage"] != null && !string.IsNullOrEmpty(jt["sell_side_margin_percentage"].ToString()))
-                            tempData.SellSideClientMarginPercentage = (decimal)(int)jt["sell_side_margin_percentage"];
+                            tempData.SellSideClientMarginPercentage = (decimal)jt["sell_side_margin_percentage"];
                         if (jt["mis_buy_leverage"] != null && !string.IsNullOrEmpty(jt["mis_buy_leverage"].ToString()))
                             tempData.MisBuyLeverage = (double)jt["mis_buy_leverage"];
                         if (jt["mis_sell_leverage"] != null && !string.IsNullOrEmpty(jt["mis_sell_leverage"].ToString()))
                             tempData.MisSellLeverage = (double)jt["mis_sell_leverage"];
-                        if (jt.Contains("mis_square_off_enabled") && jt["mis_square_off_enabled"] != null)
+                        if (jt["mis_square_off_enabled"] != null && jt["mis_square_off_enabled"].Type != JTokenType.Null)
                             tempData.SquareOffTimeEnabled = (bool)jt["mis_square_off_enabled"];
-                        if (jt.Contains("mis_square_off_time_cat_a") && jt["mis_square_off_time_cat_a"] != null)
+                        if (jt["mis_square_off_time_cat_a"] != null && jt["mis_square_off_time_cat_a"].Type != JTokenType.Null)
                             tempData.SquareOffTimeA = (string)jt["mis_square_off_time_cat_a"];
-                        if (jt.Contains("mis_square_off_time_cat_b") && jt["mis_square_off_time_cat_b"] != null)
+                        if (jt["mis_square_off_time_cat_b"] != null && jt["mis_square_off_time_cat_b"].Type != JTokenType.Null)
                             tempData.SquareOffTimeB = (string)jt["mis_square_off_time_cat_b"];
-                        if (jt.Contains("mis_square_off_time_cat_c") && jt["mis_square_off_time_cat_c"] != null)
+                        if (jt["mis_square_off_time_cat_c"] != null && jt["mis_square_off_time_cat_c"].Type != JTokenType.Null)
                             tempData.SquareOffTimeC = (string)jt["mis_square_off_time_cat_c"];
-                        if (jt.Contains("mis_square_off_time_cat_d") && jt["mis_square_off_time_cat_d"] != null)
+                        if (jt["mis_square_off_time_cat_d"] != null && jt["mis_square_off_time_cat_d"].Type != JTokenType.Null)
                             tempData.SquareOffTimeD = (string)jt["mis_square_off_time_cat_d"];
                         // multiplier_balance is optional in this method only. The other two
                         // fetches cast it unconditionally and throw when it is absent.
-                        if (jt.Contains("multiplier_balance") && jt["multiplier_balance"] != null)
+                        if (jt["multiplier_balance"] != null && jt["multiplier_balance"].Type != JTokenType.Null)
                             tempData.Multiplier = (decimal)jt["multiplier_balance"];
 
                         // Composite key, for example name "gold", exchange NSE, series EQ, product
@@ -466,12 +466,11 @@ namespace Obbetro.http
                         tempData.DailyGrossSellValueEnabled = (bool)jt["daily_gross_sell_value_enabled"];
                         tempData.MtmLossLimitEnabled = (bool)jt["mtm_loss_enabled"];
                         tempData.MtmLossLimitValue = (double)jt["mtm_loss_limit"];
-                        // The int conversion means a fractional percentage arrives without its
-                        // fraction. A missing key throws because there is no null check.
+                        // A missing key throws because there is no null check.
                         if (!string.IsNullOrEmpty(jt["buy_side_margin_percentage"].ToString()))
-                            tempData.BuySideClientMarginPercentage = (decimal)(int)jt["buy_side_margin_percentage"];
+                            tempData.BuySideClientMarginPercentage = (decimal)jt["buy_side_margin_percentage"];
                         if (!string.IsNullOrEmpty(jt["sell_side_margin_percentage"].ToString()))
-                            tempData.SellSideClientMarginPercentage = (decimal)(int)jt["sell_side_margin_percentage"];
+                            tempData.SellSideClientMarginPercentage = (decimal)jt["sell_side_margin_percentage"];
                         if (!string.IsNullOrEmpty(jt["mis_buy_leverage"].ToString()))
                             tempData.MisBuyLeverage = (double)jt["mis_buy_leverage"];
                         if (!string.IsNullOrEmpty(jt["mis_sell_leverage"].ToString()))
