@@ -453,20 +453,20 @@ namespace Obbetro.http
             request.Headers["X-Authorization-Token"] = authToken;
             request.Proxy = null;
 
-            using (var streamWriter = new StreamWriter(request.GetRequestStream()))
-            {
-                var paswordResetVm = new PasswordReset();
-                paswordResetVm.client_id = clientid;
-                paswordResetVm.new_password = newPassword;
-                string json = JsonConvert.SerializeObject(paswordResetVm);
-                streamWriter.Write(json);
-                streamWriter.Flush();
-                streamWriter.Close();
-            }
-            if (_httpPortalInstance == null) return false;
 // Using Try & catch to resolve connect faiure & time out.
             try
             {
+                using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+                {
+                    var paswordResetVm = new PasswordReset();
+                    paswordResetVm.client_id = clientid;
+                    paswordResetVm.new_password = newPassword;
+                    string json = JsonConvert.SerializeObject(paswordResetVm);
+                    streamWriter.Write(json);
+                    streamWriter.Flush();
+                    streamWriter.Close();
+                }
+                if (_httpPortalInstance == null) return false;
                 Obbetro.PrimeApi.ObbetroHttpResponse response = _httpPortalInstance.PerformRequest(request);
                 if (response != null && response.Successful)
                 {
@@ -602,7 +602,7 @@ namespace Obbetro.http
                 userData.Sex = responseDictionary["sex"].ToString();
                 if (responseDictionary["state"] != null) userData.State = responseDictionary["state"].ToString();
                 userData.Status = responseDictionary["status"].ToString();
-                userData.TwoFaEnabled = responseDictionary["twofa_enabled"].ToString() == "true";
+                userData.TwoFaEnabled = string.Equals(responseDictionary["twofa_enabled"].ToString(), "true", StringComparison.OrdinalIgnoreCase);
                 userData.UserType = responseDictionary["user_type"].ToString();
             }
             else
