@@ -53,13 +53,13 @@ namespace Obbetro {
 
 		#region Public methods
 
-		public void BufferWrite(object cyfvData)
+		public void BufferWrite(object data)
 		{
 			_writeslotsem.WaitOne();
 			// The index lock is taken only after a slot is secured, so a thread blocked on a full
 			// or empty buffer never holds it.
 			_semlock.WaitOne();
-			_buffobjects[_writeIndex] = cyfvData;
+			_buffobjects[_writeIndex] = data;
 			 IncrementWriteIndex();
 			_semlock.Release();
 			_readslotsem.Release();
@@ -69,11 +69,11 @@ namespace Obbetro {
 	    {
 	        _readslotsem.WaitOne();
 	        _semlock.WaitOne();
-	        object rfc = _buffobjects[_readIndex];
+	        object data = _buffobjects[_readIndex];
 	        IncrementReadIndex();
 	        _semlock.Release();
 	        _writeslotsem.Release();
-	        return rfc;
+	        return data;
 	    }
 
 		

@@ -9,10 +9,10 @@ namespace Obbetro
     {
         void Connect();
 
-        bool Update(string cfvQueryDelete, string cyfpQueryInsert);
+        bool Update(string deleteQuery, string insertQuery);
 
-        bool Delete(string cfvQuery);
+        bool Delete(string query);
 
-        SQLiteDataReader Select(string cyfpQuery);
+        SQLiteDataReader Select(string query);
     }
 }

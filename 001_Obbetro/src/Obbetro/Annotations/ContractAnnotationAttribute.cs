@@ -9,15 +9,15 @@ namespace Obbetro.Annotations
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = true)]
     public sealed class ContractAnnotationAttribute : Attribute
     {
-        public ContractAnnotationAttribute([NotNull] string fdt) : this(fdt, false) { }
+        public ContractAnnotationAttribute([NotNull] string contract) : this(contract, false) { }
 
-        public ContractAnnotationAttribute([NotNull] string fdt, bool forceFullStates)
+        public ContractAnnotationAttribute([NotNull] string contract, bool forceFullStates)
         {
-            FDT = fdt;
+            Contract = contract;
             ForceFullStates = forceFullStates;
         }
 
-        public string FDT { get; private set; }
+        public string Contract { get; private set; }
 
         public bool ForceFullStates { get; private set; }
     }

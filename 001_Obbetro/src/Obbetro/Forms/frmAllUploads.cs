@@ -737,8 +737,7 @@ namespace Obbetro.Forms
             }
             catch (Exception ex)
             {
-                string emsg = ex.Message;
-                MessageBox.Show(emsg);
+                MessageBox.Show(ex.Message);
                 listOfHoldings.Clear();
             }
         }

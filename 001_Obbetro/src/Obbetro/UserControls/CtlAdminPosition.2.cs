@@ -612,7 +612,7 @@ namespace Obbetro.UserControls
                 dr["NetSellQty"] = Convert.ToDecimal(nSq);
                 dr["NetQty"] = Convert.ToDecimal(adminPosition.NetQuantity);
 
-                string expiryDate;
+                string mtmKey;
 
                 if (contract.Exchange == Exchange.MCX)
                 {
@@ -690,23 +690,23 @@ namespace Obbetro.UserControls
 
 
                 // Key exchange_token_product; calculateMTM writes to the same key.
-                expiryDate = adminPosition.Exchange + "_" + adminPosition.InstrumentToken.ToString() + "_" + adminPosition.Product;
+                mtmKey = adminPosition.Exchange + "_" + adminPosition.InstrumentToken.ToString() + "_" + adminPosition.Product;
                 // Every position gets a zero MTM slot under its client before any tick arrives,
                 // since calculateMTM only updates existing slots.
                 if (!_main.MTMPerClient.ContainsKey(clientId))
                 {
                     _main.MTMPerClient.Add(clientId, new Dictionary<string, decimal>());
-                    if (!_main.MTMPerClient[clientId].ContainsKey(expiryDate))
+                    if (!_main.MTMPerClient[clientId].ContainsKey(mtmKey))
                     {
-                        _main.MTMPerClient[clientId].Add(expiryDate, decimal.Zero);
+                        _main.MTMPerClient[clientId].Add(mtmKey, decimal.Zero);
                     }
                 }
 
                 else
                 {
-                    if (!_main.MTMPerClient[clientId].ContainsKey(expiryDate))
+                    if (!_main.MTMPerClient[clientId].ContainsKey(mtmKey))
                     {
-                        _main.MTMPerClient[clientId].Add(expiryDate, decimal.Zero);
+                        _main.MTMPerClient[clientId].Add(mtmKey, decimal.Zero);
                     }
                 }
                 if (!_main.ClientCummulativeMTMDicAdmin.ContainsKey(clientId))

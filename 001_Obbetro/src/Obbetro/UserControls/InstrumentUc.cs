@@ -23,7 +23,7 @@ namespace Obbetro.UserControls
         private Dictionary<string, List<string>> _cgvStgyWatch;
         private int _gvStrike;
         private string _gvSymbol;
-        private Dictionary<int, Contract> _cygvNsecontracts;
+        private Dictionary<int, Contract> _gvNsecontracts;
         #endregion
 
         #region Properties...
@@ -201,9 +201,9 @@ namespace Obbetro.UserControls
         /// this once: each call attaches every handler again, and each event then runs once per
         /// call.
         /// </summary>
-        public void InitializeInstrumentUc(Dictionary<int, Contract> cygvNsecontracts, Dictionary<string, List<string>> stgyWatch)
+        public void InitializeInstrumentUc(Dictionary<int, Contract> nseContracts, Dictionary<string, List<string>> stgyWatch)
         {
-            _cygvNsecontracts = cygvNsecontracts;
+            _gvNsecontracts = nseContracts;
             _cgvStgyWatch = stgyWatch;
 
             RefreshComboBoxes();
@@ -272,7 +272,7 @@ namespace Obbetro.UserControls
             var lclSelectedSeries = instrumentCB.Text.Trim();
             var lclFactor = _gvExchange == Exchange.NFO.ToString() ? 100 : 10000000;
 
-            foreach (var clvDictionaryEntry in _cygvNsecontracts.Where(clvDictionaryEntry => clvDictionaryEntry.Value.Symbol == lclTxtboxSymbol && clvDictionaryEntry.Value.Series == lclSelectedSeries && Convert.ToString(clvDictionaryEntry.Value.StrExpiryDt1).Trim() == _gvExpiry))
+            foreach (var clvDictionaryEntry in _gvNsecontracts.Where(clvDictionaryEntry => clvDictionaryEntry.Value.Symbol == lclTxtboxSymbol && clvDictionaryEntry.Value.Series == lclSelectedSeries && Convert.ToString(clvDictionaryEntry.Value.StrExpiryDt1).Trim() == _gvExpiry))
             {
                 // Boxed doubles compare by value, so each strike is listed once.
                 if (strikeCB.Items.Contains((double)clvDictionaryEntry.Value.Strike / lclFactor)) continue;
@@ -297,7 +297,7 @@ namespace Obbetro.UserControls
             expiryCB.Items.Clear();
 
             var lclSelectedItem = instrumentCB.Text.Trim();
-            foreach (var clvDictionaryEntry in _cygvNsecontracts.Where(clvDictionaryEntry => clvDictionaryEntry.Value.Symbol == lclOldSymbol && clvDictionaryEntry.Value.Series == lclSelectedItem))
+            foreach (var clvDictionaryEntry in _gvNsecontracts.Where(clvDictionaryEntry => clvDictionaryEntry.Value.Symbol == lclOldSymbol && clvDictionaryEntry.Value.Series == lclSelectedItem))
             {
                 if (expiryCB.Items.Contains(clvDictionaryEntry.Value.StrExpiryDt1)) continue;
                 expiryCB.Items.Add(clvDictionaryEntry.Value.StrExpiryDt1);
