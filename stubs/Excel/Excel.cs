@@ -1,6 +1,6 @@
 // Stand-in for the Microsoft Excel COM automation objects (Microsoft.Office.Interop.Excel: Application,
 // Workbook, XlSaveAsAccessMode), which cannot be created under Mono on Linux. Written from the callers
-// (frmBranchLimit.btnUpload_Click and the interop interfaces in 001_Obbetro/src/Microsoft/Office/Interop/Excel).
+// (frmBranchLimit.btnUpload_Click and the interop interfaces in Microsoft/Office/Interop/Excel).
 // The classes implement those existing interfaces with plain managed objects: Workbooks.Open reads the text file,
 // splitting rows by line and cells by the Delimiter argument (comma when none is given); SaveAs/SaveCopyAs write
 // the sheet back as delimited text.
