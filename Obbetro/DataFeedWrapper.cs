@@ -64,76 +64,76 @@ namespace Obbetro
                 
             lock (_priceLock)
             {
-            // The first tick for a key is stored whole, both as the live quote and as the
-            // first-packet snapshot.
-            if (!PriceUpdates.ContainsKey(key))
-            {
-                PriceUpdates.Add(key, data);
-                // Both dictionaries hold the same object, so later merges into PriceUpdates also
-                // change FeedFirstPacket.
-                FeedFirstPacket.Add(key, data);
-                LetsLog(key);
-            }
-            else
-            {
-                if (!FeedFirstPacket.ContainsKey(key))
+                // The first tick for a key is stored whole, both as the live quote and as the
+                // first-packet snapshot.
+                if (!PriceUpdates.ContainsKey(key))
                 {
-                    PriceUpdates[key].Exchange = data.Exchange;
-                    PriceUpdates[key].InstrumentCode = data.InstrumentCode;
-                    PriceUpdates[key].TradingSymbol = data.TradingSymbol;
-                    FeedFirstPacket.Add(key, PriceUpdates[key]);
+                    PriceUpdates.Add(key, data);
+                    // Both dictionaries hold the same object, so later merges into PriceUpdates also
+                    // change FeedFirstPacket.
+                    FeedFirstPacket.Add(key, data);
                     LetsLog(key);
                 }
-                // Later ticks only overwrite fields that are positive, so a zero or negative value
-                // keeps the previous one.
-                if (data.LastTradePrice > 0)
-                    PriceUpdates[key].LastTradePrice = data.LastTradePrice;
-                if (data.AskPrice > 0)
-                    PriceUpdates[key].AskPrice = data.AskPrice;
-                if (data.AskQty > 0)
-                    PriceUpdates[key].AskQty = data.AskQty;
-                if (data.BidPrice > 0)
-                    PriceUpdates[key].BidPrice = data.BidPrice;
-                if (data.BidQty > 0)
-                    PriceUpdates[key].BidQty = data.BidQty;
-                if (data.OpenPrice > 0)
-                    PriceUpdates[key].OpenPrice = data.OpenPrice;
-                if (data.ClosePrice > 0)
-                    PriceUpdates[key].ClosePrice = data.ClosePrice;
-                if (data.LowPrice > 0)
-                    PriceUpdates[key].LowPrice = data.LowPrice;
-                if (data.HighPrice > 0)
-                    PriceUpdates[key].HighPrice = data.HighPrice;
-                if (data.TradeVolume > 0)
-                    PriceUpdates[key].TradeVolume = data.TradeVolume;
-                if (data.LastTradeQuantity > 0)
-                    PriceUpdates[key].LastTradeQuantity = data.LastTradeQuantity;
-                if (data.TotalBuyQty > 0)
-                    PriceUpdates[key].TotalBuyQty = data.TotalBuyQty;
-                if (data.TotalSellQty > 0)
-                    PriceUpdates[key].TotalSellQty = data.TotalSellQty;
-                if (data.AvgTradePrice > 0)
-                    PriceUpdates[key].AvgTradePrice = data.AvgTradePrice;
-                if (data.LastTradeTime > 0)
-                    PriceUpdates[key].LastTradeTime = data.LastTradeTime;
-                if (data.ExchangeTimestamp > 0)
-                    PriceUpdates[key].ExchangeTimestamp = data.ExchangeTimestamp;
-                if (data.HighDpr > 0)
+                else
                 {
-                    // The contract's limits are cut to whole numbers by the int cast, e.g. 123.75
-                    // becomes 123, while the quote keeps the unrounded value.
-                    currentContract.HighDpr = (decimal) ((int) data.HighDpr);
-                    PriceUpdates[key].HighDpr = (data.HighDpr);
+                    if (!FeedFirstPacket.ContainsKey(key))
+                    {
+                        PriceUpdates[key].Exchange = data.Exchange;
+                        PriceUpdates[key].InstrumentCode = data.InstrumentCode;
+                        PriceUpdates[key].TradingSymbol = data.TradingSymbol;
+                        FeedFirstPacket.Add(key, PriceUpdates[key]);
+                        LetsLog(key);
+                    }
+                    // Later ticks only overwrite fields that are positive, so a zero or negative value
+                    // keeps the previous one.
+                    if (data.LastTradePrice > 0)
+                        PriceUpdates[key].LastTradePrice = data.LastTradePrice;
+                    if (data.AskPrice > 0)
+                        PriceUpdates[key].AskPrice = data.AskPrice;
+                    if (data.AskQty > 0)
+                        PriceUpdates[key].AskQty = data.AskQty;
+                    if (data.BidPrice > 0)
+                        PriceUpdates[key].BidPrice = data.BidPrice;
+                    if (data.BidQty > 0)
+                        PriceUpdates[key].BidQty = data.BidQty;
+                    if (data.OpenPrice > 0)
+                        PriceUpdates[key].OpenPrice = data.OpenPrice;
+                    if (data.ClosePrice > 0)
+                        PriceUpdates[key].ClosePrice = data.ClosePrice;
+                    if (data.LowPrice > 0)
+                        PriceUpdates[key].LowPrice = data.LowPrice;
+                    if (data.HighPrice > 0)
+                        PriceUpdates[key].HighPrice = data.HighPrice;
+                    if (data.TradeVolume > 0)
+                        PriceUpdates[key].TradeVolume = data.TradeVolume;
+                    if (data.LastTradeQuantity > 0)
+                        PriceUpdates[key].LastTradeQuantity = data.LastTradeQuantity;
+                    if (data.TotalBuyQty > 0)
+                        PriceUpdates[key].TotalBuyQty = data.TotalBuyQty;
+                    if (data.TotalSellQty > 0)
+                        PriceUpdates[key].TotalSellQty = data.TotalSellQty;
+                    if (data.AvgTradePrice > 0)
+                        PriceUpdates[key].AvgTradePrice = data.AvgTradePrice;
+                    if (data.LastTradeTime > 0)
+                        PriceUpdates[key].LastTradeTime = data.LastTradeTime;
+                    if (data.ExchangeTimestamp > 0)
+                        PriceUpdates[key].ExchangeTimestamp = data.ExchangeTimestamp;
+                    if (data.HighDpr > 0)
+                    {
+                        // The contract's limits are cut to whole numbers by the int cast, e.g. 123.75
+                        // becomes 123, while the quote keeps the unrounded value.
+                        currentContract.HighDpr = (decimal) ((int) data.HighDpr);
+                        PriceUpdates[key].HighDpr = (data.HighDpr);
+                    }
+                    if (data.LowDpr > 0)
+                    {
+                        currentContract.LowDpr = (decimal)((int)data.LowDpr);
+                        PriceUpdates[key].LowDpr = (data.LowDpr);
+                    }
+                    // Open interest is always copied, even when zero.
+                    PriceUpdates[key].CurrentOpenInterest = data.CurrentOpenInterest;
+                    PriceUpdates[key].InitialOpenInterest = data.InitialOpenInterest;
                 }
-                if (data.LowDpr > 0)
-                {
-                    currentContract.LowDpr = (decimal)((int)data.LowDpr);
-                    PriceUpdates[key].LowDpr = (data.LowDpr);
-                }
-                // Open interest is always copied, even when zero.
-                PriceUpdates[key].CurrentOpenInterest = data.CurrentOpenInterest;
-                PriceUpdates[key].InitialOpenInterest = data.InitialOpenInterest;
-            }
             }
         }
 

@@ -161,297 +161,297 @@ namespace Obbetro.UserControls
                 // Each selected row is squared off with its own order.
                 foreach (DataGridViewRow row in dgvAdminPosition.SelectedRows)
                 {
-                contractFiltered = null;
-                var exch = row.Cells["ExchangeSeg"].Value.ToString();
-                var token = Convert.ToInt32(row.Cells["Token"].Value);
-                productType = row.Cells["productType"].Value.ToString();
-                clientId = row.Cells["clientId"].Value.ToString();
-                var pro_cli = row.Cells["pro/cli"].Value.ToString();
-                var positionType = (string)null;
-                // positionType stays null when the pro/cli cell is neither PROP nor CLIENT.
-                if (pro_cli.ToUpper() == ProCli.PROP.ToString())
-                    positionType = ProCli.PROP.ToString();
-                else if (pro_cli.ToUpper() == ProCli.CLIENT.ToString())
-                    positionType = ProCli.CLIENT.ToString();
-                // Positions are grouped by "exchange_token", and the client and product pick the
-                // single entry within that group.
-                if (instrumentList.ContainsKey(exch + "_" + token.ToString()))
-                {
-                    var list = instrumentList[exch + "_" + token.ToString()];
-                    item = list.Where(item1 => item1.Product == productType && item1.ClientId == clientId).FirstOrDefault();
-                }
-                else
-                {
-                    return;
-                }
-
-                if (item == null)
-                    return;
-
-                var exchType = (Exchange) Enum.Parse(typeof (Exchange), item.Exchange);
-                var symbolId = item.InstrumentToken;
-
-                if (_main.ContractDictionary.ContainsKey(exchType) && _main.ContractDictionary[exchType].ContainsKey(symbolId))
-                    contractFiltered = _main.ContractDictionary[exchType][symbolId];
-                if (contractFiltered == null)
-                    return;
-
-
-                var formatPrf = contractFiltered.Precision == 4 ? "{0:0.0000}" : "{0:0.00}";
-
-                MarketData md;
-                var hashIndex = item.Exchange + "_" + item.InstrumentToken;
-
-                // A price is required from the live feed, so the scrip must already be subscribed
-                // through the market watch.
-                if (_main.DataFeed.PriceUpdates.ContainsKey(hashIndex))
-                    md = _main.DataFeed.PriceUpdates[hashIndex];
-                else
-                {
-                    MessageBox.Show("First add this scrip" + contractFiltered.TrdSymbol + " in the market watch");
-                    return;
-                }
-
-                try
-                {
-                    nQty = Convert.ToInt32(row.Cells["NetQty"].Value);
-
-                    if (nQty == 0)
+                    contractFiltered = null;
+                    var exch = row.Cells["ExchangeSeg"].Value.ToString();
+                    var token = Convert.ToInt32(row.Cells["Token"].Value);
+                    productType = row.Cells["productType"].Value.ToString();
+                    clientId = row.Cells["clientId"].Value.ToString();
+                    var pro_cli = row.Cells["pro/cli"].Value.ToString();
+                    var positionType = (string)null;
+                    // positionType stays null when the pro/cli cell is neither PROP nor CLIENT.
+                    if (pro_cli.ToUpper() == ProCli.PROP.ToString())
+                        positionType = ProCli.PROP.ToString();
+                    else if (pro_cli.ToUpper() == ProCli.CLIENT.ToString())
+                        positionType = ProCli.CLIENT.ToString();
+                    // Positions are grouped by "exchange_token", and the client and product pick the
+                    // single entry within that group.
+                    if (instrumentList.ContainsKey(exch + "_" + token.ToString()))
                     {
-                        // A zero net quantity only stops here for a single selection; otherwise
-                        // netQty stays 0 and the "Zero holding" message is shown at the end.
-                        if (selectedRowsCount == 1)
-                        {
-                            MessageBox.Show("Net Qty is Zero. No standing postion to square-off.", Global.AppName);
-                            return;
-                        }
+                        var list = instrumentList[exch + "_" + token.ToString()];
+                        item = list.Where(item1 => item1.Product == productType && item1.ClientId == clientId).FirstOrDefault();
                     }
-                }
-                catch (Exception)
-                {
-                    MessageBox.Show("Enter acceptable integer values as quantity.", Global.AppName);
-                    return;
-                }
-                productType = row.Cells["productType"].Value.ToString();
+                    else
+                    {
+                        return;
+                    }
 
-                if (nQty != 0)
-                    side = nQty > 0 ? _sell : _buy;
+                    if (item == null)
+                        return;
 
-                if (contractFiltered == null || md == null || item == null)
-                {
-                    MessageBox.Show("Select a row to squareoff position", Global.AppName);
-                    return;
-                }
-                // CO and BO positions are never squared off from this screen.
-                if (productType == "CO" || productType == "BO")
-                {
-                    MessageBox.Show("Cannot square-off CO/BO orders", Global.AppName);
-                    return;                    
-                }
+                    var exchType = (Exchange) Enum.Parse(typeof (Exchange), item.Exchange);
+                    var symbolId = item.InstrumentToken;
 
-                // Feed prices are scaled integers. For example, precision 2 gives a factor of 100.
-                var priceFactor = Math.Pow(10, contractFiltered.Precision);
-                var multiplier = contractFiltered.Multiplier > 0 ? contractFiltered.Multiplier : 1;
+                    if (_main.ContractDictionary.ContainsKey(exchType) && _main.ContractDictionary[exchType].ContainsKey(symbolId))
+                        contractFiltered = _main.ContractDictionary[exchType][symbolId];
+                    if (contractFiltered == null)
+                        return;
 
-                int actualLots = 0;
-                if (!chkSqOffQty.Checked)
-                {
+
+                    var formatPrf = contractFiltered.Precision == 4 ? "{0:0.0000}" : "{0:0.00}";
+
+                    MarketData md;
+                    var hashIndex = item.Exchange + "_" + item.InstrumentToken;
+
+                    // A price is required from the live feed, so the scrip must already be subscribed
+                    // through the market watch.
+                    if (_main.DataFeed.PriceUpdates.ContainsKey(hashIndex))
+                        md = _main.DataFeed.PriceUpdates[hashIndex];
+                    else
+                    {
+                        MessageBox.Show("First add this scrip" + contractFiltered.TrdSymbol + " in the market watch");
+                        return;
+                    }
+
                     try
                     {
-                        netQty = Convert.ToInt32(txtQty.Text.Trim());
-                        // The entered quantity is capped at the size of the open position. For
-                        // example, 500 entered against a net quantity of -300 becomes 300.
-                        netQty = netQty > Math.Abs(nQty) ? Math.Abs(nQty) : netQty;
-                        if (contractFiltered.Exchange == Exchange.MCX)
+                        nQty = Convert.ToInt32(row.Cells["NetQty"].Value);
+
+                        if (nQty == 0)
                         {
-                            // For MCX this evaluates to netQty itself. For example, 3 with LotSize
-                            // 100 gives 3, so the rounding check below leaves the quantity
-                            // unchanged.
-                            actualLots = netQty * contractFiltered.LotSize / contractFiltered.LotSize;
-                        }
-                        else
-                            actualLots = netQty / contractFiltered.LotSize;
-                        // Outside MCX the quantity is rounded down to whole lots. For example, 130
-                        // with LotSize 50 gives 2 lots, so 100 is ordered. A value under one lot
-                        // becomes 0.
-                        if (netQty - actualLots * contractFiltered.LotSize > 0)
-                            netQty = actualLots * contractFiltered.LotSize;
-                        
-                        // Only a warning is shown here; netQty of 0 then falls through to the
-                        // "Zero holding" message instead of placing an order.
-                        if (netQty == 0)
-                        {
+                            // A zero net quantity only stops here for a single selection; otherwise
+                            // netQty stays 0 and the "Zero holding" message is shown at the end.
                             if (selectedRowsCount == 1)
-                                MessageBox.Show("Quantity must be a  multiple of lot size", Global.AppName);
+                            {
+                                MessageBox.Show("Net Qty is Zero. No standing postion to square-off.", Global.AppName);
+                                return;
+                            }
                         }
                     }
                     catch (Exception)
                     {
                         MessageBox.Show("Enter acceptable integer values as quantity.", Global.AppName);
-                        txtQty.SelectAll();
-                        txtQty.Focus();
                         return;
                     }
-                }
-                else
-                {
-                    if (contractFiltered.Exchange == Exchange.MCX)
+                    productType = row.Cells["productType"].Value.ToString();
+
+                    if (nQty != 0)
+                        side = nQty > 0 ? _sell : _buy;
+
+                    if (contractFiltered == null || md == null || item == null)
                     {
-                        netQty = Math.Abs(nQty);
-                        actualLots = netQty * contractFiltered.LotSize / contractFiltered.LotSize;
+                        MessageBox.Show("Select a row to squareoff position", Global.AppName);
+                        return;
+                    }
+                    // CO and BO positions are never squared off from this screen.
+                    if (productType == "CO" || productType == "BO")
+                    {
+                        MessageBox.Show("Cannot square-off CO/BO orders", Global.AppName);
+                        return;                    
+                    }
 
-                        if (!(netQty > 0))
+                    // Feed prices are scaled integers. For example, precision 2 gives a factor of 100.
+                    var priceFactor = Math.Pow(10, contractFiltered.Precision);
+                    var multiplier = contractFiltered.Multiplier > 0 ? contractFiltered.Multiplier : 1;
+
+                    int actualLots = 0;
+                    if (!chkSqOffQty.Checked)
+                    {
+                        try
                         {
-                            MessageBox.Show("Net Qty is zero", "Order");
-                            return;
+                            netQty = Convert.ToInt32(txtQty.Text.Trim());
+                            // The entered quantity is capped at the size of the open position. For
+                            // example, 500 entered against a net quantity of -300 becomes 300.
+                            netQty = netQty > Math.Abs(nQty) ? Math.Abs(nQty) : netQty;
+                            if (contractFiltered.Exchange == Exchange.MCX)
+                            {
+                                // For MCX this evaluates to netQty itself. For example, 3 with LotSize
+                                // 100 gives 3, so the rounding check below leaves the quantity
+                                // unchanged.
+                                actualLots = netQty * contractFiltered.LotSize / contractFiltered.LotSize;
+                            }
+                            else
+                                actualLots = netQty / contractFiltered.LotSize;
+                            // Outside MCX the quantity is rounded down to whole lots. For example, 130
+                            // with LotSize 50 gives 2 lots, so 100 is ordered. A value under one lot
+                            // becomes 0.
+                            if (netQty - actualLots * contractFiltered.LotSize > 0)
+                                netQty = actualLots * contractFiltered.LotSize;
+                        
+                            // Only a warning is shown here; netQty of 0 then falls through to the
+                            // "Zero holding" message instead of placing an order.
+                            if (netQty == 0)
+                            {
+                                if (selectedRowsCount == 1)
+                                    MessageBox.Show("Quantity must be a  multiple of lot size", Global.AppName);
+                            }
                         }
-
-
-                        //Only multiple of LotSize is allowed for qty
-
-                        var rem = netQty * contractFiltered.LotSize % contractFiltered.LotSize;
-
-                        if (rem != 0)
+                        catch (Exception)
                         {
-                            MessageBox.Show("Quantity must be a multiple of Lot size, Lot size = " +
-                                            contractFiltered.LotSize, "Admin Position");
+                            MessageBox.Show("Enter acceptable integer values as quantity.", Global.AppName);
+                            txtQty.SelectAll();
+                            txtQty.Focus();
                             return;
                         }
                     }
                     else
                     {
-                        netQty = Math.Abs(nQty);
-                        actualLots = netQty / contractFiltered.LotSize;
-
-                        if (!(netQty > 0))
+                        if (contractFiltered.Exchange == Exchange.MCX)
                         {
-                            MessageBox.Show("Net Qty is zero", "Order");
-                            return;
+                            netQty = Math.Abs(nQty);
+                            actualLots = netQty * contractFiltered.LotSize / contractFiltered.LotSize;
+
+                            if (!(netQty > 0))
+                            {
+                                MessageBox.Show("Net Qty is zero", "Order");
+                                return;
+                            }
+
+
+                            //Only multiple of LotSize is allowed for qty
+
+                            var rem = netQty * contractFiltered.LotSize % contractFiltered.LotSize;
+
+                            if (rem != 0)
+                            {
+                                MessageBox.Show("Quantity must be a multiple of Lot size, Lot size = " +
+                                                contractFiltered.LotSize, "Admin Position");
+                                return;
+                            }
                         }
-
-
-                        //Only multiple of LotSize is allowed for qty
-
-                        var rem = netQty % contractFiltered.LotSize;
-
-                        if (rem != 0)
+                        else
                         {
-                            MessageBox.Show("Quantity must be a multiple of Lot size, Lot size = " +
-                                            contractFiltered.LotSize, "Admin Position");
-                            return;
+                            netQty = Math.Abs(nQty);
+                            actualLots = netQty / contractFiltered.LotSize;
+
+                            if (!(netQty > 0))
+                            {
+                                MessageBox.Show("Net Qty is zero", "Order");
+                                return;
+                            }
+
+
+                            //Only multiple of LotSize is allowed for qty
+
+                            var rem = netQty % contractFiltered.LotSize;
+
+                            if (rem != 0)
+                            {
+                                MessageBox.Show("Quantity must be a multiple of Lot size, Lot size = " +
+                                                contractFiltered.LotSize, "Admin Position");
+                                return;
+                            }
                         }
                     }
-                }
 
-                // With more than one row selected, one typed price cannot fit every row, so market
-                // price is forced and the price box is disabled.
-                if (selectedRowsCount > 1 && chkSqOffMktPrice.Enabled)
-                {
-                    chkSqOffMktPrice.Checked = true;
-                    txtPrice.Enabled = false;
-                }
-
-                // Price 0 with order type MARKET means a market order.
-                if (chkSqOffMktPrice.Checked && chkSqOffMktPrice.Enabled)
-                    price = 0;
-                else if (chkSqOffLTP.Checked && !chkSqOffMktPrice.Enabled)
-                {
-                    ordertype1 = "LIMIT";
-                    // Converts the scaled feed price back to a real price. For example, an LTP of
-                    // 245050 with precision 2 and multiplier 1 gives 2450.50.
-                    price = md.LastTradePrice/(multiplier*priceFactor);
-                }
-                else
-                {
-                    ordertype1= "LIMIT";
-                    try
+                    // With more than one row selected, one typed price cannot fit every row, so market
+                    // price is forced and the price box is disabled.
+                    if (selectedRowsCount > 1 && chkSqOffMktPrice.Enabled)
                     {
-                        price = Convert.ToDouble(txtPrice.Text.Trim());
-                        // The tick size is rounded to the contract precision so that stray binary
-                        // digits in the double do not break the check below.
-                        var tickSize = Math.Round(contractFiltered.TickSize, contractFiltered.Precision);
-                        // The check uses decimal so that the remainder is exact. For example,
-                        // 100.05 % 0.05 is 0 in decimal, while in double it could leave a tiny
-                        // remainder and reject a valid price.
-                        if ((decimal)price % (decimal)(tickSize) != decimal.Zero)
+                        chkSqOffMktPrice.Checked = true;
+                        txtPrice.Enabled = false;
+                    }
+
+                    // Price 0 with order type MARKET means a market order.
+                    if (chkSqOffMktPrice.Checked && chkSqOffMktPrice.Enabled)
+                        price = 0;
+                    else if (chkSqOffLTP.Checked && !chkSqOffMktPrice.Enabled)
+                    {
+                        ordertype1 = "LIMIT";
+                        // Converts the scaled feed price back to a real price. For example, an LTP of
+                        // 245050 with precision 2 and multiplier 1 gives 2450.50.
+                        price = md.LastTradePrice/(multiplier*priceFactor);
+                    }
+                    else
+                    {
+                        ordertype1= "LIMIT";
+                        try
                         {
-                            MessageBox.Show(
-                                "Enter Price as multiple of tick size of " + tickSize.ToString(),
-                                Global.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            price = Convert.ToDouble(txtPrice.Text.Trim());
+                            // The tick size is rounded to the contract precision so that stray binary
+                            // digits in the double do not break the check below.
+                            var tickSize = Math.Round(contractFiltered.TickSize, contractFiltered.Precision);
+                            // The check uses decimal so that the remainder is exact. For example,
+                            // 100.05 % 0.05 is 0 in decimal, while in double it could leave a tiny
+                            // remainder and reject a valid price.
+                            if ((decimal)price % (decimal)(tickSize) != decimal.Zero)
+                            {
+                                MessageBox.Show(
+                                    "Enter Price as multiple of tick size of " + tickSize.ToString(),
+                                    Global.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                txtPrice.Focus();
+                                return;
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            MessageBox.Show("Please enter valid Price", Global.AppName);
+                            txtPrice.SelectAll();
                             txtPrice.Focus();
                             return;
                         }
                     }
-                    catch (Exception)
+
+                    if (netQty > 0)
                     {
-                        MessageBox.Show("Please enter valid Price", Global.AppName);
-                        txtPrice.SelectAll();
-                        txtPrice.Focus();
-                        return;
+                        var orderParams = new PlaceOrderParams
+                        {
+
+                            UserOrderId = Global.ExeUserOrderId,
+                            ClientId = item.ClientId,
+                            InstrumentToken = contractFiltered.Token1,
+                            Quantity = netQty,
+                            DisclosedQuantity = 0,
+                            Price = price,
+                            TriggerPrice = 0,
+                            MarketProtectionPercentage = 5,
+                            Product = productType,
+                   	        OrderSide = side,
+                            Validity = "DAY",
+                            OrderType = ordertype1,
+                            ProCli = positionType,
+                            ExecType = ExecutionType.REGULAR.ToString()
+                        };
+
+                        // Exchanges not listed here leave orderParams.Exchange unset.
+                        switch ((short)(int)contractFiltered.Exchange)
+                        {
+                            case (short)(int)Exchange.NSE:
+                                orderParams.Exchange = Exchange.NSE.ToString();
+                                break;
+                            case (short)(int)Exchange.NFO:
+                                orderParams.Exchange = Exchange.NFO.ToString();
+                                break;
+                            case (short)(int)Exchange.CDS:
+                                orderParams.Exchange = Exchange.CDS.ToString();
+                                break;
+                            case (short)(int)Exchange.MCX:
+                                orderParams.Exchange = Exchange.MCX.ToString();
+                                break;
+                            case (short)(int)Exchange.MCXSX:
+                                orderParams.Exchange = Exchange.MCXSX.ToString();
+                                break;
+                            case (short)(int)Exchange.BSE:
+                                orderParams.Exchange = Exchange.BSE.ToString();
+                                break;
+                            case (short)(int)Exchange.BFO:
+                                orderParams.Exchange = Exchange.BFO.ToString();
+                                break;
+                        }
+
+                        var orderId = _main._httpCalls.PlaceOrderRequest(orderParams);
+                        // An empty order id means the request failed, and the HTTP helper's message is
+                        // shown.
+                        if (string.IsNullOrEmpty(orderId))
+                            MessageBox.Show(_main._httpCalls.message);
+                        if (_main._httpCalls.message.Contains("Permissons"))
+                            MessageBox.Show(_main._httpCalls.message);
+
+
                     }
-                }
-
-                if (netQty > 0)
-                {
-                    var orderParams = new PlaceOrderParams
+                    else
                     {
-
-                        UserOrderId = Global.ExeUserOrderId,
-                        ClientId = item.ClientId,
-                        InstrumentToken = contractFiltered.Token1,
-                        Quantity = netQty,
-                        DisclosedQuantity = 0,
-                        Price = price,
-                        TriggerPrice = 0,
-                        MarketProtectionPercentage = 5,
-                        Product = productType,
-               	        OrderSide = side,
-                        Validity = "DAY",
-                        OrderType = ordertype1,
-                        ProCli = positionType,
-                        ExecType = ExecutionType.REGULAR.ToString()
-                    };
-
-                    // Exchanges not listed here leave orderParams.Exchange unset.
-                    switch ((short)(int)contractFiltered.Exchange)
-                    {
-                        case (short)(int)Exchange.NSE:
-                            orderParams.Exchange = Exchange.NSE.ToString();
-                            break;
-                        case (short)(int)Exchange.NFO:
-                            orderParams.Exchange = Exchange.NFO.ToString();
-                            break;
-                        case (short)(int)Exchange.CDS:
-                            orderParams.Exchange = Exchange.CDS.ToString();
-                            break;
-                        case (short)(int)Exchange.MCX:
-                            orderParams.Exchange = Exchange.MCX.ToString();
-                            break;
-                        case (short)(int)Exchange.MCXSX:
-                            orderParams.Exchange = Exchange.MCXSX.ToString();
-                            break;
-                        case (short)(int)Exchange.BSE:
-                            orderParams.Exchange = Exchange.BSE.ToString();
-                            break;
-                        case (short)(int)Exchange.BFO:
-                            orderParams.Exchange = Exchange.BFO.ToString();
-                            break;
+                        MessageBox.Show("Square Off can't be performed for Zero holding", Global.AppName);
                     }
-
-                    var orderId = _main._httpCalls.PlaceOrderRequest(orderParams);
-                    // An empty order id means the request failed, and the HTTP helper's message is
-                    // shown.
-                    if (string.IsNullOrEmpty(orderId))
-                        MessageBox.Show(_main._httpCalls.message);
-                    if (_main._httpCalls.message.Contains("Permissons"))
-                        MessageBox.Show(_main._httpCalls.message);
-
-
-                }
-                else
-                {
-                    MessageBox.Show("Square Off can't be performed for Zero holding", Global.AppName);
-                }
                 }
 
             }

@@ -286,24 +286,24 @@ namespace Obbetro.UserControls
                     // The lock is the one held while position updates change the tables.
                     lock (_object)
                     {
-                    if (!Filterflag)
-                    {
-                        if (dataTable.Rows.Count > 0)
-                            sum_value = dataTable.Compute("Sum(MarkToMarket)", string.Empty);
-                    }
-                    else
-                    {
-                        if (!rowFilterflag)
+                        if (!Filterflag)
                         {
-                            if (dtFilter.Rows.Count > 0)
-                                sum_value = dtFilter.Compute("Sum(MarkToMarket)", string.Empty);
+                            if (dataTable.Rows.Count > 0)
+                                sum_value = dataTable.Compute("Sum(MarkToMarket)", string.Empty);
                         }
                         else
                         {
-                            if (rowFilter.Rows.Count > 0)
-                                sum_value = rowFilter.Compute("Sum(MarkToMarket)", string.Empty);
+                            if (!rowFilterflag)
+                            {
+                                if (dtFilter.Rows.Count > 0)
+                                    sum_value = dtFilter.Compute("Sum(MarkToMarket)", string.Empty);
+                            }
+                            else
+                            {
+                                if (rowFilter.Rows.Count > 0)
+                                    sum_value = rowFilter.Compute("Sum(MarkToMarket)", string.Empty);
+                            }
                         }
-                    }
                     }
 
                     //Part of ProgressChanged event that will be triggered on the UI thread by calling this reportprogress function.
