@@ -9,19 +9,20 @@ namespace Obbetro.UserControls
     #region Structures
 
     /// <summary>
-    /// Sequential layout, so field order fixes the marshalled offsets. IntPtr fields are 4 or 8
-    /// bytes depending on process bitness.
+    /// Sequential layout, so field order fixes the marshalled offsets; it follows the native MSG
+    /// (hwnd, message, wParam, lParam, time, pt). IntPtr fields are 4 or 8 bytes depending on
+    /// process bitness.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     internal struct Msg
     {
         public IntPtr Hwnd;
-        public IntPtr LParam;
         public int Message;
+        public IntPtr WParam;
+        public IntPtr LParam;
+        public int Time;
         public int PtX;
         public int PtY;
-        public int Time;
-        public IntPtr WParam;
     }
     #endregion
 }
