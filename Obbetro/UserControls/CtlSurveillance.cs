@@ -481,6 +481,10 @@ namespace Obbetro.UserControls
                         clientWiseMTM[clientId].Add(posKey, decimal.Zero);
                     }
                 }
+                // The feed's previous close, scaled as calculateMTM scales ltp, is the close that
+                // values the open quantity while no trade price has been seen.
+                if (prevClose > 0)
+                    position.ClosePrice = prevClose / (contract.Multiplier * Math.Pow(10.0, contract.Precision));
                 calculateMTM(contract, position, ltp, clientId);
             }
         }
