@@ -177,14 +177,14 @@ namespace Obbetro.Forms
         /// <returns></returns>
         public static OrderForm GetInstance(Main main, primeAPI httpApi, bool groupOrderFlag = false)
         {
-            // Reuses the live window when there is one. A new window is built only after Dispose
-            // has cleared _instance, so the group order flag passed here applies only when the
-            // window is first built.
+            // Reuses the live window when there is one, in the group or regular mode asked for.
+            // A new window is built only after Dispose has cleared _instance.
             var instance = _instance;
             if (instance == null)
             {
                 instance = new OrderForm(main, httpApi, groupOrderFlag);
             }
+            instance._placeGroupOrder = groupOrderFlag;
 
             _instance = instance;
             return instance;
@@ -364,12 +364,12 @@ namespace Obbetro.Forms
             if (this.cboProduct.Items.Count > 0)
             {
                 // A saved NRML default becomes CNC on NSE and BSE, and a saved CNC or BTST becomes
-                // NRML on derivative exchanges.
-                if ((c.Exchange == Exchange.NSE || c.Exchange == Exchange.BSE) && this._main.AppSettings.OrderSettings.ProductType == "NRML")
+                // NRML on derivative exchanges. Without a contract the saved default is selected.
+                if ((c?.Exchange == Exchange.NSE || c?.Exchange == Exchange.BSE) && this._main.AppSettings.OrderSettings.ProductType == "NRML")
                 {
                     this.cboProduct.SelectedIndex = this.cboProduct.FindStringExact("CNC");
                 }
-                else if ((c.Exchange == Exchange.NFO || c.Exchange == Exchange.CDS || c.Exchange == Exchange.MCX) && (this._main.AppSettings.OrderSettings.ProductType == "CNC" || this._main.AppSettings.OrderSettings.ProductType == "BTST"))
+                else if ((c?.Exchange == Exchange.NFO || c?.Exchange == Exchange.CDS || c?.Exchange == Exchange.MCX) && (this._main.AppSettings.OrderSettings.ProductType == "CNC" || this._main.AppSettings.OrderSettings.ProductType == "BTST"))
                 {
                     this.cboProduct.SelectedIndex = this.cboProduct.FindStringExact("NRML");
                 }
@@ -913,9 +913,9 @@ namespace Obbetro.Forms
                     {
                         MessageBox.Show("Enter price as multiple of tick size", "Order");
                         this.txtPrice.Focus();
-                        // 0.1 tells PlaceOrder and btnModify_Click that validation failed and a
+                        // NaN tells PlaceOrder and btnModify_Click that validation failed and a
                         // message was already shown.
-                        return 0.1;
+                        return double.NaN;
                     }
 
                     // MCX is exempt from the nonzero price rule, and txtPrice_KeyPress allows '-'
@@ -924,7 +924,7 @@ namespace Obbetro.Forms
                     {
                         MessageBox.Show("Price cannot be zero.", "Order");
                         this.txtPrice.Focus();
-                        return 0.1;
+                        return double.NaN;
                     }
                 }
 
@@ -934,7 +934,7 @@ namespace Obbetro.Forms
             {
                 MessageBox.Show("Enter Valid Price.");
                 this.txtPrice.Focus();
-                return 0.1;
+                return double.NaN;
             }
         }
 
@@ -963,7 +963,7 @@ namespace Obbetro.Forms
                     {
                         MessageBox.Show("Trigger Price cannot be zero.", "Order");
                         this.txtTriggerPrice.Focus();
-                        return 0.1;
+                        return double.NaN;
                     }
 
                     if (this.cboOrderType.Text == "SL")
@@ -975,7 +975,7 @@ namespace Obbetro.Forms
                         {
                             MessageBox.Show("Trigger Price cannot be greater than Limit Price.", "Order");
                             this.txtTriggerPrice.Focus();
-                            return 0.1;
+                            return double.NaN;
                         }
 
                         if (this.rboSell.Checked && triggerPrice < price)
@@ -983,7 +983,7 @@ namespace Obbetro.Forms
                             {
                                 MessageBox.Show("Trigger Price cannot be less than Limit Price.", "Order");
                                 this.txtTriggerPrice.Focus();
-                                return 0.1;
+                                return double.NaN;
                             }
                         }
                     }
@@ -994,7 +994,7 @@ namespace Obbetro.Forms
                     {
                         MessageBox.Show("Enter price as multiple of tick size", "Order");
                         this.txtTriggerPrice.Focus();
-                        return 0.1;
+                        return double.NaN;
                     }
                 }
             }
@@ -1002,7 +1002,7 @@ namespace Obbetro.Forms
             {
                 MessageBox.Show("Enter Valid Trigger Price.");
                 this.txtTriggerPrice.Focus();
-                return 0.1;
+                return double.NaN;
             }
 
             return triggerPrice;
@@ -1175,15 +1175,15 @@ namespace Obbetro.Forms
 
             double price = this.CheckPriceField(multiplier, ticSize, lowDpr, highDpr, this.contractOrder1.Contract.Exchange);
 
-            //append check for price to compare a double with precision issues
-            if (Math.Abs(price - 0.1) < 0.0000001)
+            // NaN: the price check failed and has shown its message.
+            if (double.IsNaN(price))
                 return;
 
             double triggerPrice = this.CheckTriggerPrice(price, multiplier, ticSize, lowDpr, highDpr, this.contractOrder1.Contract.Exchange);
 
-            // Both checks return 0.1 after they have shown their own message, so 0.1 works as a
-            // "stop" marker here. The tolerance is needed because the values are doubles.
-            if (Math.Abs(price - 0.1) != 0 && Math.Abs(triggerPrice - 0.1) < 0.0000001)
+            // Both checks return NaN after they have shown their own message, so NaN works as a
+            // "stop" marker here; no entered price can be NaN.
+            if (double.IsNaN(triggerPrice))
                 return;
 
             int discQty = this.CheckDisclosedQuantity(exchange, quantity);
@@ -1245,6 +1245,14 @@ namespace Obbetro.Forms
 
                 // handle Group Order for Client
                 orderResult = this._httpConnection.PlaceGroupOrderRequest(placeParams);
+                // A null result means the group order failed; its message is shown and the form
+                // stays open with its entries.
+                if (orderResult == null)
+                {
+                    if (!string.IsNullOrEmpty(this._httpConnection.message))
+                        MessageBox.Show(this._httpConnection.message);
+                    return;
+                }
                 // The group flag is reset both here and on Main. Close disposes the window, so the
                 // next GetInstance builds a plain order window.
                 this._placeGroupOrder = false;
@@ -1415,13 +1423,13 @@ namespace Obbetro.Forms
 
             var price = this.CheckPriceField(multiplier, ticSize, lowDpr, highDpr, this.contractOrder1.Contract.Exchange);
 
-            //append check for price to compare a double with precision issues
-            if (Math.Abs(price - 0.1) < 0.0000001)
+            // NaN: the price check failed and has shown its message.
+            if (double.IsNaN(price))
                 return;
 
             var trPrice = this.CheckTriggerPrice(price, multiplier, ticSize, lowDpr, highDpr, this.contractOrder1.Contract.Exchange);
 
-            if (Math.Abs(price - 0.1) != 0 && Math.Abs(trPrice - 0.1) < 0.0000001)
+            if (double.IsNaN(trPrice))
                 return;
 
 
@@ -1486,6 +1494,12 @@ namespace Obbetro.Forms
 
             
             orderResult = this._httpConnection.ModifyOrderRequest(od);
+            if (string.IsNullOrEmpty(orderResult))
+            {
+                if (!string.IsNullOrEmpty(this._httpConnection.message))
+                    MessageBox.Show(this._httpConnection.message);
+                return;
+            }
 
             var name = this.contractOrder1.TradingSymbol;
 

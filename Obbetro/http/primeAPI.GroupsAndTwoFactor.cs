@@ -82,7 +82,7 @@ namespace Obbetro.http
                 if (!UserPermissionsDictionary[loginId]["orders_place_order"])
                 {
                     message = "Permissons for order placement disabled; Contact Administrator";
-                    return message;
+                    return null;
                 }
             }
             var url = this.apiString + "/v1/group/orders";
@@ -134,8 +134,8 @@ namespace Obbetro.http
                 streamWriter.Flush();
                 streamWriter.Close();
             }
-            // This stays null, so callers always receive null from this method; the outcome is
-            // left in message.
+            // Stays null unless the server accepts the group order; the outcome is left in
+            // message.
             var medium = (string)null;
             // Cleared before sending so a stale value from an earlier order does not survive this
             // one.
@@ -151,6 +151,7 @@ namespace Obbetro.http
                 orderLastPlacedForOrderType = grpOrderParams.OrderType;
                 
                 message = result.Message;
+                medium = message ?? "";
                 // Shows a modal box on the calling thread, so this call blocks until the dealer
                 // dismisses it.
                 MessageBox.Show(message);

@@ -220,7 +220,7 @@ namespace Obbetro.http
             if (UserPermissionsDictionary.ContainsKey(loginId) && UserPermissionsDictionary[loginId].ContainsKey("orders_modify_order") && !UserPermissionsDictionary[loginId]["orders_modify_order"])
             {
                 message = "Permisson to modify an order is disabled; contact administrator";
-                return message;
+                return null;
             }
 
             string url = apiString + "/v1/orders";

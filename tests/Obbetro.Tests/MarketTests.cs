@@ -81,11 +81,15 @@ namespace Obbetro.Tests
                 Assert.Null(Click(() => Find<Button>(main.orderForm, "btnModify")));
                 Assert.True(AppSession.WaitUntil(() => PendingOnServer(id) is OrderUpdate o && o.Price == 2110 && o.Quantity == 2, 10000), "the modify did not change the order");
 
-                // The order book's cancel asks first; the test answers Yes.
+                // The order book's cancel asks first; the test answers Yes. A modify opened before
+                // the cancel is then refused by the server, and the form stays open.
                 AppSession.Ui(() => { main.OrderBookMenuItem.PerformClick(); orderBook.PendingDataGridView.CurrentCell = Row(orderBook.PendingDataGridView, id).Cells[0]; });
+                AppSession.Ui(() => { FindButton(orderBook, "Modify").PerformClick(); main.orderForm.txtPrice.Text = "2120"; });
                 Assert.StartsWith("Cancel order " + id, Click(() => FindButton(orderBook, "Cancel Order"), "Yes"));
                 Assert.True(AppSession.WaitUntil(() => PendingOnServer(id) == null, 10000), "the order is still pending");
                 Assert.True(AppSession.WaitUntil(() => Row(orderBook.CompletedDataGridView, id) != null, 10000), "the cancelled order did not move to the completed book");
+                Assert.EndsWith("cannot be modified", Click(() => Find<Button>(main.orderForm, "btnModify")));
+                Assert.True(AppSession.Ui(() => main.orderForm.Visible), "the refused modify closed the form");
             });
         }
 
@@ -104,7 +108,7 @@ namespace Obbetro.Tests
         }
 
         [Fact]
-        public void A_zero_limit_price_is_refused_by_OrderForm_and_the_order_stays_on_the_form()
+        public void A_zero_limit_price_is_refused_by_OrderForm_and_the_order_stays_on_the_form_while_two_ticks_are_sent()
         {
             var main = Start();
             var before = ServerOrderIds();
@@ -116,6 +120,55 @@ namespace Obbetro.Tests
             });
             System.Threading.Thread.Sleep(1000);
             Assert.Empty(ServerOrderIds().Except(before));
+
+            // 0.10 is two ticks of 0.05, a price the form sends; the server's refusal is shown.
+            WithoutConfirmations(main, () =>
+            {
+                AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "LIM", "1", "0.10"));
+                Assert.StartsWith("Price outside circuit limits", Click(() => Find<Button>(main.orderForm, "btnSubmit")));
+            });
+        }
+
+        [Fact]
+        public void A_refused_group_order_stays_on_the_form_and_a_holdings_sell_in_that_window_is_a_single_order()
+        {
+            var main = Start();
+            var permissions = main._httpCalls.UserPermissionsDictionary;
+            string login = main._httpCalls.loginId;
+            if (!permissions.ContainsKey(login)) permissions[login] = new Dictionary<string, bool>();
+            bool? allowed = permissions[login].TryGetValue("orders_place_order", out bool was) ? was : (bool?)null;
+            var client2Before = ServerOrderIds("CLIENT2");
+            WithoutConfirmations(main, () =>
+            {
+                AppSession.Answering(() => FillOrder(main, Reliance, main.GroupOrderMenuItem, "MKT", "1", null), fill: prompt =>
+                {
+                    prompt.Controls.OfType<TextBox>().Single().Text = "1";
+                    prompt.AcceptButton.PerformClick();
+                });
+                permissions[login]["orders_place_order"] = false;
+                try { Assert.Contains("Permissons for order placement disabled; Contact Administrator", AppSession.Answering(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick(), "Yes")); }
+                finally { if (allowed.HasValue) permissions[login]["orders_place_order"] = allowed.Value; else permissions[login].Remove("orders_place_order"); }
+                Assert.True(AppSession.Ui(() => main.orderForm.Visible), "the refused group order closed the form");
+
+                // Escape hides the group window; Holdings' sell reuses it for one client.
+                AppSession.Ui(() => main.orderForm.Hide());
+                ctlDematHoldings holdings = AppSession.Ui(() => { main.stockholdingMenuItem.PerformClick(); return ctlDematHoldings.GetInstance(main, null); });
+                Assert.True(AppSession.WaitUntil(() => Find<Button>(holdings, "btnPosition").Enabled, 10000));
+                AppSession.Ui(() => { Find<ComboBox>(holdings, "cboUsersId").SelectedItem = "CLIENT1"; Find<Button>(holdings, "btnPosition").PerformClick(); });
+                Assert.True(AppSession.WaitUntil(() => holdings.DematHoldingDataGridView.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells["tokenNse"].Value) == Infy.ToString()), 10000));
+                AppSession.Ui(() =>
+                {
+                    var grid = holdings.DematHoldingDataGridView;
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["tokenNse"].Value) == Infy.ToString()).Selected = true;
+                    Find<Button>(holdings, "btnSellInNse").PerformClick();
+                    Find<ComboBox>(main.orderForm, "cboOrderType").SelectedItem = "MKT";
+                    main.orderForm.txtQty.Text = "1";
+                });
+                Click(() => Find<Button>(main.orderForm, "btnSubmit"));
+            });
+            System.Threading.Thread.Sleep(1000);
+            Assert.Empty(ServerOrderIds("CLIENT2").Except(client2Before));
         }
 
         [Fact]
@@ -216,11 +269,11 @@ namespace Obbetro.Tests
             }
         }
 
-        private HashSet<string> ServerOrderIds()
+        private HashSet<string> ServerOrderIds(string client = "CLIENT1")
         {
             var ids = new HashSet<string>();
             foreach (var book in new[] { "pending", "completed" })
-                foreach (var order in _server.Api.FetchOrderDetail("CLIENT1", book) ?? new List<OrderUpdate>())
+                foreach (var order in _server.Api.FetchOrderDetail(client, book) ?? new List<OrderUpdate>())
                     ids.Add(order.OmsOrderId);
             return ids;
         }
