@@ -1320,6 +1320,8 @@ namespace Obbetro.Forms
                 else
                     placeParams.ProCli = "CLIENT";
                 orderResult = this._httpConnection.PlaceOrderRequest(placeParams);
+                // A refused permission comes back as the message itself, not an order id.
+                if (orderResult == this._httpConnection.message) orderResult = null;
                 var name = placeParams.TradingSymbol;
                 // A non-empty result is the OMS order id. An empty result means the request
                 // failed; the service message, if any, is shown and the form stays open with its

@@ -129,14 +129,24 @@ namespace Obbetro.Tests
             });
         }
 
+        private const string Refused = "Permissons for order placement disabled; Contact Administrator";
+
+        [Fact]
+        public void An_order_refused_for_want_of_the_place_permission_shows_why_and_stays_on_the_form()
+        {
+            var main = Start();
+            WithoutConfirmations(main, () =>
+            {
+                AppSession.Ui(() => FillOrder(main, Reliance, main.BuyOrderMenuItem, "MKT", "1", null));
+                WithoutPlacePermission(main, () => Assert.Equal(Refused, Click(() => Find<Button>(main.orderForm, "btnSubmit"))));
+                Assert.True(AppSession.Ui(() => main.orderForm.Visible), "the refused order closed the form");
+            });
+        }
+
         [Fact]
         public void A_refused_group_order_stays_on_the_form_and_a_holdings_sell_in_that_window_is_a_single_order()
         {
             var main = Start();
-            var permissions = main._httpCalls.UserPermissionsDictionary;
-            string login = main._httpCalls.loginId;
-            if (!permissions.ContainsKey(login)) permissions[login] = new Dictionary<string, bool>();
-            bool? allowed = permissions[login].TryGetValue("orders_place_order", out bool was) ? was : (bool?)null;
             var client2Before = ServerOrderIds("CLIENT2");
             WithoutConfirmations(main, () =>
             {
@@ -145,9 +155,7 @@ namespace Obbetro.Tests
                     prompt.Controls.OfType<TextBox>().Single().Text = "1";
                     prompt.AcceptButton.PerformClick();
                 });
-                permissions[login]["orders_place_order"] = false;
-                try { Assert.Contains("Permissons for order placement disabled; Contact Administrator", AppSession.Answering(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick(), "Yes")); }
-                finally { if (allowed.HasValue) permissions[login]["orders_place_order"] = allowed.Value; else permissions[login].Remove("orders_place_order"); }
+                WithoutPlacePermission(main, () => Assert.Contains(Refused, AppSession.Answering(() => Find<Button>(main.orderForm, "btnSubmit").PerformClick(), "Yes")));
                 Assert.True(AppSession.Ui(() => main.orderForm.Visible), "the refused group order closed the form");
 
                 // Escape hides the group window; Holdings' sell reuses it for one client.
@@ -267,6 +275,18 @@ namespace Obbetro.Tests
                 settings.VoiceOrderModify = modifyVoice;
                 AppSession.Ui(() => { if (main.orderForm != null && !main.orderForm.IsDisposed) main.orderForm.Hide(); });
             }
+        }
+
+        /// <summary>Runs the action with the logged-in user's orders_place_order permission off, as a role without it leaves it.</summary>
+        private static void WithoutPlacePermission(Main main, Action action)
+        {
+            var permissions = main._httpCalls.UserPermissionsDictionary;
+            string login = main._httpCalls.loginId;
+            if (!permissions.ContainsKey(login)) permissions[login] = new Dictionary<string, bool>();
+            bool? allowed = permissions[login].TryGetValue("orders_place_order", out bool was) ? was : (bool?)null;
+            permissions[login]["orders_place_order"] = false;
+            try { action(); }
+            finally { if (allowed.HasValue) permissions[login]["orders_place_order"] = allowed.Value; else permissions[login].Remove("orders_place_order"); }
         }
 
         private HashSet<string> ServerOrderIds(string client = "CLIENT1")
